@@ -1,0 +1,8 @@
+namespace com.sap.mw.jco
+{
+	
+	public interface IServerThread
+	{
+		RemoteFunctions.Server getServer();
+	}
+}

@@ -1,0 +1,174 @@
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using IKVM.Runtime;
+
+namespace com.sap.mw.jco.util
+{
+	[Implements(new string[] { "com.sap.mw.jco.util.SAPCharToByteConverter" })]
+	public class SAPCharToUCBEByteConverter : BasicSAPConverter, SAPCharToByteConverter
+	{
+		[LineNumberTable(new byte[]
+		{
+			29, 104, 105, 106, 
+			110, 137
+		})]
+		public virtual int outLength(char[] @in, int inBeginIndex, int inEndIndex)
+		{
+			if (@in == null)
+			{
+				return 0;
+			}
+			if (inBeginIndex < 0)
+			{
+				return 0;
+			}
+			if (inBeginIndex >= @in.Length)
+			{
+				return 0;
+			}
+			if (inEndIndex >= @in.Length)
+			{
+				inEndIndex = @in.Length - 1;
+			}
+			if (inBeginIndex > inEndIndex)
+			{
+				return 0;
+			}
+			return (inEndIndex - inBeginIndex + 1) * 2;
+		}
+
+		[LineNumberTable(new byte[]
+		{
+			159, 169, 104, 105, 
+			106, 110, 137, 105, 106, 108,
+			113, 139, 98, 131, 133, 110, 246, 61,
+			238, 70
+		})]
+		public virtual int convert(char[] @in, int inBeginIndex, int inEndIndex, byte[] @out, int outBeginIndex, int outEndIndex)
+		{
+			if (@in == null)
+			{
+				return 0;
+			}
+			if (inBeginIndex < 0)
+			{
+				return 0;
+			}
+			if (inBeginIndex >= @in.Length)
+			{
+				return 0;
+			}
+			if (inEndIndex >= @in.Length)
+			{
+				inEndIndex = @in.Length - 1;
+			}
+			if (inBeginIndex > inEndIndex)
+			{
+				return 0;
+			}
+			if (@out == null)
+			{
+				return 0;
+			}
+			if (outBeginIndex < 0)
+			{
+				return 0;
+			}
+			if (outBeginIndex >= @out.Length)
+			{
+				return 0;
+			}
+			if (outEndIndex >= @out.Length)
+			{
+				outEndIndex = @out.Length - 1;
+			}
+			if (outBeginIndex > outEndIndex)
+			{
+				return 0;
+			}
+			int num = inBeginIndex;
+			int num2 = outBeginIndex;
+			while (num <= inEndIndex && num2 <= outEndIndex - 1)
+			{
+				@out[num2++] = (byte)(@in[num] >> 8);
+				@out[num2++] = (byte)(@in[num++] & '\u00ff');
+			}
+			return num2 - outBeginIndex;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			159, 162, 105, 103
+		})]
+		protected internal SAPCharToUCBEByteConverter(string charEncoding) : base(charEncoding)
+		{
+			base.codepageType = 3;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			3, 109, 110, 111, 
+			110, 142, 106, 103, 143
+		})]
+		public virtual byte[] convert(char[] @in, int inBeginIndex, int inEndIndex)
+		{
+			if (@in == null)
+			{
+				return new byte[0];
+			}
+			if (inBeginIndex < 0)
+			{
+				return new byte[0];
+			}
+			if (inBeginIndex >= @in.Length)
+			{
+				return new byte[0];
+			}
+			if (inEndIndex >= @in.Length)
+			{
+				inEndIndex = @in.Length - 1;
+			}
+			if (inBeginIndex > inEndIndex)
+			{
+				return new byte[0];
+			}
+			int num = this.outLength(@in, inBeginIndex, inEndIndex);
+			byte[] array = new byte[num];
+			this.convert(@in, inBeginIndex, inEndIndex, array, 0, num - 1);
+			return array;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			18, 141, 109, 103, 146
+		})]
+		public virtual byte[] convert(char[] @in)
+		{
+			if (@in == null)
+			{
+				return new byte[0];
+			}
+			int num = this.outLength(@in, 0, @in.Length - 1);
+			byte[] array = new byte[num];
+			this.convert(@in, 0, @in.Length - 1, array, 0, num - 1);
+			return array;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			40, 136
+		})]
+		public virtual int outLength(char[] @in)
+		{
+			if (@in == null)
+			{
+				return 0;
+			}
+			return this.outLength(@in, 0, @in.Length - 1);
+		}
+	}
+}
