@@ -9,7 +9,6 @@ namespace com.sap.mw.jco
 			public virtual void  writeXML(java.io.Writer writer, string namespace_urn, bool with_header)
 			{
 				int with_header2 = (with_header ? 1 : 0);
-				RemoteFunctions.Record.XMLWriter.InitializeWriterStatics();
 				RemoteFunctions.Record.XMLWriter xmlWriter = new RemoteFunctions.Record.XMLWriter(writer);
 				if (with_header2 != 0)
 				{
@@ -403,14 +402,12 @@ namespace com.sap.mw.jco
 			
 			public virtual void  fromXML(string data)
 			{
-				RemoteFunctions.Record.XMLReader.InitializeReaderStatics();
 				RemoteFunctions.Record.XMLReader xmlReader = new RemoteFunctions.Record.XMLReader(this);
 				xmlReader.parse(data);
 			}
 			
 			private void  fromCharArray(char[] data)
 			{
-				RemoteFunctions.Record.XMLReader.InitializeReaderStatics();
 				RemoteFunctions.Record.XMLReader xmlReader = new RemoteFunctions.Record.XMLReader(this);
 				xmlReader.parse(data, 0, data.Length);
 			}

@@ -238,12 +238,12 @@ namespace com.sap.mw.jco {
                 global::System.GC.KeepAlive(this);
             }
 
-            protected internal virtual global::com.sap.mw.jco.RemoteFunctions.AbapException[] getExceptionList() {
+            public virtual global::com.sap.mw.jco.RemoteFunctions.AbapException[] getExceptionList() {
                 return this.exception_list;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal virtual global::com.sap.mw.jco.RemoteFunctions.AbapException getException(string key) {
+            public virtual global::com.sap.mw.jco.RemoteFunctions.AbapException getException(string key) {
                 if (this.exception_list == null) {
                     return null;
                 }
@@ -449,7 +449,6 @@ namespace com.sap.mw.jco {
 
             [global::IKVM.Attributes.HideFromJava]
             static ParameterList() {
-                global::com.sap.mw.jco.RemoteFunctions.Record.InitializeStatics();
             }
         }
 
@@ -528,7 +527,6 @@ namespace com.sap.mw.jco {
 
             [global::IKVM.Attributes.HideFromJava]
             static Structure() {
-                global::com.sap.mw.jco.RemoteFunctions.Record.InitializeStatics();
             }
         }
 
@@ -588,7 +586,6 @@ namespace com.sap.mw.jco {
                 }
 
                 if (tableMetaData != null) {
-                    global::com.sap.mw.jco.RemoteFunctions.ParameterList.InitializeStatics2();
                     this.table_parameters = new global::com.sap.mw.jco.RemoteFunctions.ParameterList(tableMetaData);
                 }
 

@@ -91,7 +91,7 @@ namespace com.sap.mw.jco.util {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)36, (byte)254, (byte)70 })]
-        protected internal override object clone() {
+        public override object clone() {
             try {
                 return base.clone();
             }

@@ -226,7 +226,7 @@ namespace com.sap.mw.jco
                 {
                     sb.Append("| RESPONSE");
                 }
-                else if ((rec_type & PARAMETERS) != 0)
+                else if ((rec_type & PARAMETER) != 0)
                 {
                     sb.Append("| PARAMETERS");
                 }

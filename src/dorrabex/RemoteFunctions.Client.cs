@@ -70,7 +70,7 @@ namespace com.sap.mw.jco
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void ping()
 			{
-				this.execute("RFC_PING", null, null, null);
+				this.execute("RFC_PING", null, null);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

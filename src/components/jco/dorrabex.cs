@@ -46,7 +46,6 @@ namespace com.sap.mw.jco
 			[HideFromJava]
 			static Response()
 			{
-				RemoteFunctions.ParameterList.InitializeStatics2();
 			}
 		}
 
@@ -123,7 +122,6 @@ namespace com.sap.mw.jco
 			[HideFromJava]
 			static Request()
 			{
-				RemoteFunctions.ParameterList.InitializeStatics2();
 			}
 		}
 
@@ -710,6 +708,17 @@ namespace com.sap.mw.jco
 			public virtual RemoteFunctions.Server getServer()
 			{
 				return this.m_server;
+			}
+
+			public ServerThread(RemoteFunctions.Server server)
+			{
+				this.m_server = server;
+				setName(new java.lang.StringBuffer("JCO.ServerThread-").append(createThreadId()).toString());
+			}
+
+			public override void run()
+			{
+				this.m_server.run();
 			}
 
 			static ServerThread()

@@ -145,7 +145,7 @@ namespace com.sap.mw.jco
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [global::IKVM.Attributes.LineNumberTable(2821)]
-            protected internal     override  byte getState()
+            public override  byte getState()
             { return (byte)(int)base.getState(); }
 
             public virtual    bool isPooled()

@@ -266,7 +266,6 @@ namespace com.sap.mw.jco
 						return RemoteFunctions.Record.XMLWriter.createXMLDocument((RemoteFunctions.Record) this.decodeSTRUCTURE(index), this.name[index]);
 					if (((sbyte) this.type[index]) == RemoteFunctions.TYPE_TABLE)
 						return RemoteFunctions.Record.XMLWriter.createXMLDocument((RemoteFunctions.Record) this.decodeTABLE(index), this.name[index]);
-					RemoteFunctions.Record.XMLWriter.InitializeWriterStatics();
 					return ((XMLWriterBase) new RemoteFunctions.Record.XMLWriter().element(index)).toString();
 				}
 				catch (RemoteFunctions.Exception)

@@ -11,9 +11,9 @@ namespace com
 				using Vector = java.util.Vector;
 				using System.Runtime.CompilerServices;
 				
-				public partial class RemoteFunctions : Object
+				public partial class RemoteFunctions : java.lang.Object
 				{
-					public abstract partial class BasicRepository : Object, IRepository
+					public abstract partial class BasicRepository : java.lang.Object, IRepository
 					{
 						public virtual IFunctionTemplate getFunctionTemplate(string function_name)
 						{

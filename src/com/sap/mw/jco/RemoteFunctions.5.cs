@@ -9,7 +9,7 @@ namespace com
 			{
 				using Date = java.util.Date;
 				using XMLWriterBase = com.sap.mw.jco.util.XMLWriterBase;
-				public partial class RemoteFunctions : Object
+				public partial class RemoteFunctions : java.lang.Object
 				{
 					public partial class Function
 					{

@@ -769,7 +769,6 @@ namespace com.sap.mw.jco
 			[global::IKVM.Attributes.HideFromJavaAttribute()]
 			static BASE64()
 			{
-				com.sap.mw.jco.util.Codecs.Base64.RunBase64StaticInit();
 			}
 		}
 		
@@ -794,7 +793,6 @@ namespace com.sap.mw.jco
 			[global::IKVM.Attributes.HideFromJavaAttribute()]
 			static HEX()
 			{
-				com.sap.mw.jco.util.Codecs.Hex.RunHexStaticInit();
 			}
 		}
 		

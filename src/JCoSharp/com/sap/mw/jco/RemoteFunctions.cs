@@ -171,7 +171,6 @@ namespace com.sap.mw.jco
 			[HideFromJava]
 			static Table()
 			{
-				RemoteFunctions.Record.InitializeStatics();
 			}
 		}
 
@@ -325,7 +324,7 @@ namespace com.sap.mw.jco
 				}
 			}
 
-			protected internal virtual byte getState()
+			public virtual byte getState()
 			{
 				return state;
 			}

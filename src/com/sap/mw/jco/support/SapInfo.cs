@@ -241,7 +241,6 @@ namespace com.sap.mw.jco.support
 		{
 			if (((java.util.Hashtable)this.connAttr).containsKey("-v"))
 			{
-				About.InitStatics();
 				About about = new About();
 				string[] argv = new string[]
 				{

@@ -270,14 +270,12 @@ namespace com.sap.mw.jco
 		/// <summary>Creates an empty parameter list.</summary>
 		public static RemoteFunctions.ParameterList createParameterList()
 		{
-			RemoteFunctions.ParameterList.InitializeStatics2();
 			return new RemoteFunctions.ParameterList();
 		}
 
 		/// <summary>Creates a parameter list from a copy of the given meta data.</summary>
 		public static RemoteFunctions.ParameterList createParameterList(IMetaData meta_data)
 		{
-			RemoteFunctions.ParameterList.InitializeStatics2();
 			return new RemoteFunctions.ParameterList((IMetaData) meta_data.clone());
 		}
 
@@ -298,14 +296,12 @@ namespace com.sap.mw.jco
 		/// <summary>Creates a table with the given name.</summary>
 		public static RemoteFunctions.Table createTable(string name)
 		{
-			RemoteFunctions.Table.InitializeStatics();
 			return new RemoteFunctions.Table(name);
 		}
 
 		/// <summary>Creates a table from the given meta data.</summary>
 		public static RemoteFunctions.Table createTable(IMetaData meta_data)
 		{
-			RemoteFunctions.Table.InitializeStatics();
 			return new RemoteFunctions.Table(meta_data);
 		}
 

@@ -21,14 +21,12 @@ namespace com.sap.mw.jco
 					case 9:
 					case 10:
 					{
-						global::java.lang.Integer.__n3f1040d18b54b1c2cd1e4b5e();
 						return new global::java.lang.Integer(this.decodeINT(index));
 
 					}
 
 					case 7:
 					{
-						global::java.lang.Double.__n3f1040d18b54b1c2cd1e4b5e();
 						return new global::java.lang.Double(this.decodeFLOAT(index));
 
 					}
@@ -84,7 +82,7 @@ namespace com.sap.mw.jco
 					return this.decodeTABLE(index);
 				}
 
-				throw global::java.lang.Throwable.__nb13fd5996ee5e4f6b5d3ea20(this.createConversionException(index, "object"));
+				throw this.createConversionException(index, "object");
 			}
 
 			private global::com.sap.mw.jco.RemoteFunctions.Structure decodeSTRUCTURE(global::System.Int32 index)
@@ -110,7 +108,6 @@ namespace com.sap.mw.jco
 				if (global::com.sap.mw.jco.RemoteFunctions.trace_level > 9)
 				{
 					int level = global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1;
-					global::java.lang.StringBuffer.__n3f1040d18b54b1c2cd1e4b5e();
 					global::com.sap.mw.jco.RemoteFunctions.fireTrace(level, (new global::java.lang.StringBuffer()).append("[JAV-LAYER] Record() [>>> ").append(global::java.lang.Integer.toHexString(this.getObjectId())).append
 					(
 						"]"
@@ -151,7 +148,6 @@ namespace com.sap.mw.jco
 				if (global::com.sap.mw.jco.RemoteFunctions.trace_level > 9)
 				{
 					int level = global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1;
-					global::java.lang.StringBuffer.__n3f1040d18b54b1c2cd1e4b5e();
 					global::com.sap.mw.jco.RemoteFunctions.fireTrace(level, (new global::java.lang.StringBuffer()).append("[JAV-LAYER] Record() [>>> ").append(global::java.lang.Integer.toHexString(this.getObjectId())).
 					append(
 						"]"
@@ -285,7 +281,6 @@ namespace com.sap.mw.jco
 				if (global::com.sap.mw.jco.RemoteFunctions.trace_level > 9)
 				{
 					int level = global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1;
-					global::java.lang.StringBuffer.__n3f1040d18b54b1c2cd1e4b5e();
 					global::com.sap.mw.jco.RemoteFunctions.fireTrace(level, (new global::java.lang.StringBuffer()).append("[JAV-LAYER] Record.clone() [>>> ").append(global::java.lang.Integer.toHexString(record.getObjectId
 					(
 					))).append("]").toString());
@@ -337,7 +332,7 @@ namespace com.sap.mw.jco
 				{
 					if (value < 0 || value > 255)
 					{
-						throw global::java.lang.Throwable.__nb13fd5996ee5e4f6b5d3ea20(this.createConversionException(index, "int", global::java.lang.Integer.toString(value)));
+						throw this.createConversionException(index, "int", global::java.lang.Integer.toString(value));
 					}
 
 					this.data[start] = (char)((value & 255) << 8);
@@ -347,7 +342,7 @@ namespace com.sap.mw.jco
 				{
 					if (value < -32768 || value > 32767)
 					{
-						throw global::java.lang.Throwable.__nb13fd5996ee5e4f6b5d3ea20(this.createConversionException(index, "int", global::java.lang.Integer.toString(value)));
+						throw this.createConversionException(index, "int", global::java.lang.Integer.toString(value));
 					}
 
 					this.data[start] = (char)value;
@@ -411,12 +406,10 @@ namespace com.sap.mw.jco
 				int fractionDigits = global::java.lang.String.instancehelper_length(text) - integerDigits - 1;
 				if (integerDigits + decimalPlaces > digits)
 				{
-					global::java.lang.StringBuffer.__n3f1040d18b54b1c2cd1e4b5e();
 					string message = (new global::java.lang.StringBuffer()).append("Number ").append(value).append(" cannot be encoded as a BCD of length ").append(digits).append(" with ").append(decimalPlaces).append
 					(
 						" decimal places at field "
 					).append(this.name[index]).toString();
-					global::java.lang.Throwable.__n350b49d78442d68bfb57f494();
 					throw new global::com.sap.mw.jco.RemoteFunctions.ConversionException(message);
 				}
 
@@ -496,7 +489,6 @@ namespace com.sap.mw.jco
 							if (global::java.lang.String.instancehelper_equalsIgnoreCase(defaultValue, "SY-DATUM"))
 							{
 								global::com.sap.mw.jco.util.SyncDateFormat dateFormat = global::com.sap.mw.jco.RemoteFunctions.Record.daterfc;
-								global::java.util.Date.__n3f1040d18b54b1c2cd1e4b5e();
 								defaultValue = ((global::java.text.DateFormat)dateFormat).format(new global::java.util.Date());
 							}
 
@@ -643,7 +635,6 @@ namespace com.sap.mw.jco
 
 							else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_TABLE && this.tab_meta[fieldIndex] is global::com.sap.mw.jco.IMetaData)
 							{
-								global::com.sap.mw.jco.RemoteFunctions.Table.v();
 								global::com.sap.mw.jco.RemoteFunctions.Table table = new global::com.sap.mw.jco.RemoteFunctions.Table((global::com.sap.mw.jco.IMetaData)this.tab_meta[fieldIndex]);
 								this.odata[this.row * this.num_odata + global::System.Convert.ToInt32(this.oindex[fieldIndex])] = table;
 								table.ensureBufferCapacity();
@@ -663,7 +654,7 @@ namespace com.sap.mw.jco
 					return this.decodeSTRUCTURE(index);
 				}
 
-				throw global::java.lang.Throwable.__nb13fd5996ee5e4f6b5d3ea20(this.createConversionException(index, "JCO.Structure"));
+				throw this.createConversionException(index, "JCO.Structure");
 			}
 		}
 	}

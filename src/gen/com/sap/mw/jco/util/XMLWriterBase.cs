@@ -662,7 +662,7 @@ namespace com.sap.mw.jco.util
         }
 
         [Throws(new[] { "java.io.IOException" })]
-        protected override void finalize()
+        protected internal override void finalize()
         {
         }
 

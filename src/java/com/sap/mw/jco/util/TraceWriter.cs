@@ -200,7 +200,6 @@ namespace com.sap.mw.jco.util
 			{
 				return;
 			}
-			About.InitStatics();
 			new About().printTo(new PrintWriter(this.traceWriter));
 			this.trace(0, new StringBuffer().append("********************  ").append(new Date()).append("   ***************************").toString());
 		}
@@ -369,7 +368,7 @@ namespace com.sap.mw.jco.util
 			}
 		}
 
-		protected override void finalize()
+		protected internal override void finalize()
 		{
 			RemoteFunctions.removeTraceListener(this);
 			if (this.traceWriter != null)

@@ -1217,7 +1217,7 @@ namespace com.sap.mw.jco.support
     {
       switch (input.getType(index))
       {
-        case RemoteFunctions.TYPE_UNKNOWN:
+        case RemoteFunctions.TYPE_INVALID:
           @out.println("Parameter " + input.getName(index) + " has invalid type " + input.getType(index));
           break;
         case RemoteFunctions.TYPE_STRUCTURE:

@@ -56,7 +56,7 @@ namespace com.sap.mw.jco
 				{
 					if (odata == null || odata.Length == 0)
 					{
-						base.printHTML(os, (RemoteFunctions.IMetaData)this, 0, print_flags);
+						base.printHTML(os, (IMetaData)this, 0, print_flags);
 						return ;
 					}
 				}
