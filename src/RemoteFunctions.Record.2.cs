@@ -11,6 +11,39 @@ namespace com.sap.mw.jco
 				return (float)getDouble(index);
 			}
 
+			public virtual void setValue(double value, string field_name)
+			{
+				setValue(value, indexOf(field_name));
+			}
+
+			public virtual void setValue(double value, int index)
+			{
+				checkRowCapacity();
+				int fieldType = (sbyte)type[index];
+				if (fieldType == TYPE_FLOAT)
+				{
+					encodeFLOAT(value, index);
+				}
+				else if (fieldType == TYPE_BCD)
+				{
+					encodeBCD(new java.math.BigDecimal(value).setScale((sbyte)decimals[index], java.math.BigDecimal.ROUND_HALF_EVEN).toString(), index);
+				}
+				else if (fieldType == TYPE_CHAR)
+				{
+					encodeCHAR(java.lang.Double.toString(value), index);
+				}
+				else if (fieldType == TYPE_STRING)
+				{
+					encodeSTRING(java.lang.Double.toString(value), index);
+				}
+				else
+				{
+					throw createConversionException(index, "double", null);
+				}
+				flags[index] = (byte)(flags[index] & -9);
+				setModified(row);
+			}
+
 			private void encodeFLOAT(double value, int index)
 			{
 				this.encodeFLOAT(value, index, true);

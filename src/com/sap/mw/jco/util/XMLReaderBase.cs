@@ -6,8 +6,8 @@ namespace com.sap.mw.jco.util
 	/// <summary>
 	/// The counterpart of <c>XMLWriterBase</c>: reads the XML written for a record back into the record.
 	/// An element named like a field sets that field (a structure's or a table's content goes into the nested record),
-	/// any other element of a table is a row of it, and any other element elsewhere (a root or namespace wrapper) is
-	/// looked into. Field values are handed to <c>store</c>.
+	/// any other element of a table is a row of it, the outermost element and one named like the record are looked
+	/// into, and any other element is passed over. Field values are handed to <c>store</c>.
 	/// </summary>
 	public abstract class XMLReaderBase : java.lang.Object
 	{
@@ -46,14 +46,14 @@ namespace com.sap.mw.jco.util
 			m_xmldoc = data;
 			m_pos = offset;
 			m_end = offset + length;
-			elements(m_record);
+			elements(m_record, 0);
 			skipMisc();
 			if (m_pos < m_end)
 				throw error("unexpected text");
 		}
 
 		/// <summary>Reads the elements up to the end tag of the enclosing element.</summary>
-		private void elements(RemoteFunctions.Record record)
+		private void elements(RemoteFunctions.Record record, int depth)
 		{
 			while (true)
 			{
@@ -71,14 +71,14 @@ namespace com.sap.mw.jco.util
 					if (type == RemoteFunctions.TYPE_STRUCTURE)
 					{
 						if (!empty)
-							elements(record.getStructure(index));
+							elements(record.getStructure(index), depth + 1);
 					}
 					else if (type == RemoteFunctions.TYPE_TABLE)
 					{
 						RemoteFunctions.Table table = record.getTable(index);
 						table.deleteAllRows();
 						if (!empty)
-							elements(table);
+							elements(table, depth + 1);
 					}
 					else
 					{
@@ -94,12 +94,49 @@ namespace com.sap.mw.jco.util
 				{
 					((RemoteFunctions.Table)record).appendRow();
 					if (!empty)
-						elements(record);
+						elements(record, depth + 1);
 				}
+				else if (!empty && (depth == 0 || isRecordTag(record, tag)))
+					elements(record, depth + 1);
 				else if (!empty)
-					elements(record);
+				{
+					skipElement(tag);
+					continue;
+				}
 				if (!empty)
 					endTag(tag);
+			}
+		}
+
+		private static bool isRecordTag(RemoteFunctions.Record record, string tag)
+		{
+			string name = record.getName();
+			int colon = tag.IndexOf(':');
+			tag = unescape(colon >= 0 ? tag.Substring(colon + 1) : tag);
+			return name != null && (tag == name || tag == name + ".Response");
+		}
+
+		/// <summary>Passes over the content and the end tag of an element whose start tag has been read.</summary>
+		private void skipElement(string tag)
+		{
+			for (int open = 1; open > 0; )
+			{
+				java.lang.StringBuffer text = new java.lang.StringBuffer();
+				content(text);
+				if (m_pos >= m_end)
+					throw error("missing end tag of '" + tag + "'");
+				if (startsWith("</"))
+				{
+					m_pos = indexOf(">") + 1;
+					open--;
+				}
+				else
+				{
+					bool empty;
+					startTag(out empty);
+					if (!empty)
+						open++;
+				}
 			}
 		}
 
