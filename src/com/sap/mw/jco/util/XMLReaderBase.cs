@@ -79,6 +79,7 @@ namespace com.sap.mw.jco.util
 						table.deleteAllRows();
 						if (!empty)
 							elements(table, depth + 1);
+						table.firstRow();
 					}
 					else
 					{

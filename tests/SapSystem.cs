@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+namespace tests
+{
+	/// <summary>The remote-system stand-in, started on a free system number for the tests that need it.</summary>
+	public sealed class SapSystem : IDisposable
+	{
+		public static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
+		public static readonly string Jco = Path.Combine(Root, "src/bin/Debug/net10.0/jco.dll");
+		public readonly string Sysnr;
+		private readonly Process process;
+		private readonly List<string> output = new List<string>();
+
+		public SapSystem()
+		{
+			int nn = new Random().Next(10, 90);
+			while (!Free(3300 + nn) || !Free(3600 + nn))
+				nn = nn % 89 + 10;
+			Sysnr = nn.ToString("00");
+			process = Process.Start(new ProcessStartInfo("dotnet") { ArgumentList = { Path.Combine(Root, "stubs/sapsystem/bin/Debug/net10.0/sapsystem.dll"), Sysnr },
+				RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false });
+			process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) { output.Add(e.Data); Monitor.PulseAll(output); } };
+			process.BeginOutputReadLine();
+			WaitFor("listening");
+		}
+
+		private static bool Free(int port)
+		{
+			try
+			{
+				TcpListener l = new TcpListener(IPAddress.Loopback, port);
+				l.Start();
+				l.Stop();
+				return true;
+			}
+			catch (SocketException)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>Types a command at the stand-in's console.</summary>
+		public void Type(string command)
+		{
+			process.StandardInput.WriteLine(command);
+			process.StandardInput.Flush();
+		}
+
+		/// <summary>The console lines from the first one holding the text on, once it is printed.</summary>
+		public string WaitFor(string text, int seconds = 30)
+		{
+			DateTime until = DateTime.Now.AddSeconds(seconds);
+			lock (output)
+			{
+				while (true)
+				{
+					int i = output.FindIndex(l => l.Contains(text));
+					if (i >= 0)
+					{
+						string lines = string.Join("\n", output.GetRange(i, output.Count - i));
+						output.RemoveRange(0, i + 1);
+						return lines;
+					}
+					if (DateTime.Now > until)
+						throw new TimeoutException("'" + text + "' not printed; printed:\n" + string.Join("\n", output));
+					Monitor.Wait(output, 200);
+				}
+			}
+		}
+
+		/// <summary>Runs one of the programs the way a user starts it, with the lines given on its standard input.</summary>
+		public static string Run(string directory, string input, params string[] args)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("dotnet") { WorkingDirectory = directory, RedirectStandardInput = true,
+				RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+			start.ArgumentList.Add(Jco);
+			foreach (string a in args)
+				start.ArgumentList.Add(a);
+			using (Process p = Process.Start(start))
+			{
+				System.Threading.Tasks.Task<string> err = p.StandardError.ReadToEndAsync();
+				p.StandardInput.Write(input);
+				p.StandardInput.Close();
+				string text = p.StandardOutput.ReadToEnd();
+				if (!p.WaitForExit(120000))
+					p.Kill(true);
+				return text + err.Result;
+			}
+		}
+
+		public void Dispose()
+		{
+			if (!process.HasExited)
+				process.Kill(true);
+			process.Dispose();
+		}
+	}
+
+	[CollectionDefinition("sapsystem")]
+	public sealed class SapSystemCollection : ICollectionFixture<SapSystem>
+	{
+	}
+}
