@@ -18,13 +18,6 @@ namespace tests
 			return RemoteFunctions.createClient("000", "SAPCPIC", password, "E", "localhost", system.Sysnr);
 		}
 
-		private IRepository Repository()
-		{
-			if (RemoteFunctions.getClientPoolManager().getPool("TESTPOOL") == null)
-				RemoteFunctions.addClientPool("TESTPOOL", 3, "000", "SAPCPIC", "admin", "E", "localhost", system.Sysnr);
-			return RemoteFunctions.createRepository("TESTREPO", "TESTPOOL");
-		}
-
 		[Fact]
 		public void ClientConnectsPingsAndReportsThePartner()
 		{
@@ -66,7 +59,7 @@ namespace tests
 		[Fact]
 		public void RepositoryReadsInterfacesAndStructuresFromTheSystem()
 		{
-			IRepository repository = Repository();
+			IRepository repository = system.Repository();
 			IFunctionTemplate template = repository.getFunctionTemplate("STFC_STRUCTURE");
 			Assert.NotNull(template);
 			IMetaData imports = template.getImportParameterList();
@@ -81,7 +74,7 @@ namespace tests
 		[Fact]
 		public void FunctionsComeBackWithTheValuesTheSystemComputed()
 		{
-			IRepository repository = Repository();
+			IRepository repository = system.Repository();
 			RemoteFunctions.Client client = RemoteFunctions.getClient("TESTPOOL");
 			try
 			{
@@ -132,7 +125,7 @@ namespace tests
 		[Fact]
 		public void TransactionalCallRunsOnceUntilConfirmed()
 		{
-			IRepository repository = Repository();
+			IRepository repository = system.Repository();
 			RemoteFunctions.Client client = Client();
 			client.connect();
 			RemoteFunctions.Function function = repository.getFunctionTemplate("STFC_WRITE_TO_TCPIC").getFunction();

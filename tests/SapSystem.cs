@@ -46,6 +46,17 @@ namespace tests
 			}
 		}
 
+		/// <summary>A repository on a pool of clients of the stand-in.</summary>
+		public com.sap.mw.jco.IRepository Repository()
+		{
+			lock (this)
+			{
+				if (com.sap.mw.jco.RemoteFunctions.getClientPoolManager().getPool("TESTPOOL") == null)
+					com.sap.mw.jco.RemoteFunctions.addClientPool("TESTPOOL", 3, "000", "SAPCPIC", "admin", "E", "localhost", Sysnr);
+			}
+			return com.sap.mw.jco.RemoteFunctions.createRepository("TESTREPO", "TESTPOOL");
+		}
+
 		/// <summary>Types a command at the stand-in's console.</summary>
 		public void Type(string command)
 		{

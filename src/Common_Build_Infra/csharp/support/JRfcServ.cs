@@ -58,7 +58,7 @@ namespace com.sap.mw.jco.support
 				properties.setProperty("jco.client.user", RfcTest.ask("user", properties.getProperty("jco.client.user", "")));
 				properties.setProperty("jco.client.passwd", RfcTest.ask("password", "XXXXXX"));
 				properties.setProperty("jco.client.ashost", RfcTest.ask("application host", properties.getProperty("jco.client.ashost", serverProps.getProperty("jco.server.gwhost", ""))));
-				properties.setProperty("jco.client.sysnr", RfcTest.ask("system number", properties.getProperty("jco.client.sysnr", serverProps.getProperty("jco.server.gwserv", "gwserv").Substring(6))));
+				properties.setProperty("jco.client.sysnr", RfcTest.ask("system number", properties.getProperty("jco.client.sysnr", serverProps.getProperty("jco.server.gwserv", "gwserv").Substring(5))));
 				text = RfcTest.ask("start with properties (y/n)", "y");
 			}
 			RfcTest.storeProperties(properties, "jrfcserv.props", "client properties");

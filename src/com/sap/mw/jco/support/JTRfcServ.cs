@@ -178,7 +178,7 @@ namespace com.sap.mw.jco.support
 				prop.setProperty("jco.client.user", RfcTest.ask("user", prop.getProperty("jco.client.user", "")));
 				prop.setProperty("jco.client.passwd", RfcTest.ask("password", "XXXXXX"));
 				prop.setProperty("jco.client.ashost", RfcTest.ask("application host", prop.getProperty("jco.client.ashost", extraProps.getProperty("jco.server.gwhost", ""))));
-				prop.setProperty("jco.client.sysnr", RfcTest.ask("system number", prop.getProperty("jco.client.sysnr", extraProps.getProperty("jco.server.gwserv", "gwserv").Substring(6))));
+				prop.setProperty("jco.client.sysnr", RfcTest.ask("system number", prop.getProperty("jco.client.sysnr", extraProps.getProperty("jco.server.gwserv", "gwserv").Substring(5))));
 				result = RfcTest.ask("start with properties (y/n)", "y");
 			}
 			RfcTest.storeProperties(prop, "jrfcserv.props", "client properties");
