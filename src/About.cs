@@ -14,7 +14,7 @@ public sealed class About : AboutDialog
     {
         try
         {
-            Class.forName("com.sap.mw.jco.JCO").newInstance();
+            Class.forName("com.sap.mw.jco.RemoteFunctions").newInstance();
             Class.forName("com.sap.mw.jco.rfc.MiddlewareRFC").newInstance();
         }
         catch (System.Exception e)

@@ -141,10 +141,16 @@ namespace java.awt
 
 	public class Window : Container
 	{
+		private static readonly List<Window> windows = new List<Window>();
 		private readonly List<@event.WindowListener> listeners = new List<@event.WindowListener>();
 		private bool shown;
 
-		public Window() { setVisible(false); }
+		public Window()
+		{
+			setVisible(false);
+			lock (windows) windows.Add(this);
+		}
+		public static Window[] getWindows() { lock (windows) return windows.ToArray(); }
 		public virtual void addWindowListener(@event.WindowListener l) { listeners.Add(l); }
 		public virtual void pack() { setSize(getPreferredSize()); }
 		public virtual void show() { shown = true; setVisible(true); }
@@ -207,7 +213,7 @@ namespace java.awt
 
 	public class FlowLayout : java.lang.Object { }
 
-	public class GridBagConstraints : java.lang.Object
+	public class GridBagConstraints : java.lang.Object, java.lang.Cloneable.__Interface
 	{
 		public int anchor, fill, gridheight = 1, gridwidth = 1;
 		public double weightx;

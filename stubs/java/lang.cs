@@ -97,13 +97,13 @@ namespace java.lang
 		private readonly global::System.Reflection.Assembly assembly;
 		internal ClassLoader(global::System.Reflection.Assembly assembly) { this.assembly = assembly; }
 
-		/// <summary>A class resource is found in the assembly that holds the class; its URL names that file.</summary>
+		/// <summary>A class resource is found in the assembly that holds the class, as a class is in a jar.</summary>
 		public virtual java.net.URL getResource(string name)
 		{
 			if (!name.EndsWith(".class")) return null;
 			string cls = name.Substring(0, name.Length - 6).Replace('/', '.');
 			if (assembly.GetType(cls.Replace('$', '+'), false) == null) return null;
-			return new java.net.URL("file:" + assembly.Location);
+			return new java.net.URL("jar:file:" + assembly.Location + "!/" + name);
 		}
 	}
 
