@@ -137,8 +137,10 @@ namespace tests
 			client.execute(function, tid);
 			client.execute(function, tid);
 			client.confirmTID(tid);
-			string log = system.WaitFor(tid);
-			Assert.DoesNotContain(tid, log.Substring(tid.Length + log.IndexOf(tid)));
+			string next = client.createTID();
+			client.execute(function, next);
+			string log = system.WaitFor(next);
+			Assert.Single(log.Split('\n'), l => l.Contains(tid));
 			client.disconnect();
 		}
 

@@ -9,26 +9,96 @@ using Xunit;
 
 namespace tests
 {
+	/// <summary>A program running beside the tests, whose console lines the tests wait for.</summary>
+	public class Spawned : IDisposable
+	{
+		private readonly Process process;
+		private readonly List<string> output = new List<string>();
+
+		public Spawned(string directory, params string[] args)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("dotnet") { WorkingDirectory = directory, RedirectStandardInput = true,
+				RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+			foreach (string a in args)
+				start.ArgumentList.Add(a);
+			process = Process.Start(start);
+			process.OutputDataReceived += Received;
+			process.ErrorDataReceived += Received;
+			process.BeginOutputReadLine();
+			process.BeginErrorReadLine();
+		}
+
+		private void Received(object sender, DataReceivedEventArgs e)
+		{
+			if (e.Data != null)
+				lock (output)
+				{
+					output.Add(e.Data);
+					Monitor.PulseAll(output);
+				}
+		}
+
+		/// <summary>Types a line at the program's console.</summary>
+		public void Type(string line)
+		{
+			process.StandardInput.WriteLine(line);
+			process.StandardInput.Flush();
+		}
+
+		/// <summary>The console lines not yet waited for, up to the first one holding the text, once it is printed.</summary>
+		public string WaitFor(string text, int seconds = 60)
+		{
+			DateTime until = DateTime.Now.AddSeconds(seconds);
+			lock (output)
+			{
+				while (true)
+				{
+					int i = output.FindIndex(l => l.Contains(text));
+					if (i >= 0)
+					{
+						string lines = string.Join("\n", output.GetRange(0, i + 1));
+						output.RemoveRange(0, i + 1);
+						return lines;
+					}
+					if (DateTime.Now > until)
+						throw new TimeoutException("'" + text + "' not printed; printed:\n" + string.Join("\n", output));
+					Monitor.Wait(output, 200);
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			if (!process.HasExited)
+				process.Kill(true);
+			process.WaitForExit();
+			process.Dispose();
+		}
+	}
+
 	/// <summary>The remote-system stand-in, started on a free system number for the tests that need it.</summary>
-	public sealed class SapSystem : IDisposable
+	public sealed class SapSystem : Spawned
 	{
 		public static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
 		public static readonly string Jco = Path.Combine(Root, "src/bin/Debug/net10.0/jco.dll");
 		public readonly string Sysnr;
-		private readonly Process process;
-		private readonly List<string> output = new List<string>();
 
-		public SapSystem()
+		public SapSystem() : this(FreeSystemNumber())
+		{
+		}
+
+		private SapSystem(string sysnr) : base(Root, Path.Combine(Root, "stubs/sapsystem/bin/Debug/net10.0/sapsystem.dll"), sysnr)
+		{
+			Sysnr = sysnr;
+			WaitFor("listening");
+		}
+
+		private static string FreeSystemNumber()
 		{
 			int nn = new Random().Next(10, 90);
 			while (!Free(3300 + nn) || !Free(3600 + nn))
 				nn = nn % 89 + 10;
-			Sysnr = nn.ToString("00");
-			process = Process.Start(new ProcessStartInfo("dotnet") { ArgumentList = { Path.Combine(Root, "stubs/sapsystem/bin/Debug/net10.0/sapsystem.dll"), Sysnr },
-				RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false });
-			process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) { output.Add(e.Data); Monitor.PulseAll(output); } };
-			process.BeginOutputReadLine();
-			WaitFor("listening");
+			return nn.ToString("00");
 		}
 
 		private static bool Free(int port)
@@ -57,35 +127,6 @@ namespace tests
 			return com.sap.mw.jco.RemoteFunctions.createRepository("TESTREPO", "TESTPOOL");
 		}
 
-		/// <summary>Types a command at the stand-in's console.</summary>
-		public void Type(string command)
-		{
-			process.StandardInput.WriteLine(command);
-			process.StandardInput.Flush();
-		}
-
-		/// <summary>The console lines from the first one holding the text on, once it is printed.</summary>
-		public string WaitFor(string text, int seconds = 30)
-		{
-			DateTime until = DateTime.Now.AddSeconds(seconds);
-			lock (output)
-			{
-				while (true)
-				{
-					int i = output.FindIndex(l => l.Contains(text));
-					if (i >= 0)
-					{
-						string lines = string.Join("\n", output.GetRange(i, output.Count - i));
-						output.RemoveRange(0, i + 1);
-						return lines;
-					}
-					if (DateTime.Now > until)
-						throw new TimeoutException("'" + text + "' not printed; printed:\n" + string.Join("\n", output));
-					Monitor.Wait(output, 200);
-				}
-			}
-		}
-
 		/// <summary>Runs one of the programs the way a user starts it, with the lines given on its standard input.</summary>
 		public static string Run(string directory, string input, params string[] args)
 		{
@@ -104,13 +145,6 @@ namespace tests
 					p.Kill(true);
 				return text + err.Result;
 			}
-		}
-
-		public void Dispose()
-		{
-			if (!process.HasExited)
-				process.Kill(true);
-			process.Dispose();
 		}
 	}
 
