@@ -54,6 +54,35 @@ namespace tests
 		}
 
 		[Fact]
+		public void JTRfcServRunsEachTidOnceThroughItsTransactionHooks()
+		{
+			string dir = JRfcTestTests.Directory();
+			using (Spawned server = Register("JTRfcServ", "JTRFCSERV1", dir))
+			{
+				string test = JRfcTestTests.Directory("jco.client.type=E", "jco.client.tpid=JTRFCSERV1", "jco.client.igwhost=localhost",
+					"jco.client.igwserv=sapgw" + system.Sysnr, "jco.client.iashost=localhost", "jco.client.isysnr=" + system.Sysnr, JRfcTestTests.Password("admin"));
+				SapSystem.Run(test, "15\nY\nn\n", "com.sap.mw.jco.support.JRfcTest");
+				string tid = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(test, "trfctest.tid")), "([0-9A-F]{32})  CONFIRMED").Groups[1].Value;
+				Assert.Equal(32, tid.Length);
+				string log = server.WaitFor("onConfirmTID(" + tid + ")");
+				Assert.Matches("onCheckTID\\(" + tid + "\\) returns true[\\s\\S]*handle 'STFC_WRITE_TO_TCPIC'[\\s\\S]*onCommit\\(" + tid + "\\)", log);
+				Assert.Contains(tid + "  CONFIRMED", File.ReadAllText(Path.Combine(dir, "trfcserv.tid")));
+
+				com.sap.mw.jco.RemoteFunctions.Client client = com.sap.mw.jco.RemoteFunctions.createClient("localhost", "sapgw" + system.Sysnr, "JTRFCSERV1");
+				com.sap.mw.jco.RemoteFunctions.Function function = system.Repository().getFunctionTemplate("STFC_WRITE_TO_TCPIC").getFunction();
+				client.connect();
+				string again = client.createTID();
+				client.execute(function, again);
+				client.execute(function, again);
+				client.confirmTID(again);
+				client.disconnect();
+				log = server.WaitFor("onConfirmTID(" + again + ")");
+				Assert.Single(log.Split('\n'), l => l.Contains("onCheckTID(" + again + ")"));
+				system.WaitFor("TID " + again + " already executed by JTRFCSERV1");
+			}
+		}
+
+		[Fact]
 		public void JRfcServStartedByTheGatewayServesOneCall()
 		{
 			string dir = JRfcTestTests.Directory();

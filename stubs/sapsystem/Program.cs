@@ -418,6 +418,7 @@ namespace sapsystem
 		static Functions functions;
 		static readonly Dictionary<string, List<Registration>> registrations = new Dictionary<string, List<Registration>>();
 		static int conversations;
+		static readonly HashSet<string> relayedTids = new HashSet<string>();
 
 		static int Main(string[] args)
 		{
@@ -626,8 +627,24 @@ namespace sapsystem
 						new Frame("OK").Write(stream);
 					else if (request.Verb == "CALL" || request.Verb == "CONFIRM")
 					{
+						// a TID that the server has executed is not sent to it again until it is confirmed
+						string tid = request.Get("tid");
+						bool repeated;
+						lock (relayedTids) repeated = request.Verb == "CALL" && tid != null && relayedTids.Contains(tid);
+						if (repeated)
+						{
+							Console.WriteLine("TID " + tid + " already executed by " + server.ProgramId);
+							new Frame("RESULT").Write(stream);
+							continue;
+						}
 						foreach (KeyValuePair<string, string> h in caller.Header) if (!request.Header.ContainsKey(h.Key)) request.Header[h.Key] = h.Value;
-						Relay(server, request, reply => { reply.Write(stream); return Frame.Read(stream); }).Write(stream);
+						Frame reply = Relay(server, request, callback => { callback.Write(stream); return Frame.Read(stream); });
+						lock (relayedTids)
+						{
+							if (request.Verb == "CONFIRM") relayedTids.Remove(tid);
+							else if (tid != null && reply.Verb == "RESULT") relayedTids.Add(tid);
+						}
+						reply.Write(stream);
 					}
 					else
 						Frame.Error(107, "JCO_ERROR_PROTOCOL", "Unknown request " + request.Verb).Write(stream);
