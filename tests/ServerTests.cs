@@ -39,7 +39,7 @@ namespace tests
 			{
 			}
 
-			protected override void handleRequest(RemoteFunctions.Function function)
+			protected internal override void handleRequest(RemoteFunctions.Function function)
 			{
 				handled.Add(function.getName());
 				string text = function.getImportParameterList().getString("REQUTEXT");

@@ -38,7 +38,15 @@ namespace java.io
 	{
 		static Charsets() { System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance); }
 
+		/// <summary>The encoding, replacing what it cannot encode with '?' as Java does.</summary>
 		internal static System.Text.Encoding forName(string name)
+		{
+			System.Text.Encoding e = (System.Text.Encoding)lookup(name).Clone();
+			e.EncoderFallback = new System.Text.EncoderReplacementFallback("?");
+			return e;
+		}
+
+		private static System.Text.Encoding lookup(string name)
 		{
 			if (name == null) return new System.Text.UTF8Encoding(false);
 			string n = name.ToUpperInvariant().Replace("_", "-");
