@@ -130,9 +130,16 @@ namespace tests
 		/// <summary>Runs one of the programs the way a user starts it, with the lines given on its standard input.</summary>
 		public static string Run(string directory, string input, params string[] args)
 		{
+			string[] all = new string[args.Length + 1];
+			all[0] = Jco;
+			args.CopyTo(all, 1);
+			return RunDotnet(directory, input, all);
+		}
+
+		public static string RunDotnet(string directory, string input, params string[] args)
+		{
 			ProcessStartInfo start = new ProcessStartInfo("dotnet") { WorkingDirectory = directory, RedirectStandardInput = true,
 				RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
-			start.ArgumentList.Add(Jco);
 			foreach (string a in args)
 				start.ArgumentList.Add(a);
 			using (Process p = Process.Start(start))
