@@ -160,6 +160,12 @@ namespace tests
 				RemoteFunctions.Client again = RemoteFunctions.getClient("SMALLPOOL");
 				Assert.Equal(handle, again.getConnectionHandle());
 				RemoteFunctions.releaseClient(again);
+				pool.setConnectionTimeout(50);
+				pool.setTimeoutCheckPeriod(50);
+				System.Threading.Thread.Sleep(500);
+				RemoteFunctions.Client fresh = RemoteFunctions.getClient("SMALLPOOL");
+				Assert.NotEqual(handle, fresh.getConnectionHandle());
+				RemoteFunctions.releaseClient(fresh);
 			}
 			finally
 			{

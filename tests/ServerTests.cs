@@ -5,8 +5,43 @@ using Xunit;
 namespace tests
 {
 	[Collection("sapsystem")]
-	public class ServerTests : RemoteFunctions.ServerStateChangedListener
+	public class ServerTests : RemoteFunctions.ServerStateChangedListener, RemoteFunctions.ServerExceptionListener
 	{
+		private readonly List<java.lang.Exception> exceptions = new List<java.lang.Exception>();
+
+		public void serverExceptionOccurred(RemoteFunctions.Server server, java.lang.Exception exception)
+		{
+			lock (states)
+			{
+				exceptions.Add(exception);
+				System.Threading.Monitor.PulseAll(states);
+			}
+		}
+
+		[Fact]
+		public void GatewayThatCannotBeReachedIsReportedToTheExceptionListeners()
+		{
+			java.util.Properties properties = new java.util.Properties();
+			properties.setProperty("jco.server.progid", "NOWHERE");
+			properties.setProperty("jco.server.gwhost", "localhost");
+			properties.setProperty("jco.server.gwserv", "1");
+			UpperServer server = new UpperServer(properties, system.Repository());
+			RemoteFunctions.addServerExceptionListener(this);
+			try
+			{
+				server.start();
+				lock (states)
+					while (exceptions.Count == 0)
+						Assert.True(System.Threading.Monitor.Wait(states, 20000), "no exception reported");
+				Assert.Equal(RemoteFunctions.Exception.JCO_ERROR_COMMUNICATION, ((RemoteFunctions.Exception)exceptions[0]).getGroup());
+			}
+			finally
+			{
+				RemoteFunctions.removeServerExceptionListener(this);
+				server.stop();
+			}
+		}
+
 		private readonly SapSystem system;
 		private readonly List<int> states = new List<int>();
 
