@@ -35,10 +35,12 @@ namespace tests
 		}
 
 		[Fact]
-		public void WrongPasswordIsALogonFailure()
+		public void WrongPasswordIsALogonFailureAndNoSystemACommunicationFailure()
 		{
 			RemoteFunctions.Exception e = Assert.Throws<RemoteFunctions.Exception>(() => Client("wrong").connect());
 			Assert.Equal(RemoteFunctions.Exception.JCO_ERROR_LOGON_FAILURE, e.getGroup());
+			RemoteFunctions.Client nowhere = RemoteFunctions.createClient("000", "SAPCPIC", "admin", "E", "localhost", "01");
+			Assert.Equal(RemoteFunctions.Exception.JCO_ERROR_COMMUNICATION, Assert.Throws<RemoteFunctions.Exception>(() => nowhere.connect()).getGroup());
 		}
 
 		[Fact]

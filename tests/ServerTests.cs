@@ -78,6 +78,8 @@ namespace tests
 			{
 				handled.Add(function.getName());
 				string text = function.getImportParameterList().getString("REQUTEXT");
+				if (text == "fail")
+					throw new RemoteFunctions.AbapException("NOT_QUIET", "The text is not quiet");
 				function.getExportParameterList().setValue(text.ToUpperInvariant(), "ECHOTEXT");
 			}
 		}
@@ -103,6 +105,10 @@ namespace tests
 				client.execute(function);
 				Assert.Equal("QUIET", function.getExportParameterList().getString("ECHOTEXT"));
 				Assert.Equal(new[] { "STFC_CONNECTION" }, server.handled);
+				function.getImportParameterList().setValue("fail", "REQUTEXT");
+				RemoteFunctions.AbapException abap = Assert.Throws<RemoteFunctions.AbapException>(() => client.execute(function));
+				Assert.Equal("NOT_QUIET", abap.getKey());
+				Assert.Equal("The text is not quiet", abap.getMessage());
 				RemoteFunctions.Function unknown = RemoteFunctions.createFunction("Z_UNKNOWN", RemoteFunctions.createParameterList(), RemoteFunctions.createParameterList(), null);
 				RemoteFunctions.Exception e = Assert.Throws<RemoteFunctions.Exception>(() => client.execute(unknown));
 				Assert.Equal(RemoteFunctions.Exception.JCO_ERROR_FUNCTION_NOT_FOUND, e.getGroup());
