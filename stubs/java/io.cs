@@ -190,12 +190,6 @@ namespace java.io
 		public ByteArrayInputStream(byte[] buf) : base(new System.IO.MemoryStream(buf, false)) { }
 	}
 
-	public class ByteArrayOutputStream : StreamOutputStream
-	{
-		public ByteArrayOutputStream() : base(new System.IO.MemoryStream()) { }
-		public virtual byte[] toByteArray() { return ((System.IO.MemoryStream)stream).ToArray(); }
-	}
-
 	public class DataOutputStream : OutputStream
 	{
 		protected internal OutputStream @out;

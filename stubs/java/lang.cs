@@ -38,7 +38,6 @@ namespace java.lang
 				throw new InterruptedException(e.Message);
 			}
 		}
-		public static void instancehelper_notify(object o) { Monitor.Pulse(o); }
 		public static void instancehelper_notifyAll(object o) { Monitor.PulseAll(o); }
 	}
 
@@ -112,7 +111,6 @@ namespace java.lang
 		private readonly string message;
 		public Throwable() : this(null) { }
 		public Throwable(string message) : base(message) { this.message = message; }
-		public Throwable(string message, global::System.Exception cause) : base(message, cause) { this.message = message; }
 
 		public virtual string getMessage() { return message; }
 		public virtual string getLocalizedMessage() { return getMessage(); }
@@ -140,8 +138,7 @@ namespace java.lang
 		private static string trace(global::System.Exception e)
 		{
 			string s = instancehelper_toString(e);
-			string st = e.StackTrace ?? (e is Throwable ? null : null);
-			if (st == null) st = new global::System.Diagnostics.StackTrace(2, false).ToString().TrimEnd();
+			string st = e.StackTrace ?? new global::System.Diagnostics.StackTrace(2, false).ToString().TrimEnd();
 			return s + java.lang.System.getProperty("line.separator") + st.Replace("   at ", "\tat ");
 		}
 	}
@@ -458,7 +455,6 @@ namespace java.lang
 
 		public static string getProperty(string key) { return props.getProperty(key); }
 		public static string getProperty(string key, string def) { return props.getProperty(key, def); }
-		public static string setProperty(string key, string value) { return (string)props.setProperty(key, value); }
 		public static long currentTimeMillis() { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); }
 		public static void exit(int status)
 		{
@@ -522,8 +518,6 @@ namespace java.lang
 		public void setName(string name) { this.name = name; }
 		public void setDaemon(bool on) { daemon = on; }
 		public void setContextClassLoader(ClassLoader loader) { }
-		public void join(long ms) { thread?.Join(TimeSpan.FromMilliseconds(ms)); }
-		public static void sleep(long ms) { global::System.Threading.Thread.Sleep((int)ms); }
 		public override string toString() { return "Thread[" + name + "]"; }
 	}
 }

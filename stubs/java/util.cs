@@ -63,7 +63,6 @@ namespace java.util
 			}
 		}
 		public virtual bool containsKey(object key) { lock (this) return map.ContainsKey(key); }
-		public virtual bool contains(object value) { lock (this) return map.ContainsValue(value); }
 		public virtual int size() { lock (this) return map.Count; }
 		public virtual bool isEmpty() { return size() == 0; }
 		public virtual void clear() { lock (this) { map.Clear(); order.Clear(); } }
@@ -226,7 +225,6 @@ namespace java.util
 
 		public virtual void addElement(object o) { lock (this) items.Add(o); }
 		public virtual bool removeElement(object o) { lock (this) return items.Remove(o); }
-		public virtual void removeAllElements() { lock (this) items.Clear(); }
 		public virtual object elementAt(int i)
 		{
 			lock (this)
