@@ -56,7 +56,7 @@ namespace com.sap.mw.jco.rfc
 				{
 					if (profile == null)
 						throw new RemoteFunctions.Exception(101, "JCO_ERROR_PROGRAM", "Parameter profile_name missing for connection type F");
-					readProfile(profile, session);
+					readProfile(profile, out session.host, out session.port);
 				}
 				else if ((type == "2" || type == "E") && gwhost != null)
 				{
@@ -86,7 +86,7 @@ namespace com.sap.mw.jco.rfc
 			}
 
 			/// <summary>An instance profile names the system number (SAPSYSTEM) and the host (SAPLOCALHOST) to connect to.</summary>
-			internal static void readProfile(string file, Session session)
+			internal static void readProfile(string file, out string host, out int port)
 			{
 				java.util.Properties profile = new java.util.Properties();
 				try
@@ -99,8 +99,8 @@ namespace com.sap.mw.jco.rfc
 				{
 					throw new RemoteFunctions.Exception(101, "JCO_ERROR_PROGRAM", "Cannot read profile " + file + ": " + e.getMessage());
 				}
-				session.host = profile.getProperty("SAPLOCALHOST", "localhost").Trim();
-				session.port = servicePort(profile.getProperty("SAPSYSTEM", "00").Trim(), 3300);
+				host = profile.getProperty("SAPLOCALHOST", "localhost").Trim();
+				port = servicePort(profile.getProperty("SAPSYSTEM", "00").Trim(), 3300);
 			}
 
 			internal static Session session(RemoteFunctions.Connection connection)

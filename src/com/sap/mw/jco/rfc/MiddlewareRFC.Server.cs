@@ -57,12 +57,7 @@ namespace com.sap.mw.jco.rfc
 				gwport = servicePort(layer.findProperty("jco.server.gwserv", props), 3300);
 				string profile = layer.findProperty("jco.server.profile_name", props);
 				if (profile != null)
-				{
-					Client.Session s = new Client.Session();
-					Client.readProfile(profile, s);
-					gwhost = s.host;
-					gwport = s.port;
-				}
+					Client.readProfile(profile, out gwhost, out gwport);
 				if (progid == null || gwhost == null)
 					throw new RemoteFunctions.Exception(101, "JCO_ERROR_PROGRAM", "Parameters progid and gwhost are needed to register a server");
 				layer.setConnParams(server, "GWHOST=" + gwhost + " GWSERV=" + gwport + " PROGID=" + progid);

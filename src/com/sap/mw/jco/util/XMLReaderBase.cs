@@ -64,7 +64,8 @@ namespace com.sap.mw.jco.util
 					throw error("unexpected text");
 				bool empty;
 				string tag = startTag(out empty);
-				int index = fieldIndex(record, unescape(tag));
+				string name = localName(tag);
+				int index = fieldIndex(record, name);
 				if (index >= 0)
 				{
 					int type = record.getType(index);
@@ -97,7 +98,7 @@ namespace com.sap.mw.jco.util
 					if (!empty)
 						elements(record, depth + 1);
 				}
-				else if (!empty && (depth == 0 || isRecordTag(record, tag)))
+				else if (!empty && (depth == 0 || isRecordTag(record, name)))
 					elements(record, depth + 1);
 				else if (!empty)
 				{
@@ -109,12 +110,16 @@ namespace com.sap.mw.jco.util
 			}
 		}
 
-		private static bool isRecordTag(RemoteFunctions.Record record, string tag)
+		/// <summary>The name a tag stands for, without its namespace prefix.</summary>
+		private static string localName(string tag)
 		{
-			string name = record.getName();
-			int colon = tag.IndexOf(':');
-			tag = unescape(colon >= 0 ? tag.Substring(colon + 1) : tag);
-			return name != null && (tag == name || tag == name + ".Response");
+			return unescape(tag.Substring(tag.IndexOf(':') + 1));
+		}
+
+		private static bool isRecordTag(RemoteFunctions.Record record, string name)
+		{
+			string record_name = record.getName();
+			return record_name != null && (name == record_name || name == record_name + ".Response");
 		}
 
 		/// <summary>Passes over the content and the end tag of an element whose start tag has been read.</summary>
@@ -143,9 +148,6 @@ namespace com.sap.mw.jco.util
 
 		private static int fieldIndex(RemoteFunctions.Record record, string name)
 		{
-			int colon = name.IndexOf(':');
-			if (colon >= 0)
-				name = name.Substring(colon + 1);
 			for (int i = 0; i < record.getNumFields(); i++)
 				if (java.lang.String.instancehelper_equals(name, record.getName(i)))
 					return i;
