@@ -38,8 +38,22 @@ namespace java.io
 	{
 		static Charsets() { System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance); }
 
-		/// <summary>The encoding, replacing what it cannot encode with '?' as Java does.</summary>
+		private static readonly Dictionary<string, System.Text.Encoding> encodings = new Dictionary<string, System.Text.Encoding>();
+
+		private static readonly System.Text.Encoding platform = withReplacement(null);
+
+		/// <summary>The encoding, replacing what it cannot encode with '?' as Java does; looked up once a name.</summary>
 		internal static System.Text.Encoding forName(string name)
+		{
+			if (name == null) return platform;
+			lock (encodings)
+			{
+				if (!encodings.TryGetValue(name, out System.Text.Encoding e)) encodings[name] = e = withReplacement(name);
+				return e;
+			}
+		}
+
+		private static System.Text.Encoding withReplacement(string name)
 		{
 			System.Text.Encoding e = (System.Text.Encoding)lookup(name).Clone();
 			e.EncoderFallback = new System.Text.EncoderReplacementFallback("?");
