@@ -46,7 +46,7 @@ namespace tests
 			Assert.Matches("[0-9A-F]{32}  CONFIRMED", tids);
 			java.util.Properties stored = new java.util.Properties();
 			stored.load(new java.io.FileInputStream(Path.Combine(dir, "jrfctest.props")));
-			Assert.Equal("YWRtaW4=", stored.getProperty("jco.client.ipasswd"));
+			Assert.Null(stored.getProperty("jco.client.ipasswd"));
 		}
 
 		[Fact]
@@ -56,7 +56,7 @@ namespace tests
 			string[][] shapes = {
 				new[] { "jco.client.load_balancing=Y", "jco.client.imhost=localhost", "jco.client.ir3name=JCO", "jco.client.msserv=36" + system.Sysnr },
 				new[] { "jco.client.type=2", "jco.client.igwhost=localhost", "jco.client.igwserv=sapgw" + system.Sysnr },
-				new[] { "jco.client.type=F", "jco.client.iprofile_name=" + Path.Combine(Path.GetTempPath(), "JCO_D" + system.Sysnr) } };
+				new[] { "jco.client.type=f", "jco.client.iprofile_name=" + Path.Combine(Path.GetTempPath(), "JCO_D" + system.Sysnr) } };
 			foreach (string[] shape in shapes)
 			{
 				string dir = Directory(shape);

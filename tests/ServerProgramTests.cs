@@ -15,13 +15,14 @@ namespace tests
 		}
 
 		/// <summary>A server program registered at the stand-in's gateway, logged on for its repository as a user answers the prompts.</summary>
-		private Spawned Register(string program, string progid, string dir)
+		private Spawned Register(string program, string progid, string dir, string gwserv)
 		{
-			Spawned server = new Spawned(dir, SapSystem.Jco, "com.sap.mw.jco.support." + program, "-a" + progid, "-glocalhost", "-xsapgw" + system.Sysnr);
+			Spawned server = new Spawned(dir, SapSystem.Jco, "com.sap.mw.jco.support." + program, "-a" + progid, "-glocalhost", "-x" + gwserv);
 			foreach (string answer in new[] { "000", "SAPCPIC", "admin", "localhost", "", "y" })
 				server.Type(answer);
 			system.WaitFor("Server registered: " + progid);
 			server.WaitFor("STARTED  LISTENING");
+			Assert.DoesNotContain("passwd", File.ReadAllText(Path.Combine(dir, "jrfcserv.props")));
 			return server;
 		}
 
@@ -29,7 +30,7 @@ namespace tests
 		public void RegisteredJRfcServServesCallsAndCallsBack()
 		{
 			string dir = JRfcTestTests.Directory();
-			using (Spawned server = Register("JRfcServ", "JRFCSERV1", dir))
+			using (Spawned server = Register("JRfcServ", "JRFCSERV1", dir, "sapgw" + system.Sysnr))
 			{
 				system.Type("call JRFCSERV1 STFC_CONNECTION_BACK NRBACK=2 REQUTEXT=hello there");
 				string result = system.WaitFor("NOBACK =");
@@ -42,7 +43,7 @@ namespace tests
 				system.WaitFor("Result of STFC_WRITE_TO_TCPIC from JRFCSERV1");
 				Assert.Contains("Start function 'STFC_WRITE_TO_TCPIC'", server.WaitFor("Function 'STFC_WRITE_TO_TCPIC' not supported."));
 
-				string test = JRfcTestTests.Directory("jco.client.type=E", "jco.client.tpid=JRFCSERV1", "jco.client.igwhost=localhost",
+				string test = JRfcTestTests.Directory("jco.client.type=e", "jco.client.tpid=JRFCSERV1", "jco.client.igwhost=localhost",
 					"jco.client.igwserv=sapgw" + system.Sysnr, "jco.client.iashost=localhost", "jco.client.isysnr=" + system.Sysnr, JRfcTestTests.Password("admin"),
 					"jco.perform.elength0332=2", "jco.perform.ilength1000=1", "jco.perform.checktable=Y");
 				string output = SapSystem.Run(test, "2\nY\ny\n3\nY\ny\n4\nY\nn\n", "com.sap.mw.jco.support.JRfcTest");
@@ -57,7 +58,7 @@ namespace tests
 		public void JTRfcServRunsEachTidOnceThroughItsTransactionHooks()
 		{
 			string dir = JRfcTestTests.Directory();
-			using (Spawned server = Register("JTRfcServ", "JTRFCSERV1", dir))
+			using (Spawned server = Register("JTRfcServ", "JTRFCSERV1", dir, "33" + system.Sysnr))
 			{
 				string test = JRfcTestTests.Directory("jco.client.type=E", "jco.client.tpid=JTRFCSERV1", "jco.client.igwhost=localhost",
 					"jco.client.igwserv=sapgw" + system.Sysnr, "jco.client.iashost=localhost", "jco.client.isysnr=" + system.Sysnr, JRfcTestTests.Password("admin"));

@@ -56,20 +56,20 @@ namespace com.sap.mw.jco.support
 
 		protected internal static void storeProperties(Properties props, string file_name, string description)
 		{
-			// prevent the clear password from being displayed
+			// keep the password out of the file
 			string clear_passwd = null;
 			string clear_ipasswd = null;
 
 			if ( props.containsKey("jco.client.passwd") )
 			{
 				clear_passwd = props.getProperty("jco.client.passwd");
-				props.setProperty("jco.client.passwd", Codec.encode(clear_passwd));
+				props.remove("jco.client.passwd");
 			}
 
 			if ( props.containsKey("jco.client.ipasswd") )
 			{
 				clear_ipasswd = props.getProperty("jco.client.ipasswd");
-				props.setProperty("jco.client.ipasswd", Codec.encode(clear_ipasswd));
+				props.remove("jco.client.ipasswd");
 			}
 
 			try
@@ -85,17 +85,18 @@ namespace com.sap.mw.jco.support
 						file.close();
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				@out.println("Cannot store " + description + " in " + file_name + ": " + ex.Message);
 			}
 
 			// recover clear password for current instance
-			if ( props.containsKey("jco.client.passwd") )
+			if ( !ReferenceEquals(clear_passwd, null) )
 			{
 				props.setProperty("jco.client.passwd", clear_passwd);
 			}
 
-			if ( props.containsKey("jco.client.ipasswd") )
+			if ( !ReferenceEquals(clear_ipasswd, null) )
 			{
 				props.setProperty("jco.client.ipasswd", clear_ipasswd);
 			}

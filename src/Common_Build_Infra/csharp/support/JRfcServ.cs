@@ -39,7 +39,7 @@ namespace com.sap.mw.jco.support
 			RemoteFunctions.Client client = RemoteFunctions.createClient(clientProps);
 			client.connect();
 			client.ping();
-			string[] array = new string[args.Length - 5];
+			string[] array = new string[java.lang.Math.max(0, args.Length - 5)];
 			for (int i = 0; i < array.Length; i++)
 			{
 				array[i] = args[i + 5];
@@ -52,13 +52,14 @@ namespace com.sap.mw.jco.support
 			Properties properties = RfcTest.loadProperties("jrfcserv.props");
 			RfcTest.@out.println("Please enter properties for repository connections: ");
 			string text = "n";
+			string gwserv = serverProps.getProperty("jco.server.gwserv", "sapgw00");
 			while (!text.StartsWith("y") && !text.StartsWith("Y"))
 			{
 				properties.setProperty("jco.client.client", RfcTest.ask("client", properties.getProperty("jco.client.client", "000")));
 				properties.setProperty("jco.client.user", RfcTest.ask("user", properties.getProperty("jco.client.user", "")));
 				properties.setProperty("jco.client.passwd", RfcTest.ask("password", "XXXXXX"));
 				properties.setProperty("jco.client.ashost", RfcTest.ask("application host", properties.getProperty("jco.client.ashost", serverProps.getProperty("jco.server.gwhost", ""))));
-				properties.setProperty("jco.client.sysnr", RfcTest.ask("system number", properties.getProperty("jco.client.sysnr", serverProps.getProperty("jco.server.gwserv", "gwserv").Substring(5))));
+				properties.setProperty("jco.client.sysnr", RfcTest.ask("system number", properties.getProperty("jco.client.sysnr", gwserv.Substring(java.lang.Math.max(0, gwserv.Length - 2)))));
 				text = RfcTest.ask("start with properties (y/n)", "y");
 			}
 			RfcTest.storeProperties(properties, "jrfcserv.props", "client properties");
@@ -554,6 +555,7 @@ namespace com.sap.mw.jco.support
 					PrintStream out4 = RfcTest.@out;
 					out4.println(new StringBuffer().append("Exception in server ").append(this.getProgID()).append(" [handle: ").append(this.getConnectionHandle()).append("]").toString());
 					RfcTest.displayException(ex2);
+					throw;
 				}
 			}
 		}

@@ -38,7 +38,7 @@ namespace com.sap.mw.jco.rfc
 			public virtual void initialize(RemoteFunctions.Client client, java.util.Properties props)
 			{
 				Session session = new Session();
-				string type = layer.findProperty("jco.client.type", props) ?? "3";
+				string type = (layer.findProperty("jco.client.type", props) ?? "3").ToUpper();
 				string ashost = layer.findProperty("jco.client.ashost", props);
 				string mshost = layer.findProperty("jco.client.mshost", props) ?? layer.findProperty("jco.client.mhost", props);
 				string gwhost = layer.findProperty("jco.client.gwhost", props);

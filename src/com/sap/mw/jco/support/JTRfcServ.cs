@@ -43,7 +43,7 @@ namespace com.sap.mw.jco.support
 			RemoteFunctions.Client c = RemoteFunctions.createClient(b);
 			c.connect();
 			c.ping();
-			string[] d = new string[a.Length - 5];
+			string[] d = new string[java.lang.Math.max(0, a.Length - 5)];
 			for (int i = 0; i < d.Length; i++)
 			{
 				d[i] = a[i + 5];
@@ -171,6 +171,7 @@ namespace com.sap.mw.jco.support
 		{
 			java.util.Properties prop = (java.util.Properties) RfcTest.loadProperties("jrfcserv.props");
 			string result = "n";
+			string gwserv = extraProps.getProperty("jco.server.gwserv", "sapgw00");
 			RfcTest.@out.println("Please enter properties for repository connections: ");
 			while (!result.StartsWith("y") && !result.StartsWith("Y"))
 			{
@@ -178,7 +179,7 @@ namespace com.sap.mw.jco.support
 				prop.setProperty("jco.client.user", RfcTest.ask("user", prop.getProperty("jco.client.user", "")));
 				prop.setProperty("jco.client.passwd", RfcTest.ask("password", "XXXXXX"));
 				prop.setProperty("jco.client.ashost", RfcTest.ask("application host", prop.getProperty("jco.client.ashost", extraProps.getProperty("jco.server.gwhost", ""))));
-				prop.setProperty("jco.client.sysnr", RfcTest.ask("system number", prop.getProperty("jco.client.sysnr", extraProps.getProperty("jco.server.gwserv", "gwserv").Substring(5))));
+				prop.setProperty("jco.client.sysnr", RfcTest.ask("system number", prop.getProperty("jco.client.sysnr", gwserv.Substring(java.lang.Math.max(0, gwserv.Length - 2)))));
 				result = RfcTest.ask("start with properties (y/n)", "y");
 			}
 			RfcTest.storeProperties(prop, "jrfcserv.props", "client properties");
@@ -319,6 +320,7 @@ namespace com.sap.mw.jco.support
 					{
 						RfcTest.@out.println("Exception in server " + getProgID() + " [handle: " + getConnectionHandle() + "]");
 						RfcTest.displayException(ex);
+						throw;
 					}
 					else
 						throw;

@@ -165,11 +165,11 @@ namespace com.sap.mw.jco.support
 					java.lang.System.exit(1);
 				}
 			}
-			if (((java.util.Hashtable)this.connAttr).containsKey("use_sapgui"))
+			if (((java.util.Hashtable)this.connAttr).containsKey("sap_gui"))
 			{
 				try
 				{
-					int useSapgui = java.lang.Integer.parseInt(this.connAttr.getProperty("use_sapgui"));
+					int useSapgui = java.lang.Integer.parseInt(this.connAttr.getProperty("sap_gui"));
 					client.setSapGui(useSapgui);
 				}
 				catch (java.lang.NumberFormatException)
@@ -270,7 +270,7 @@ namespace com.sap.mw.jco.support
 		{
 			SapInfo.REPOS_NAME = "SYSTEM_INFO_REPOS";
 			SapInfo.@out = java.lang.System.@out;
-			SapInfo.myRepos = new SapInfo.MyRepository("REPOS_NAME");
+			SapInfo.myRepos = new SapInfo.MyRepository(SapInfo.REPOS_NAME);
 			int ulength = 1;
 			RemoteFunctions.MetaData metaData = new RemoteFunctions.MetaData("RFCSI");
 			metaData.addInfo("RFCPROTO", 0, 3 * ulength, 0, 0, null, "RFC log version", 0, null, null);

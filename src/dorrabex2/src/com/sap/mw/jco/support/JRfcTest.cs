@@ -1047,7 +1047,7 @@ namespace com.sap.mw.jco.support
           displayException(ex);
           java.lang.System.exit(1);
         }
-        if (propValues.getProperty("jco.client.type").Equals("E")) // exteral server
+        if (propValues.getProperty("jco.client.type").Equals("E", StringComparison.OrdinalIgnoreCase)) // exteral server
           RemoteFunctions.addClientPool(REPOS_CLIENTS, 10, propReposValues);
         else
           RemoteFunctions.addClientPool(REPOS_CLIENTS, 10, propValues);
@@ -1290,7 +1290,7 @@ namespace com.sap.mw.jco.support
       else
         propValues.remove("jco.client.dest");
 
-      if (propValues.getProperty("jco.client.type").Equals("E")) // external
+      if (propValues.getProperty("jco.client.type").Equals("E", StringComparison.OrdinalIgnoreCase)) // external
       {
         if (propValues.getProperty("jco.client.registprog").Equals("y", StringComparison.OrdinalIgnoreCase))
         {
@@ -1304,7 +1304,7 @@ namespace com.sap.mw.jco.support
         propValues.setProperty("jco.client.gwhost", propValues.getProperty("jco.client.igwhost"));
         propValues.setProperty("jco.client.gwserv", propValues.getProperty("jco.client.igwserv"));
       }
-      if (propValues.getProperty("jco.client.type").Equals("F")) // FILE
+      if (propValues.getProperty("jco.client.type").Equals("F", StringComparison.OrdinalIgnoreCase)) // FILE
       {
         propValues.setProperty("jco.client.profile_name", propValues.getProperty("jco.client.iprofile_name"));
       }
@@ -1349,7 +1349,7 @@ namespace com.sap.mw.jco.support
         RemoteFunctions.setTracePath(".");
       }
 
-      if (propValues.getProperty("jco.client.type").Equals("E"))
+      if (propValues.getProperty("jco.client.type").Equals("E", StringComparison.OrdinalIgnoreCase))
       {
         propReposValues.setProperty("jco.client.client", propValues.getProperty("jco.client.iclient"));
         propReposValues.setProperty("jco.client.user", propValues.getProperty("jco.client.iuser"));
