@@ -137,7 +137,7 @@ namespace com.sap.mw.jco
 				{
 					if (odata[i] != null)
 					{
-						hash = 31 * hash + java.lang.Object.instancehelper_hashCode(odata[i]);
+						hash = 31 * hash + (odata[i] is byte[] ? java.util.Arrays.hashCode((byte[]) odata[i]) : java.lang.Object.instancehelper_hashCode(odata[i]));
 					}
 				}
 				return hash;
@@ -190,7 +190,7 @@ namespace com.sap.mw.jco
 						}
 						int target_start = (istable == 0)?boffset[0]:boffset[0] + row_length * num_rows;
 						java.lang.System.arraycopy(source.data, source.boffset[0], this.data, target_start, source.row_length * source.num_rows);
-						target_start = (istable == 0)?0:boffset[0] + num_odata * num_rows;
+						target_start = (istable == 0)?0:num_odata * num_rows;
 						for (int i = 0; i < source.num_rows * source.num_odata; i++)
 						{
 							if (source.odata[i] is string)

@@ -26,6 +26,10 @@ public partial class RemoteFunctions : java.lang.Object
 			{
 				throw new IOException(ex.getMessage());
 			}
+			finally
+			{
+				objectInputStream.close();
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -133,5 +133,34 @@ namespace tests
 			Assert.Contains(">2024-02-29<", page);
 			Assert.Contains("#123456", page);
 		}
+
+		[Fact]
+		public void MetaDataLooksUpFieldsBelowItsCapacityAndItsClonesKeepTheirOwnFields()
+		{
+			RemoteFunctions.MetaData meta = new RemoteFunctions.MetaData("ZMETA", 4);
+			meta.addInfo("FIRST", RemoteFunctions.TYPE_INT1, 1);
+			Assert.Equal(0, meta.indexOf("FIRST"));
+			RemoteFunctions.MetaData copy = (RemoteFunctions.MetaData)meta.clone();
+			copy.addInfo("SECOND", RemoteFunctions.TYPE_INT1, 1);
+			meta.addInfo("OTHER", RemoteFunctions.TYPE_INT1, 1);
+			Assert.Equal("SECOND", copy.getName(1));
+			Assert.Equal(1, meta.indexOf("OTHER"));
+
+			RemoteFunctions.Structure record = RemoteFunctions.createStructure(copy);
+			record.setValue(1, "FIRST");
+			record.setValue(2, "SECOND");
+			Assert.Equal(2, record.getField("SECOND").getByte(0));
+		}
+
+		[Fact]
+		public void RowsShiftedByAnInsertKeepTheirAppendedState()
+		{
+			RemoteFunctions.Table rows = RemoteFunctions.createTable(RowType());
+			rows.appendRows(2);
+			rows.insertRow(0);
+			java.io.StringWriter html = new java.io.StringWriter();
+			rows.writeHTML(html);
+			Assert.Matches("<th align='left'>1I[\\s\\S]*<th align='left'>2A[\\s\\S]*<th align='left'>3A", html.toString());
+		}
 	}
 }

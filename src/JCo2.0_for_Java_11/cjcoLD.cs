@@ -7,10 +7,10 @@ namespace com.sap.mw.jco
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public int indexOf(string field_name)
 			{
-				if (hash_of_indices == null || name != null && hash_of_indices.size() < name.Length)
+				if (hash_of_indices == null || name != null && hash_of_indices.size() < num_fields)
 				{
 					this.hash_of_indices = new global::java.util.Hashtable(name.Length);
-					for (int i = 0; (i < name.Length); i++)
+					for (int i = 0; (i < num_fields); i++)
 						hash_of_indices.put(name[i], global::java.lang.Integer.valueOf(i));
 				}
 				global::java.lang.Integer index = (global::java.lang.Integer)hash_of_indices.get(field_name);
@@ -193,6 +193,8 @@ namespace com.sap.mw.jco
 				try
 				{
 					com.sap.mw.jco.RemoteFunctions.MetaData g = (com.sap.mw.jco.RemoteFunctions.MetaData)base.clone();
+					g.num_fields = 0;
+					g.name = new string[0];
 					g.copy(this);
 					g.flags = (byte[])flags.Clone();
 					return g;

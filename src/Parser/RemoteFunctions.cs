@@ -347,9 +347,15 @@ namespace com.sap.mw.jco
                 FileInputStream fis = new FileInputStream(xml_filename);
                 InputStreamReader isr = new InputStreamReader(fis, "UTF-8");
 
-                readXML(isr);
-                isr.close();
-                fis.close();
+                try
+                {
+                    readXML(isr);
+                }
+                finally
+                {
+                    isr.close();
+                    fis.close();
+                }
             }
 
             public virtual void  writeXML(java.io.Writer writer, bool with_header)
@@ -363,9 +369,15 @@ namespace com.sap.mw.jco
                 FileOutputStream fos = new FileOutputStream(xml_filename);
                 OutputStreamWriter osw = new OutputStreamWriter(fos, "UTF-8");
 
-                writeXML(osw);
-                osw.flush();
-                fos.close();
+                try
+                {
+                    writeXML(osw);
+                    osw.flush();
+                }
+                finally
+                {
+                    osw.close();
+                }
             }
 
             internal static RemoteFunctions.Structure GetStructure(Record record, int index)

@@ -264,6 +264,12 @@ namespace java.util
 			if (a == b) return true;
 			return a != null && b != null && ((ReadOnlySpan<byte>)a).SequenceEqual(b);
 		}
+		public static int hashCode(byte[] a)
+		{
+			int hash = 1;
+			foreach (byte b in a) hash = 31 * hash + (sbyte)b;
+			return a == null ? 0 : hash;
+		}
 		public static void fill(byte[] a, byte v) { Array.Fill(a, v); }
 		public static void fill(char[] a, char v) { Array.Fill(a, v); }
 	}

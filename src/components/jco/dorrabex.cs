@@ -439,7 +439,7 @@ namespace com.sap.mw.jco
 			[LineNumberTable(10154)]
 			public byte getByte(int index)
 			{
-				return (byte)this.record.getByte(index);
+				return (byte)this.record.getByte(this.index);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

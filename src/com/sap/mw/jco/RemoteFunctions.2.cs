@@ -453,8 +453,7 @@ namespace com.sap.mw.jco
 				{
 					java.lang.System.arraycopy((object)data, (i - 1) * row_length, (object)data, i * row_length, row_length);
 					java.lang.System.arraycopy((object)odata, (i - 1) * num_odata, (object)odata, i * num_odata, num_odata);
-					if (i < num_rows)
-						opcode[i] = opcode[i - 1];
+					opcode[i] = opcode[i - 1];
 				}
 				num_rows++;
 				initializeRow(pos);

@@ -31,7 +31,7 @@ namespace com
 							pw.println("<tr align='left'><td><b><font color='" + table_foreground_color + "'>" + name + "&nbsp;&nbsp;&nbsp;Date: " + new Date() + "</font></b></td></tr>");
 							
 							
-							pw.println("<tr align='left'><td><b><font color='" + table_foreground_color + "'>Input Parameters</font></b></td></td>");
+							pw.println("<tr align='left'><td><b><font color='" + table_foreground_color + "'>Input Parameters</font></b></td></tr>");
 							pw.println("<tr align='left'><td>");
 							if (import_parameters != null && import_parameters.getFieldCount() > 0)
 								import_parameters.printHTML(pw);
@@ -39,7 +39,7 @@ namespace com
 								pw.print("None");
 							pw.println("</td></tr>");
 							
-							pw.println("<tr align='left'><td><b><font color='" + table_foreground_color + "'>Output Parameters</font></b></td></td>");
+							pw.println("<tr align='left'><td><b><font color='" + table_foreground_color + "'>Output Parameters</font></b></td></tr>");
 							pw.println("<tr align='left'><td>");
 							if (export_parameters != null && export_parameters.getFieldCount() > 0)
 								export_parameters.printHTML(pw);
@@ -47,7 +47,7 @@ namespace com
 								pw.print("None");
 							pw.println("</td></tr>");
 							
-							pw.println("<tr align='left'><td><b><font color='" + table_foreground_color + "'>Table Parameters</font></b></td></td>");
+							pw.println("<tr align='left'><td><b><font color='" + table_foreground_color + "'>Table Parameters</font></b></td></tr>");
 							pw.println("<tr align='left'><td>");
 							if (table_parameters != null && table_parameters.getFieldCount() > 0)
 								table_parameters.printHTML(pw);
@@ -149,13 +149,16 @@ namespace com
 						
 						public virtual void  writeHTML(string html_filename)
 						{
+							java.io.FileWriter writer = null;
 							try
 							{
-								this.writeHTML(new java.io.FileWriter(html_filename));
+								this.writeHTML(writer = new java.io.FileWriter(html_filename));
 							}
 							catch (System.Exception)
 							{
 								{
+									if (writer != null)
+										writer.close();
 									throw new ConversionException("Cannot write function " + getName() + " to HTML file " + html_filename);
 								}
 							}
@@ -163,17 +166,22 @@ namespace com
 						
 						public virtual void  writeXML(string xml_filename)
 						{
+							java.io.FileOutputStream new_output_stream = null;
 							try
 							{
-								java.io.FileOutputStream new_output_stream = new java.io.FileOutputStream(xml_filename);
+								new_output_stream = new java.io.FileOutputStream(xml_filename);
 								this.writeXML(new_output_stream);
-								new_output_stream.close();
 							}
 							catch (java.io.IOException)
 							{
 								{
 									throw new ConversionException("Cannot write function " + getName() + " to XML file " + xml_filename);
 								}
+							}
+							finally
+							{
+								if (new_output_stream != null)
+									new_output_stream.close();
 							}
 						}
 					}

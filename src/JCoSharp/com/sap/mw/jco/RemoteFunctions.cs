@@ -61,7 +61,7 @@ namespace com.sap.mw.jco
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal static void copyRaw(global::com.sap.mw.jco.RemoteFunctions.Table src, int srcrow, global::com.sap.mw.jco.RemoteFunctions.Table dest, int destrow)
 			{
-				if (srcrow < 0 || srcrow > src.num_rows || destrow < 0 || destrow > dest.num_rows)
+				if (srcrow < 0 || srcrow >= src.num_rows || destrow < 0 || destrow > dest.num_rows)
 				{
 					throw new global::com.sap.mw.jco.RemoteFunctions.Exception(131, "JCO_ERROR_ILLEGAL_ARGUMENT", "Illegal row number in source or destination table.");
 				}

@@ -674,6 +674,7 @@ namespace com.sap.mw.jco {
                 public override object clone() {
                     try {
                         RemoteFunctions.MetaData.Type1Data copyOfThis = (RemoteFunctions.MetaData.Type1Data) base.clone();
+                        copyOfThis.name = new string[0];
                         copyOfThis.copy(this);
                         return copyOfThis;
                     } catch(java.lang.CloneNotSupportedException) {

@@ -218,7 +218,7 @@ namespace com.sap.mw.jco
 						int index = 0;
 						for (; index < num_fields; index++)
 						{
-							os.print(new java.lang.StringBuffer().append("<td>").append(offset[index]).append("</td>").toString());
+							os.print(new java.lang.StringBuffer().append("<td>").append(boffset[index]).append("</td>").toString());
 						}
 					}
 					os.println(new java.lang.StringBuffer().append(RemoteFunctions.CRLF).append("</tr>").toString());
