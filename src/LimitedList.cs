@@ -64,7 +64,8 @@ namespace com.sap.mw.jco.util
 			}
 			index = (m_first + index) % m_list.Length;
 			object removedObject = m_list[index];
-			m_list[index] = m_list[m_first];
+			for (; index != m_first; index = (index + m_list.Length - 1) % m_list.Length)
+				m_list[index] = m_list[(index + m_list.Length - 1) % m_list.Length];
 			m_list[m_first] = null;
 			m_first++;
 			if (m_first == m_list.Length)

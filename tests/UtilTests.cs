@@ -42,6 +42,11 @@ namespace tests
 			Assert.Equal(5, list.getLimit());
 			Assert.Equal(new java.lang.Integer(2), list.get(0));
 			Assert.Throws<java.lang.IndexOutOfBoundsException>(() => list.get(5));
+			list.push(new java.lang.Integer(5));
+			list.push(new java.lang.Integer(6));
+			Assert.Equal(new java.lang.Integer(5), list.remove(2));
+			Assert.Equal(new java.lang.Integer(2), list.get(0));
+			Assert.Equal(new java.lang.Integer(3), list.get(1));
 		}
 
 		[Fact]
@@ -57,6 +62,7 @@ namespace tests
 			Assert.Equal(0, list.indexOf("b"));
 			Assert.Equal(-1, list.indexOf("a"));
 			Assert.Throws<java.lang.IndexOutOfBoundsException>(() => list.Get(2));
+			Assert.Equal(-1, new ObjectList(0).addBefore("a", "b"));
 		}
 	}
 }

@@ -51,7 +51,7 @@ namespace com.sap.mw.jco.util
             m_JavaToXMLEncoding.put("iso2022cn", "ISO-2022-CN");
             m_JavaToXMLEncoding.put("iso2022jp", "ISO-2022-JP");
             m_JavaToXMLEncoding.put("iso2022kr", "ISO-2022-KR");
-            m_JavaToXMLEncoding.put("jis0201", "JIS_X020");
+            m_JavaToXMLEncoding.put("jis0201", "JIS_X0201");
             m_JavaToXMLEncoding.put("koi8_r", "KOI8-R");
             m_JavaToXMLEncoding.put("ms932", "Shift_JIS");
             m_JavaToXMLEncoding.put("pck", "Shift_JIS");

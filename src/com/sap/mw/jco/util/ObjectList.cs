@@ -163,7 +163,7 @@ namespace com.sap.mw.jco.util
                 else
                 {
                     {
-                        int j = startIndex;
+                        int j = global::java.lang.Math.min(startIndex, m_size - 1);
                         for (; j >= 0; j--)
                         {
                             if (global::java.lang.Object.instancehelper_equals(@object, m_list[j]))

@@ -28,6 +28,7 @@ namespace com.sap.mw.jco.util
 		protected internal virtual global::com.sap.mw.jco.util.AboutDialog.Section getManifest()
 		{
 			global::com.sap.mw.jco.util.AboutDialog.Section section = new global::com.sap.mw.jco.util.AboutDialog.Section("Manifest");
+			global::java.io.FileInputStream file = null;
 			try
 			{
 				string text = this.getOwnFilePath();
@@ -35,7 +36,7 @@ namespace com.sap.mw.jco.util
 				{
 					return section;
 				}
-				global::java.util.zip.ZipInputStream zipInputStream = new global::java.util.zip.ZipInputStream(new global::java.io.FileInputStream(text));
+				global::java.util.zip.ZipInputStream zipInputStream = new global::java.util.zip.ZipInputStream(file = new global::java.io.FileInputStream(text));
 				global::java.util.zip.ZipEntry nextEntry;
 				while ((nextEntry = zipInputStream.getNextEntry()) != null)
 				{
@@ -72,6 +73,11 @@ namespace com.sap.mw.jco.util
 			}
 			catch (global::System.Exception)
 			{
+			}
+			finally
+			{
+				if (file != null)
+					file.close();
 			}
 			return section;
 		}

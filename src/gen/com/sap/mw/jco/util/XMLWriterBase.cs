@@ -316,7 +316,7 @@ namespace com.sap.mw.jco.util
                     {
                         if (value[i] == ']' && value[i + 1] == ']' && value[i + 2] == '>')
                         {
-                            num += GREATERTHAN.Length;
+                            num += CDATAEND.Length + CDATASTART.Length;
                         }
                     }
                     ensureBufferCapacity(num + CDATASTART.Length + CDATAEND.Length);
@@ -332,8 +332,11 @@ namespace com.sap.mw.jco.util
                             {
                                 m_xmldoc[m_offset++] = ']';
                                 m_xmldoc[m_offset++] = ']';
-                                Array.Copy(GREATERTHAN, 0, m_xmldoc, m_offset, GREATERTHAN.Length);
-                                m_offset += GREATERTHAN.Length;
+                                Array.Copy(CDATAEND, 0, m_xmldoc, m_offset, CDATAEND.Length);
+                                m_offset += CDATAEND.Length;
+                                Array.Copy(CDATASTART, 0, m_xmldoc, m_offset, CDATASTART.Length);
+                                m_offset += CDATASTART.Length;
+                                m_xmldoc[m_offset++] = '>';
                                 i += 3;
                             }
                             else

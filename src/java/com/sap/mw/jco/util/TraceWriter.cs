@@ -76,7 +76,7 @@ namespace com.sap.mw.jco.util
 				{
 					for (int k = 0; k < 20; k++)
 					{
-						if (i + k < chars.Length)
+						if (i + k < lengthToDump)
 						{
 							hexChars[k * 4] = TraceWriter.HEX[chars[i + k] >> 12 & 15];
 							hexChars[k * 4 + 1] = TraceWriter.HEX[chars[i + k] >> 8 & 15];
@@ -100,7 +100,7 @@ namespace com.sap.mw.jco.util
 				}
 				for (int k = 0; k < 20; k++)
 				{
-					char c = i + k < chars.Length ? chars[i + k] : ' ';
+					char c = i + k < lengthToDump ? chars[i + k] : ' ';
 					stringBuffer.append((Character.isISOControl(c) || !Character.isDefined(c)) ? '.' : c);
 				}
 				stringBuffer.append('|');
@@ -136,7 +136,7 @@ namespace com.sap.mw.jco.util
 				stringBuffer.append("|");
 				for (int k = 0; k < 40; k++)
 				{
-					if (i + k < bytes.Length)
+					if (i + k < lengthToDump)
 					{
 						hexChars[k * 2] = TraceWriter.HEX[bytes[i + k] >> 4 & 15];
 						hexChars[k * 2 + 1] = TraceWriter.HEX[bytes[i + k] & 15];
@@ -277,8 +277,10 @@ namespace com.sap.mw.jco.util
 		{
 			if (this.traceWriter != null && name != null)
 			{
-				lock (this.traceWriter)
+				lock (this)
 				{
+					if (this.traceFile != null)
+						this.traceWriter.close();
 					this.traceWriter = this.createTraceWriter(name);
 				}
 				this.writeInfo();
@@ -295,7 +297,7 @@ namespace com.sap.mw.jco.util
 		{
 			try
 			{
-				lock (this.traceWriter)
+				lock (this)
 				{
 					if (this.traceFile != null && this.traceFile.length() > 20971520L)
 					{
