@@ -38,12 +38,19 @@ namespace com.sap.mw.jco
                         return;
                     }
                     master.connect();
-                    if (java.lang.String.instancehelper_equals(master.properties.getProperty("jco.client.type", "3"), "E"))
+                    RemoteFunctions.Attributes attributes;
+                    try
                     {
-                        master.ping();
+                        if (java.lang.String.instancehelper_equals(master.properties.getProperty("jco.client.type", "3"), "E"))
+                        {
+                            master.ping();
+                        }
+                        attributes = master.getAttributes();
                     }
-                    RemoteFunctions.Attributes attributes = master.getAttributes();
-                    this.master.disconnect();
+                    finally
+                    {
+                        this.master.disconnect();
+                    }
                     string release = attributes.getPartnerRelease();
                     if (release != null && 0 < release.Length)
                     {
@@ -177,6 +184,14 @@ namespace com.sap.mw.jco
                                     }
                                 }
                                 num -= global::java.lang.System.currentTimeMillis() - start;
+                            }
+                            if (client == null && this.waiting_threads != null)
+                            {
+                                this.waiting_threads.remove(java.lang.Thread.currentThread());
+                                if (this.waiting_threads.Size() == 0)
+                                {
+                                    this.waiting_threads = null;
+                                }
                             }
                         }
                         catch (InterruptedException ex)
@@ -319,7 +334,7 @@ namespace com.sap.mw.jco
             /// </summary>
             protected internal void releaseClient(RemoteFunctions.Client client)
             {
-                if (RemoteFunctions.trace_level > 1)
+                if (RemoteFunctions.trace_level > 1 && client != null)
                 {
                     StringBuffer stringBuffer = new StringBuffer("[JAV-LAYER] JCO.Pool.releaseClient([").
                         append(client.getConnectionHandle()).
@@ -478,7 +493,11 @@ namespace com.sap.mw.jco
                     RemoteFunctions.fireTrace(1, stringBuffer2.toString());
                     throw ex2;
                 }
-                this.current_used--;
+                lock (this.available)
+                {
+                    this.current_used--;
+                    Monitor.PulseAll(available);
+                }
                 client.pool = null;
                 client.state = (byte)((int)client.state & -17);
             }
@@ -501,6 +520,7 @@ namespace com.sap.mw.jco
                         if (now - client.last_active_timestamp > this.connection_timeout)
                         {
                             this.available.remove(client);
+                            i--;
                             try
                             {
                                 client.disconnect(true);

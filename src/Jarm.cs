@@ -55,7 +55,7 @@ namespace com.sap.mw.jco.util
 
 		public static Monitor getRequestMonitor(string user, string reqName)
 		{
-			if ((jarm_state & ON) != 0)
+			if ((jarm_state & IN_CLASSPATH) != 0)
 			{
 				throw new java.lang.NoClassDefFoundError("com.sap.util.monitor.jarm.TaskMonitor");
 			}

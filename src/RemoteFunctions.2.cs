@@ -15,7 +15,7 @@ namespace com.sap.mw.jco
                     return metaData;
                 }
 
-                int lengthFactor = !unicode ? 1 : 2;
+                int lengthFactor = !unicode ? 1 : -2;
                 do
                 {
                     if (prefix != null && !java.lang.String.instancehelper_startsWith(fields.getString(43), prefix))

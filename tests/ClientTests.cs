@@ -143,6 +143,10 @@ namespace tests
 			client.execute(function, next);
 			string log = system.WaitFor(next);
 			Assert.Single(log.Split('\n'), l => l.Contains(tid));
+			RemoteFunctions.Function echo = repository.getFunctionTemplate("STFC_CONNECTION").getFunction();
+			echo.getImportParameterList().setValue("once", "REQUTEXT");
+			client.execute(echo, client.createTID());
+			Assert.Equal("once", echo.getExportParameterList().getString("ECHOTEXT"));
 			client.disconnect();
 		}
 
@@ -168,6 +172,23 @@ namespace tests
 				RemoteFunctions.Client fresh = RemoteFunctions.getClient("SMALLPOOL");
 				Assert.NotEqual(handle, fresh.getConnectionHandle());
 				RemoteFunctions.releaseClient(fresh);
+
+				fresh = RemoteFunctions.getClient("SMALLPOOL");
+				Assert.Throws<RemoteFunctions.Exception>(() => RemoteFunctions.getClient("SMALLPOOL"));
+				pool.setMaxWaitTime(5000);
+				System.Threading.Tasks.Task<RemoteFunctions.Client> waiter = System.Threading.Tasks.Task.Run(() => RemoteFunctions.getClient("SMALLPOOL"));
+				System.Threading.Thread.Sleep(300);
+				RemoteFunctions.releaseClient(fresh);
+				Assert.True(waiter.Wait(3000));
+				RemoteFunctions.releaseClient(waiter.Result);
+
+				pool.setMaxPoolSize(3);
+				pool.setMaxConnections(3);
+				RemoteFunctions.Client[] idle = { RemoteFunctions.getClient("SMALLPOOL"), RemoteFunctions.getClient("SMALLPOOL"), RemoteFunctions.getClient("SMALLPOOL") };
+				foreach (RemoteFunctions.Client client in idle)
+					RemoteFunctions.releaseClient(client);
+				pool.setMaxPoolSize(0);
+				Assert.Equal(0, pool.getCurrentPoolSize());
 			}
 			finally
 			{

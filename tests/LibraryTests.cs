@@ -123,6 +123,7 @@ namespace tests
 		{
 			RemoteFunctions.Exception jarm = Assert.Throws<RemoteFunctions.Exception>(() => RemoteFunctions.setProperty("jco.jarm", "1"));
 			Assert.Equal(RemoteFunctions.Exception.JCO_ERROR_JARM_LOAD_ERROR, jarm.getGroup());
+			Assert.Null(com.sap.mw.jco.util.Jarm.getRequestMonitor(null, "com.sap.mw.jco.JCO.Client"));
 			RemoteFunctions.Exception dsr = Assert.Throws<RemoteFunctions.Exception>(() => RemoteFunctions.setProperty("jco.jdsr", "1"));
 			Assert.Equal(RemoteFunctions.Exception.JCO_ERROR_DSR_LOAD_ERROR, dsr.getGroup());
 			Assert.Equal(RemoteFunctions.Exception.JCO_ERROR_ILLEGAL_ARGUMENT, Assert.Throws<RemoteFunctions.Exception>(() => RemoteFunctions.setProperty("jco.jarm", "2")).getGroup());

@@ -295,7 +295,7 @@ namespace com.sap.mw.jco
 			{
 				try
 				{
-					execute(function.getName(), function.getImportParameterList(), function.getTableParameterList(), null, null, tid, queue_name, queue_pos);
+					execute(function.getName(), function.getImportParameterList(), function.getTableParameterList(), function.getExportParameterList(), null, tid, queue_name, queue_pos);
 				}
 				catch (RemoteFunctions.AbapException e)
 				{

@@ -424,7 +424,7 @@ namespace com.sap.mw.jco
                 auth_trace_set.addInfo("SERVICE_TYPE", 0, 16, 0);
                 auth_trace_set.addInfo("SERVICE", RemoteFunctions.TYPE_STRING, 0, 16);
                 auth_trace_set_unicode.addInfo("SERVICE_TYPE", 0, -32, 0);
-                auth_trace_set_unicode.addInfo("SERVICE", RemoteFunctions.TYPE_STRING, 0, RemoteFunctions.OMITTED_PARAMETER);
+                auth_trace_set_unicode.addInfo("SERVICE", RemoteFunctions.TYPE_STRING, 0, 32);
                 auth_trace_status_rc.addInfo("BOOLE", 0, 1, 0);
                 auth_trace_status.addInfo("RC", RemoteFunctions.TYPE_STRUCTURE, 0, 0, 0, 0, auth_trace_status_rc);
                 auth_trace_status_rc_unicode.addInfo("BOOLE", 0, -2, 0);

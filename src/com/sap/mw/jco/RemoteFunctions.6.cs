@@ -30,7 +30,7 @@ namespace com.sap.mw.jco
 					{
 						for (int idx = 0, stop = this.available.size() - max_pool_size; idx < stop; idx++)
 						{
-							((RemoteFunctions.Client) this.available.remove(idx)).disconnect(true);
+							((RemoteFunctions.Client) this.available.remove(0)).disconnect(true);
 						}
 					}
 					this.available.setLimit(max_pool_size);

@@ -374,7 +374,7 @@ namespace com.sap.mw.jco
 				if (!properties.getProperty(JCO_JARM, "0").Equals(value))
 				{
 					Jarm.setState(value);
-					setMiddlewareProperty("jco.middleware.monitoring", value);
+					setMiddlewareProperty("jco.middleware.monitoring", value.Equals("0") && (jco_mode & 2) == 0 ? "0" : "1");
 					if (value.Equals("0"))
 					{
 						jco_mode &= -2;
@@ -394,7 +394,7 @@ namespace com.sap.mw.jco
 				if (!properties.getProperty(JCO_JDSR, "0").Equals(value))
 				{
 					Dsr.setState(value);
-					setMiddlewareProperty("jco.middleware.monitoring", value);
+					setMiddlewareProperty("jco.middleware.monitoring", value.Equals("0") && (jco_mode & 1) == 0 ? "0" : "1");
 					if (value.Equals("0"))
 					{
 						jco_mode &= -3;
@@ -620,8 +620,9 @@ namespace com.sap.mw.jco
 			RemoteFunctions.middleware_layer = middleware_layer;
 			try
 			{
-				middleware_class = java.lang.Class.forName(middleware_layer);
-				middleware = (IMiddleware)middleware_class.newInstance();
+				java.lang.Class loaded_class = java.lang.Class.forName(middleware_layer);
+				middleware = (IMiddleware)loaded_class.newInstance();
+				middleware_class = loaded_class;
 			}
 			catch (java.lang.Exception ex)
 			{

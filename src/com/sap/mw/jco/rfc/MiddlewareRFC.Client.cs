@@ -92,8 +92,14 @@ namespace com.sap.mw.jco.rfc
 				try
 				{
 					java.io.FileInputStream input = new java.io.FileInputStream(file);
-					profile.load(input);
-					input.close();
+					try
+					{
+						profile.load(input);
+					}
+					finally
+					{
+						input.close();
+					}
 				}
 				catch (java.io.IOException e)
 				{

@@ -202,6 +202,7 @@ namespace com.sap.mw.jco.rfc
 				}
 				catch (System.Net.Sockets.SocketException e)
 				{
+					socket.Dispose();
 					throw new RemoteFunctions.Exception(102, "JCO_ERROR_COMMUNICATION", "Connect to SAP gateway failed" + RemoteFunctions.CRLF + "Connection parameters: HOST=" + host + " PORT=" + port + RemoteFunctions.CRLF + "ERROR: " + e.Message);
 				}
 			}
@@ -217,13 +218,13 @@ namespace com.sap.mw.jco.rfc
 						stream.Write(length, 0, 4);
 						stream.Write(body, 0, body.Length);
 						stream.Flush();
+						sent_bytes += body.Length + 4;
 					}
 				}
 				catch (System.Exception e) when (e is System.IO.IOException || e is ObjectDisposedException)
 				{
 					throw lost(e);
 				}
-				sent_bytes += body.Length + 4;
 				trace(6, "sent " + frame.verb);
 			}
 

@@ -34,7 +34,7 @@ namespace com.sap.mw.jco
 						unicode = true;
 					}
 				}
-				int lengthFactor = unicode ? 2 : 1;
+				int lengthFactor = unicode ? -2 : 1;
 				if (version >= 200 && version < 400)
 				{
 					bool release3 = version >= 300;
