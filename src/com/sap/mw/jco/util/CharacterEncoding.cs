@@ -156,7 +156,7 @@ namespace com.sap.mw.jco.util
         protected internal CharacterEncoding()
         {
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public static string mapJavaToXMLEncoding(string javaEncoding)
         {
             if (m_JavaToXMLEncoding == null)
