@@ -266,9 +266,10 @@ namespace java.util
 		}
 		public static int hashCode(byte[] a)
 		{
+			if (a == null) return 0;
 			int hash = 1;
 			foreach (byte b in a) hash = 31 * hash + (sbyte)b;
-			return a == null ? 0 : hash;
+			return hash;
 		}
 		public static void fill(byte[] a, byte v) { Array.Fill(a, v); }
 		public static void fill(char[] a, char v) { Array.Fill(a, v); }
