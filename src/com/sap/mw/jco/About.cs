@@ -22,27 +22,27 @@ public sealed class About : AboutDialog
             java.lang.Throwable.instancehelper_printStackTrace(e);
         }
 
-        string p1 = null;
-        string p2 = null;
-        string p3 = null;
-        string r1 = null;
-        string r2 = null;
-        string e1 = null;
-        string e2 = null;
-        string e3 = null;
-        string e4 = null;
+        string classPath = null;
+        string middlewareVersion = null;
+        string jrfcVersion = null;
+        string jrfcPath = null;
+        string rfcVersion = null;
+        string rfcPath = null;
+        string sapCodepage = null;
+        string rfcTrace = null;
+        string cpicTrace = null;
 
         try
         {
-            p1 = getOwnFilePath();
-            p2 = RemoteFunctions.getMiddlewareVersion();
-            p3 = RemoteFunctions.getMiddlewareProperty("jco.middleware.libjrfc_version");
-            r1 = RemoteFunctions.getMiddlewareProperty("jco.middleware.libjrfc_path");
-            r2 = RemoteFunctions.getMiddlewareProperty("jco.middleware.librfc_numversion");
-            e1 = RemoteFunctions.getMiddlewareProperty("jco.middleware.librfc_path");
-            e2 = RemoteFunctions.getMiddlewareProperty("jco.middleware.librfc_sap_codepage");
-            e3 = RemoteFunctions.getMiddlewareProperty("jco.middleware.librfc_rfc_trace");
-            e4 = RemoteFunctions.getMiddlewareProperty("jco.middleware.librfc_cpic_trace");
+            classPath = getOwnFilePath();
+            middlewareVersion = RemoteFunctions.getMiddlewareVersion();
+            jrfcVersion = RemoteFunctions.getMiddlewareProperty("jco.middleware.libjrfc_version");
+            jrfcPath = RemoteFunctions.getMiddlewareProperty("jco.middleware.libjrfc_path");
+            rfcVersion = RemoteFunctions.getMiddlewareProperty("jco.middleware.librfc_numversion");
+            rfcPath = RemoteFunctions.getMiddlewareProperty("jco.middleware.librfc_path");
+            sapCodepage = RemoteFunctions.getMiddlewareProperty("jco.middleware.librfc_sap_codepage");
+            rfcTrace = RemoteFunctions.getMiddlewareProperty("jco.middleware.librfc_rfc_trace");
+            cpicTrace = RemoteFunctions.getMiddlewareProperty("jco.middleware.librfc_cpic_trace");
         }
         catch (System.Exception)
         {
@@ -51,46 +51,46 @@ public sealed class About : AboutDialog
         AboutDialog.Section section = new AboutDialog.Section("Versions");
 
         section.addEntry("JCo API", VERSION);
-        section.addEntry("JCo middleware", p2 != null ? p2 : NOT_FOUND);
-        section.addEntry("JCo library", p3 != null ? p3 : NOT_FOUND);
-        section.addEntry("RFC library", r2 != null ? r2 : NOT_FOUND);
+        section.addEntry("JCo middleware", middlewareVersion != null ? middlewareVersion : NOT_FOUND);
+        section.addEntry("JCo library", jrfcVersion != null ? jrfcVersion : NOT_FOUND);
+        section.addEntry("RFC library", rfcVersion != null ? rfcVersion : NOT_FOUND);
 
         addSection(section);
 
         section = new AboutDialog.Section("Paths");
 
-        section.addEntry("JCo classes", p1 != null ? p1 : SYS_PATH);
-        section.addEntry("JCo library", r1 != null ? r1 : NOT_FOUND);
-        section.addEntry("RFC library", e1 != null ? e1 : SYS_PATH);
+        section.addEntry("JCo classes", classPath != null ? classPath : SYS_PATH);
+        section.addEntry("JCo library", jrfcPath != null ? jrfcPath : NOT_FOUND);
+        section.addEntry("RFC library", rfcPath != null ? rfcPath : SYS_PATH);
 
         addSection(section);
 
-        if ((!string.ReferenceEquals(e2, null) &&
-                    java.lang.String.instancehelper_length(e2) > 0) ||
-                (!string.ReferenceEquals(e3, null) &&
-                    java.lang.String.instancehelper_length(e3) > 0) ||
-                (!string.ReferenceEquals(e4, null) &&
-                    java.lang.String.instancehelper_length(e4) > 0))
+        if ((!string.ReferenceEquals(sapCodepage, null) &&
+                    java.lang.String.instancehelper_length(sapCodepage) > 0) ||
+                (!string.ReferenceEquals(rfcTrace, null) &&
+                    java.lang.String.instancehelper_length(rfcTrace) > 0) ||
+                (!string.ReferenceEquals(cpicTrace, null) &&
+                    java.lang.String.instancehelper_length(cpicTrace) > 0))
         {
 
             section = new Section("Environment");
 
-            if (!string.ReferenceEquals(e2, null) &&
-                    java.lang.String.instancehelper_length(e2) > 0)
+            if (!string.ReferenceEquals(sapCodepage, null) &&
+                    java.lang.String.instancehelper_length(sapCodepage) > 0)
             {
-                section.addEntry("SAP_CODEPAGE", e2);
+                section.addEntry("SAP_CODEPAGE", sapCodepage);
             }
 
-            if (!string.ReferenceEquals(e3, null) &&
-                    java.lang.String.instancehelper_length(e3) > 0)
+            if (!string.ReferenceEquals(rfcTrace, null) &&
+                    java.lang.String.instancehelper_length(rfcTrace) > 0)
             {
-                section.addEntry("RFC_TRACE", e3);
+                section.addEntry("RFC_TRACE", rfcTrace);
             }
 
-            if (!string.ReferenceEquals(e4, null) &&
-                    java.lang.String.instancehelper_length(e4) > 0)
+            if (!string.ReferenceEquals(cpicTrace, null) &&
+                    java.lang.String.instancehelper_length(cpicTrace) > 0)
             {
-                section.addEntry("CPIC_TRACE", e4);
+                section.addEntry("CPIC_TRACE", cpicTrace);
             }
 
             addSection(section);

@@ -96,122 +96,68 @@ namespace com.sap.mw.jco.support
 			{
 				for (int i = 0; i < args.Length; i++)
 				{
-					bool flag = args[i].StartsWith("-t");
-					if (flag)
+					if (args[i].StartsWith("-t"))
 					{
 						JRfcServ.props.setProperty("jco.server.trace", "true");
 						int traceLevel = Integer.parseInt(args[i].Substring(2));
 						RemoteFunctions.setTracePath(".");
 						RemoteFunctions.setTraceLevel(traceLevel);
 					}
-					else
+					else if (args[i].StartsWith("-a"))
 					{
-						flag = args[i].StartsWith("-a");
-						if (flag)
-						{
-							JRfcServ.props.setProperty("jco.server.progid", args[i].Substring(2));
-						}
-						else
-						{
-							flag = args[i].StartsWith("-g");
-							if (flag)
-							{
-								JRfcServ.props.setProperty("jco.server.gwhost", args[i].Substring(2));
-							}
-							else
-							{
-								flag = args[i].StartsWith("-x");
-								if (flag)
-								{
-									JRfcServ.props.setProperty("jco.server.gwserv", args[i].Substring(2));
-								}
-								else
-								{
-									flag = args[i].StartsWith("-F");
-									if (flag)
-									{
-										JRfcServ.props.setProperty("jco.server.profile_name", args[i].Substring(2));
-									}
-									else
-									{
-										flag = args[i].StartsWith("-L");
-										if (flag)
-										{
-											JRfcServ.props.setProperty("jco.server.snc_lib", args[i].Substring(2));
-										}
-										else
-										{
-											flag = args[i].StartsWith("-S");
-											if (flag)
-											{
-												JRfcServ.props.setProperty("jco.server.snc_myname", args[i].Substring(2));
-											}
-											else
-											{
-												flag = args[i].StartsWith("-Q");
-												if (flag)
-												{
-													JRfcServ.props.setProperty("jco.server.snc_qop", args[i].Substring(2));
-												}
-												else
-												{
-													flag = args[i].StartsWith("-u");
-													if (flag)
-													{
-														JRfcServ.props.setProperty("jco.server.unicode", "true");
-													}
-													else
-													{
-														flag = args[i].StartsWith("-C");
-														if (flag)
-														{
-															JRfcServ.props.setProperty("jco.client.client", args[i].Substring(2));
-															JRfcServ.startedServ = true;
-														}
-														else
-														{
-															flag = args[i].StartsWith("-U");
-															if (flag)
-															{
-																JRfcServ.props.setProperty("jco.client.user", args[i].Substring(2));
-															}
-															else
-															{
-																flag = args[i].StartsWith("-P");
-																if (flag)
-																{
-																	JRfcServ.props.setProperty("jco.client.passwd", args[i].Substring(2));
-																}
-																else
-																{
-																	flag = args[i].StartsWith("-H");
-																	if (flag)
-																	{
-																		JRfcServ.props.setProperty("jco.client.ashost", args[i].Substring(2));
-																	}
-																	else
-																	{
-																		flag = args[i].StartsWith("-N");
-																		if (flag)
-																		{
-																			JRfcServ.props.setProperty("jco.client.sysnr", args[i].Substring(2));
-																		}
-																	}
-																}
-															}
-														}
-													}
-												}
-											}
-										}
-									}
-								}
-							}
-						}
+						JRfcServ.props.setProperty("jco.server.progid", args[i].Substring(2));
+					}
+					else if (args[i].StartsWith("-g"))
+					{
+						JRfcServ.props.setProperty("jco.server.gwhost", args[i].Substring(2));
+					}
+					else if (args[i].StartsWith("-x"))
+					{
+						JRfcServ.props.setProperty("jco.server.gwserv", args[i].Substring(2));
+					}
+					else if (args[i].StartsWith("-F"))
+					{
+						JRfcServ.props.setProperty("jco.server.profile_name", args[i].Substring(2));
+					}
+					else if (args[i].StartsWith("-L"))
+					{
+						JRfcServ.props.setProperty("jco.server.snc_lib", args[i].Substring(2));
+					}
+					else if (args[i].StartsWith("-S"))
+					{
+						JRfcServ.props.setProperty("jco.server.snc_myname", args[i].Substring(2));
+					}
+					else if (args[i].StartsWith("-Q"))
+					{
+						JRfcServ.props.setProperty("jco.server.snc_qop", args[i].Substring(2));
+					}
+					else if (args[i].StartsWith("-u"))
+					{
+						JRfcServ.props.setProperty("jco.server.unicode", "true");
+					}
+					else if (args[i].StartsWith("-C"))
+					{
+						JRfcServ.props.setProperty("jco.client.client", args[i].Substring(2));
+						JRfcServ.startedServ = true;
+					}
+					else if (args[i].StartsWith("-U"))
+					{
+						JRfcServ.props.setProperty("jco.client.user", args[i].Substring(2));
+					}
+					else if (args[i].StartsWith("-P"))
+					{
+						JRfcServ.props.setProperty("jco.client.passwd", args[i].Substring(2));
+					}
+					else if (args[i].StartsWith("-H"))
+					{
+						JRfcServ.props.setProperty("jco.client.ashost", args[i].Substring(2));
+					}
+					else if (args[i].StartsWith("-N"))
+					{
+						JRfcServ.props.setProperty("jco.client.sysnr", args[i].Substring(2));
 					}
 				}
-				bool flag2 = JRfcServ.startedServ;
-				if (flag2)
+				if (JRfcServ.startedServ)
 				{
 					JRfcServ.startServer(args, JRfcServ.props);
 				}
@@ -236,32 +182,27 @@ namespace com.sap.mw.jco.support
 		{
 			if (server.getThread() != null)
 			{
-				PrintStream @out = RfcTest.@out;
-				@out.println(new StringBuffer().append(server.getThread().getName()).append("[handle: ").append(server.getConnectionHandle()).append("] changed state from ").append(RfcTest.stateToString(old_state)).append(" to ").append(RfcTest.stateToString(new_state)).toString());
-				bool flag = JRfcServ.startedServ && (old_state & 4) != 0 && (new_state & 4) == 0;
-				if (flag)
+				RfcTest.@out.println(new StringBuffer().append(server.getThread().getName()).append("[handle: ").append(server.getConnectionHandle()).append("] changed state from ").append(RfcTest.stateToString(old_state)).append(" to ").append(RfcTest.stateToString(new_state)).toString());
+				if (JRfcServ.startedServ && (old_state & RemoteFunctions.STATE_BUSY) != 0 && (new_state & RemoteFunctions.STATE_BUSY) == 0)
 				{
 					server.stop();
 				}
 			}
 			else
 			{
-				PrintStream @out2 = RfcTest.@out;
-				@out2.println(new StringBuffer().append(Thread.currentThread().getName()).append(" Server thread is null").toString());
+				RfcTest.@out.println(new StringBuffer().append(Thread.currentThread().getName()).append(" Server thread is null").toString());
 			}
 		}
 
 		public virtual void serverExceptionOccurred(RemoteFunctions.Server server, java.lang.Exception ex)
 		{
-			PrintStream @out = RfcTest.@out;
-			@out.println(new StringBuffer().append("Exception in server ").append(server.getProgID()).append(" [handle: ").append(server.getConnectionHandle()).append("]").toString());
+			RfcTest.@out.println(new StringBuffer().append("Exception in server ").append(server.getProgID()).append(" [handle: ").append(server.getConnectionHandle()).append("]").toString());
 			RfcTest.displayException(ex);
 		}
 
 		public virtual void serverErrorOccurred(RemoteFunctions.Server server, Error ex)
 		{
-			PrintStream @out = RfcTest.@out;
-			@out.println(new StringBuffer().append("Error in server ").append(server.getProgID()).append(" [handle: ").append(server.getConnectionHandle()).append("]").toString());
+			RfcTest.@out.println(new StringBuffer().append("Error in server ").append(server.getProgID()).append(" [handle: ").append(server.getConnectionHandle()).append("]").toString());
 			RfcTest.displayException(ex);
 		}
 
@@ -281,121 +222,108 @@ namespace com.sap.mw.jco.support
 		{
 			internal IRepository rep;
 
-			internal JRfcServer(Properties properties, IRepository irepository) : base(properties, irepository)
+			internal JRfcServer(Properties properties, IRepository repository) : base(properties, repository)
 			{
-				this.rep = irepository;
+				this.rep = repository;
 			}
 
-			internal JRfcServer(string[] args, IRepository irepository) : base(args, irepository)
+			internal JRfcServer(string[] args, IRepository repository) : base(args, repository)
 			{
-				this.rep = irepository;
+				this.rep = repository;
 			}
 
 			private string checkTable(RemoteFunctions.Table table, string length, int expectedLines, string check)
 			{
 				int numRows = table.getNumRows();
-				string text2 = new StringBuffer().append("Export table (length ").append(length).append("):").toString();
-				bool flag = numRows != expectedLines;
+				string header = "Export table (length " + length + "):";
 				string result;
-				if (flag)
+				if (numRows != expectedLines)
 				{
-					result = new StringBuffer().append(text2).append("  ERROR:  #Lines = ").append(numRows).append("  Expected: ").append(expectedLines).toString();
+					result = header + "  ERROR:  #Lines = " + numRows + "  Expected: " + expectedLines;
+				}
+				else if (!check.ToUpper().Equals("Y"))
+				{
+					result = header + "  #Lines = " + numRows + ": OK,  Contents: NO CHECK";
 				}
 				else
 				{
-					flag = !check.ToUpper().Equals("Y");
-					if (flag)
+					if (!table.isEmpty())
 					{
-						result = new StringBuffer().append(text2).append("  #Lines = ").append(numRows).append(": OK,  Contents: NO CHECK").toString();
-					}
-					else
-					{
-						flag = !table.isEmpty();
-						if (flag)
+						for (int i = 0; i < numRows; i++)
 						{
-							for (int i = 0; i < numRows; i++)
+							table.setRow(i);
+							for (int j = 0; j < table.getNumColumns(); j++)
 							{
-								table.setRow(i);
-								for (int j = 0; j < table.getNumColumns(); j++)
+								string tabElement = table.getString(j);
+								int position = 0;
+								if (j == 0)
 								{
-									string text3 = table.getString(j);
-									int num = 0;
-									bool flag2 = j == 0;
-									if (flag2)
+									position = 40;
+								}
+								while (position < tabElement.Length)
+								{
+									int digit = position % 10;
+									if (!tabElement.Substring(position, 1).Equals(java.lang.String.valueOf(digit)))
 									{
-										num = 40;
+										return header + " ERROR at line " + (i + 1) + " position " + position + ":  " + tabElement.Substring(position, 1) + "/" + digit;
 									}
-									while (num < text3.Length)
+									position++;
+								}
+								if (tabElement.Length < table.getField(j).getLength())
+								{
+									int element_length;
+									int tpos;
+									if (j == 0 && tabElement.Length < 40)
 									{
-										int num5 = num % 10;
-										flag2 = !text3.Substring(num, 1).Equals(java.lang.String.valueOf(num5));
-										if (flag2)
-										{
-											return new StringBuffer().append(text2).append(" ERROR at line ").append(i + 1).append(" position ").append(num).append(":  ").append(text3.Substring(num, 1)).append("/").append(num5).toString();
-										}
-										num++;
+										tpos = 40;
+										element_length = 0;
 									}
-									flag2 = text3.Length < table.getField(j).getLength();
-									if (flag2)
+									else
 									{
-										int num7;
-										int num6;
-										if (j == 0 && text3.Length < 40)
-										{
-											num6 = 40;
-											num7 = 0;
-										}
-										else
-										{
-											num6 = text3.Length;
-											num7 = text3.Length % 10;
-										}
-										return new StringBuffer().append(text2).append(" ERROR at line ").append(i + 1).append(" position ").append(num6).append(":   /").append(num7).toString();
+										tpos = tabElement.Length;
+										element_length = tabElement.Length % 10;
 									}
+									return header + " ERROR at line " + (i + 1) + " position " + tpos + ":   /" + element_length;
 								}
 							}
 						}
-						result = new StringBuffer().append(text2).append("  #Lines = ").append(numRows).append(": OK,  Contents: OK").toString();
 					}
+					result = header + "  #Lines = " + numRows + ": OK,  Contents: OK";
 				}
 				return result;
 			}
 
 			private void fillTable(RemoteFunctions.Table table, int lines)
 			{
-				bool flag = lines < 1;
-				if (!flag)
+				if (lines >= 1)
 				{
 					table.deleteAllRows();
 					table.appendRows(lines);
 					for (int i = 0; i < lines; i++)
 					{
 						table.setRow(i);
-						string text = new StringBuffer().append("Line Length: ").append(table.getTabLength()).append(" Line No.: ").append(i + 1).toString();
-						for (int j = text.Length; j < 40; j++)
+						string fillString = "Line Length: " + table.getTabLength() + " Line No.: " + (i + 1);
+						for (int j = fillString.Length; j < 40; j++)
 						{
-							text = new StringBuffer().append(text).append(" ").toString();
+							fillString = fillString + " ";
 						}
 						for (int k = 0; k < table.getNumColumns(); k++)
 						{
-							int num = 0;
-							bool flag2 = k == 0;
-							if (flag2)
+							int start_pos = 0;
+							if (k == 0)
 							{
-								num = 40;
+								start_pos = 40;
 							}
 							else
 							{
-								num = 0;
-								text = "";
+								start_pos = 0;
+								fillString = "";
 							}
-							for (int l = num; l < table.getField(k).getLength(); l++)
+							for (int l = start_pos; l < table.getField(k).getLength(); l++)
 							{
-								StringBuffer stringBuffer = new StringBuffer().append(text);
-								int num4 = l % 10;
-								text = stringBuffer.append(java.lang.String.valueOf(num4)).toString();
+								fillString = fillString + java.lang.String.valueOf(l % 10);
 							}
-							table.setValue(text, k);
+							table.setValue(fillString, k);
 						}
 					}
 				}
@@ -428,91 +356,79 @@ namespace com.sap.mw.jco.support
 					RemoteFunctions.ParameterList exportParameterList = function.getExportParameterList();
 					RemoteFunctions.ParameterList tableParameterList = function.getTableParameterList();
 					RemoteFunctions.Attributes attributes = this.getAttributes();
-					PrintStream @out = RfcTest.@out;
-					@out.println(new StringBuffer().append("Start function '").append(function.getName()).append("'").toString());
-					PrintStream out2 = RfcTest.@out;
-					out2.println(new StringBuffer().append("Attributes:\n").append(attributes.toString()).toString());
-					bool flag = function.getName().Equals("STFC_CONNECTION");
-					if (flag)
+					RfcTest.@out.println(new StringBuffer().append("Start function '").append(function.getName()).append("'").toString());
+					RfcTest.@out.println(new StringBuffer().append("Attributes:\n").append(attributes.toString()).toString());
+					if (function.getName().Equals("STFC_CONNECTION"))
 					{
 						exportParameterList.setValue(importParameterList.getString("REQUTEXT"), "ECHOTEXT");
-						StringBuffer stringBuffer = new StringBuffer().append("SAP R/3 Rel ").append(attributes.getRelease()).append("    Sysid: ").append(attributes.getSystemID()).append("    Date: ");
-						exportParameterList.setValue(stringBuffer.append(new Date().toString()).append("    Logon Data: ").append(attributes.getClient()).append("/").append(attributes.getUser().Trim()).append("/").append(attributes.getLanguage()).toString(), "RESPTEXT");
+						exportParameterList.setValue(new StringBuffer().append("SAP R/3 Rel ").append(attributes.getRelease()).append("    Sysid: ").append(attributes.getSystemID()).append("    Date: ").append(new Date().toString()).append("    Logon Data: ").append(attributes.getClient()).append("/").append(attributes.getUser().Trim()).append("/").append(attributes.getLanguage()).toString(), "RESPTEXT");
 						return;
 					}
-					bool flag2 = function.getName().Equals("STFC_PERFORMANCE");
-					if (flag2)
+					if (function.getName().Equals("STFC_PERFORMANCE"))
 					{
-						string text = "O";
-						string value = this.checkTable(tableParameterList.getTable("ITAB0332"), "0332", importParameterList.getInt("LGIT0332"), importParameterList.getString("CHECKTAB"));
-						bool flag3 = !value.EndsWith("K");
-						if (flag3)
+						string exitCode = "O";
+						string text = this.checkTable(tableParameterList.getTable("ITAB0332"), "0332", importParameterList.getInt("LGIT0332"), importParameterList.getString("CHECKTAB"));
+						if (!text.EndsWith("K"))
 						{
-							text = "E";
+							exitCode = "E";
 						}
-						exportParameterList.setValue(value, "TEXT0332");
-						value = this.checkTable(tableParameterList.getTable("ITAB1000"), "1000", importParameterList.getInt("LGIT1000"), importParameterList.getString("CHECKTAB"));
-						flag3 = !value.EndsWith("K");
-						if (flag3)
+						exportParameterList.setValue(text, "TEXT0332");
+						text = this.checkTable(tableParameterList.getTable("ITAB1000"), "1000", importParameterList.getInt("LGIT1000"), importParameterList.getString("CHECKTAB"));
+						if (!text.EndsWith("K"))
 						{
-							text = "E";
+							exitCode = "E";
 						}
-						exportParameterList.setValue(value, "TEXT1000");
-						exportParameterList.setValue(text, "EXITCODE");
-						flag3 = text.Equals("O");
-						if (flag3)
+						exportParameterList.setValue(text, "TEXT1000");
+						exportParameterList.setValue(exitCode, "EXITCODE");
+						if (exitCode.Equals("O"))
 						{
 							this.fillTable(tableParameterList.getTable("ETAB0332"), importParameterList.getInt("LGET0332"));
 							this.fillTable(tableParameterList.getTable("ETAB1000"), importParameterList.getInt("LGET1000"));
 						}
 						return;
 					}
-					bool flag4 = function.getName().Equals("STFC_STRUCTURE");
-					if (flag4)
+					if (function.getName().Equals("STFC_STRUCTURE"))
 					{
-						RemoteFunctions.Structure structure = importParameterList.getStructure("IMPORTSTRUCT");
-						RemoteFunctions.Structure structure2 = exportParameterList.getStructure("ECHOSTRUCT");
-						structure2.setValue(structure.getDouble("RFCFLOAT") + 1.0, "RFCFLOAT");
-						structure2.setValue('X', "RFCCHAR1");
-						structure2.setValue(structure.getInt("RFCINT2") + 1, "RFCINT2");
-						structure2.setValue(structure.getInt("RFCINT1") + 1, "RFCINT1");
-						structure2.setValue(attributes.getSystemID(), "RFCCHAR4");
-						structure2.setValue(structure.getInt("RFCINT4") + 1, "RFCINT4");
-						structure2.setValue(new byte[]
+						RemoteFunctions.Structure importStruct = importParameterList.getStructure("IMPORTSTRUCT");
+						RemoteFunctions.Structure echoStruct = exportParameterList.getStructure("ECHOSTRUCT");
+						echoStruct.setValue(importStruct.getDouble("RFCFLOAT") + 1.0, "RFCFLOAT");
+						echoStruct.setValue('X', "RFCCHAR1");
+						echoStruct.setValue(importStruct.getInt("RFCINT2") + 1, "RFCINT2");
+						echoStruct.setValue(importStruct.getInt("RFCINT1") + 1, "RFCINT1");
+						echoStruct.setValue(attributes.getSystemID(), "RFCCHAR4");
+						echoStruct.setValue(importStruct.getInt("RFCINT4") + 1, "RFCINT4");
+						echoStruct.setValue(new byte[]
 						{
 							241,
 							242,
 							243
 						}, "RFCHEX3");
-						structure2.setValue("YZ", "RFCCHAR2");
-						structure2.setValue((object)new Date(), "RFCTIME");
-						structure2.setValue((object)new Date(), "RFCDATE");
-						structure2.setValue(structure.getString("RFCDATA1"), "RFCDATA1");
-						structure2.setValue(structure.getString("RFCDATA2"), "RFCDATA2");
+						echoStruct.setValue("YZ", "RFCCHAR2");
+						echoStruct.setValue(new Date(), "RFCTIME");
+						echoStruct.setValue(new Date(), "RFCDATE");
+						echoStruct.setValue(importStruct.getString("RFCDATA1"), "RFCDATA1");
+						echoStruct.setValue(importStruct.getString("RFCDATA2"), "RFCDATA2");
 						RemoteFunctions.Table table = tableParameterList.getTable("RFCTABLE");
-						table.copyFrom(structure2);
-						exportParameterList.setValue(structure, "ECHOSTRUCT");
-						StringBuffer stringBuffer2 = new StringBuffer().append("SAP R/3 Rel ").append(attributes.getRelease()).append("    Sysid: ").append(attributes.getSystemID()).append("    Date: ");
-						exportParameterList.setValue(stringBuffer2.append(new Date().toString()).append("    Logon Data: ").append(attributes.getClient()).append("/").append(attributes.getUser().Trim()).append("/").append(attributes.getLanguage()).toString(), "RESPTEXT");
+						table.copyFrom(echoStruct);
+						exportParameterList.setValue(importStruct, "ECHOSTRUCT");
+						exportParameterList.setValue(new StringBuffer().append("SAP R/3 Rel ").append(attributes.getRelease()).append("    Sysid: ").append(attributes.getSystemID()).append("    Date: ").append(new Date().toString()).append("    Logon Data: ").append(attributes.getClient()).append("/").append(attributes.getUser().Trim()).append("/").append(attributes.getLanguage()).toString(), "RESPTEXT");
 						return;
 					}
-					bool flag5 = function.getName().Equals("STFC_CONNECTION_BACK");
-					if (flag5)
+					if (function.getName().Equals("STFC_CONNECTION_BACK"))
 					{
-						int @int = importParameterList.getInt("NRBACK");
-						RemoteFunctions.Function function2 = this.getFunction("STFC_CONNECTION");
+						int nrBack = importParameterList.getInt("NRBACK");
+						RemoteFunctions.Function callback = this.getFunction("STFC_CONNECTION");
 						try
 						{
-							for (int i = 0; i < @int; i++)
+							for (int i = 0; i < nrBack; i++)
 							{
-								function2.getImportParameterList().setValue(importParameterList.getString("REQUTEXT"), "REQUTEXT");
-								((MiddlewareRFC.Server)this.getMiddlewareImplementation()).execute(this, function2);
-								exportParameterList.setValue(function2.getExportParameterList().getValue("RESPTEXT"), "RESPTEXT");
-								exportParameterList.setValue(function2.getExportParameterList().getValue("ECHOTEXT"), "ECHOTEXT");
+								callback.getImportParameterList().setValue(importParameterList.getString("REQUTEXT"), "REQUTEXT");
+								((MiddlewareRFC.Server)this.getMiddlewareImplementation()).execute(this, callback);
+								exportParameterList.setValue(callback.getExportParameterList().getValue("RESPTEXT"), "RESPTEXT");
+								exportParameterList.setValue(callback.getExportParameterList().getValue("ECHOTEXT"), "ECHOTEXT");
 								exportParameterList.setValue(i, "NOBACK");
 							}
-							StringBuffer stringBuffer3 = new StringBuffer().append("SAP R/3 Rel ").append(attributes.getRelease()).append(" Sysid ").append(attributes.getSystemID()).append(" Logon data ").append(attributes.getClient()).append(" ").append(attributes.getUser()).append(" ");
-							exportParameterList.setValue(stringBuffer3.append(new Date().toString()).toString(), "RESPTEXT");
+							exportParameterList.setValue(new StringBuffer().append("SAP R/3 Rel ").append(attributes.getRelease()).append(" Sysid ").append(attributes.getSystemID()).append(" Logon data ").append(attributes.getClient()).append(" ").append(attributes.getUser()).append(" ").append(new Date().toString()).toString(), "RESPTEXT");
 						}
 						catch (System.Exception e)
 						{
@@ -526,11 +442,9 @@ namespace com.sap.mw.jco.support
 						}
 						return;
 					}
-					bool flag7 = function.getName().Equals("STFC_STRING");
-					if (flag7)
+					if (function.getName().Equals("STFC_STRING"))
 					{
-						bool flag8 = importParameterList.getString("QUESTION").Equals("How are you", System.StringComparison.OrdinalIgnoreCase);
-						if (flag8)
+						if (importParameterList.getString("QUESTION").Equals("How are you", System.StringComparison.OrdinalIgnoreCase))
 						{
 							exportParameterList.setValue("Fine thanks.", "MYANSWER");
 						}
@@ -541,20 +455,18 @@ namespace com.sap.mw.jco.support
 					}
 					else
 					{
-						PrintStream out3 = RfcTest.@out;
-						out3.println(new StringBuffer().append("Function '").append(function.getName()).append("' not supported.").toString());
+						RfcTest.@out.println(new StringBuffer().append("Function '").append(function.getName()).append("' not supported.").toString());
 					}
 				}
-				catch (System.Exception e2)
+				catch (System.Exception e)
 				{
-					java.lang.Exception ex2 = ikvm.runtime.Util.mapException(e2) as java.lang.Exception;
-					if (ex2 == null)
+					java.lang.Exception ex = ikvm.runtime.Util.mapException(e) as java.lang.Exception;
+					if (ex == null)
 					{
 						throw;
 					}
-					PrintStream out4 = RfcTest.@out;
-					out4.println(new StringBuffer().append("Exception in server ").append(this.getProgID()).append(" [handle: ").append(this.getConnectionHandle()).append("]").toString());
-					RfcTest.displayException(ex2);
+					RfcTest.@out.println(new StringBuffer().append("Exception in server ").append(this.getProgID()).append(" [handle: ").append(this.getConnectionHandle()).append("]").toString());
+					RfcTest.displayException(ex);
 					throw;
 				}
 			}

@@ -629,7 +629,7 @@ namespace com.sap.mw.jco.support
         try
         {
           tid = client.createTID();
-          tidManager.update_TID(tid, "CREATED");
+          tidManager.update_TID(tid, TidManager.CREATED);
         }
         catch (System.Exception ex)
         {
@@ -669,7 +669,7 @@ namespace com.sap.mw.jco.support
         try
         {
           client.confirmTID(tid);
-          tidManager.update_TID(tid, "CONFIRMED");
+          tidManager.update_TID(tid, TidManager.CONFIRMED);
         }
         catch (System.Exception ex)
         {

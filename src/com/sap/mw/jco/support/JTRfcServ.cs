@@ -33,40 +33,40 @@ namespace com.sap.mw.jco.support
 			RfcTest.@out.println();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void  startServer(string[] a, java.util.Properties b)
+		private static void  startServer(string[] args, java.util.Properties clientProps)
 		{
 			RfcTest.@out.println("Start server");
-			JTRfcServ c_owner = new JTRfcServ();
-			RemoteFunctions.addServerStateChangedListener(c_owner);
-			RemoteFunctions.addServerExceptionListener(c_owner);
-			RemoteFunctions.addServerErrorListener(c_owner);
-			RemoteFunctions.Client c = RemoteFunctions.createClient(b);
-			c.connect();
-			c.ping();
-			string[] d = new string[java.lang.Math.max(0, a.Length - 5)];
-			for (int i = 0; i < d.Length; i++)
+			JTRfcServ listener = new JTRfcServ();
+			RemoteFunctions.addServerStateChangedListener(listener);
+			RemoteFunctions.addServerExceptionListener(listener);
+			RemoteFunctions.addServerErrorListener(listener);
+			RemoteFunctions.Client client = RemoteFunctions.createClient(clientProps);
+			client.connect();
+			client.ping();
+			string[] gatewayArgs = new string[java.lang.Math.max(0, args.Length - 5)];
+			for (int i = 0; i < gatewayArgs.Length; i++)
 			{
-				d[i] = a[i + 5];
+				gatewayArgs[i] = args[i + 5];
 			}
-			IRepository c_repository = RemoteFunctions.createRepository("REP", c);
-			JTRfcServer server = new JTRfcServer(d, c_repository);
+			IRepository repository = RemoteFunctions.createRepository("REP", client);
+			JTRfcServer server = new JTRfcServer(gatewayArgs, repository);
 			server.start();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static void  startServer(java.util.Properties a, java.util.Properties b)
+		private static void  startServer(java.util.Properties serverProps, java.util.Properties clientProps)
 		{
 			RfcTest.@out.println("Start server");
-			RfcTest.displayProperties(a);
-			RfcTest.displayProperties(b);
-			JTRfcServ c_owner = new JTRfcServ();
-			RemoteFunctions.addServerStateChangedListener(c_owner);
-			RemoteFunctions.addServerExceptionListener(c_owner);
-			RemoteFunctions.addServerErrorListener(c_owner);
-			RemoteFunctions.Client c = RemoteFunctions.createClient(b);
-			c.connect();
-			c.ping();
-			IRepository c_repository = RemoteFunctions.createRepository("REP", c);
-			JTRfcServer server = new JTRfcServer(a, c_repository);
+			RfcTest.displayProperties(serverProps);
+			RfcTest.displayProperties(clientProps);
+			JTRfcServ listener = new JTRfcServ();
+			RemoteFunctions.addServerStateChangedListener(listener);
+			RemoteFunctions.addServerExceptionListener(listener);
+			RemoteFunctions.addServerErrorListener(listener);
+			RemoteFunctions.Client client = RemoteFunctions.createClient(clientProps);
+			client.connect();
+			client.ping();
+			IRepository repository = RemoteFunctions.createRepository("REP", client);
+			JTRfcServer server = new JTRfcServer(serverProps, repository);
 			server.start();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -76,76 +76,73 @@ namespace com.sap.mw.jco.support
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void  main(string[] args)
 		{
-			int lpos;
-			
-			
 			if (args.Length == 0)
 				usage();
 			else
 			{
 				try
 				{
-					for (lpos = 0; lpos < args.Length; lpos++)
+					for (int i = 0; i < args.Length; i++)
 					{
-						if (args[lpos].StartsWith("-t"))
+						if (args[i].StartsWith("-t"))
 						{
 							props.setProperty("jco.server.trace", "true");
-							int l = java.lang.Integer.parseInt(args[lpos].Substring(2));
+							int traceLevel = java.lang.Integer.parseInt(args[i].Substring(2));
 							RemoteFunctions.setTracePath(".");
-							RemoteFunctions.setTraceLevel(l);
+							RemoteFunctions.setTraceLevel(traceLevel);
 						}
-						else if (args[lpos].StartsWith("-a"))
+						else if (args[i].StartsWith("-a"))
 						{
-							props.setProperty("jco.server.progid", args[lpos].Substring(2));
+							props.setProperty("jco.server.progid", args[i].Substring(2));
 						}
-						else if (args[lpos].StartsWith("-g"))
+						else if (args[i].StartsWith("-g"))
 						{
-							props.setProperty("jco.server.gwhost", args[lpos].Substring(2));
+							props.setProperty("jco.server.gwhost", args[i].Substring(2));
 						}
-						else if (args[lpos].StartsWith("-x"))
+						else if (args[i].StartsWith("-x"))
 						{
-							props.setProperty("jco.server.gwserv", args[lpos].Substring(2));
+							props.setProperty("jco.server.gwserv", args[i].Substring(2));
 						}
-						else if (args[lpos].StartsWith("-F"))
+						else if (args[i].StartsWith("-F"))
 						{
-							props.setProperty("jco.server.profile_name", args[lpos].Substring(2));
+							props.setProperty("jco.server.profile_name", args[i].Substring(2));
 						}
-						else if (args[lpos].StartsWith("-L"))
+						else if (args[i].StartsWith("-L"))
 						{
-							props.setProperty("jco.server.snc_lib", args[lpos].Substring(2));
+							props.setProperty("jco.server.snc_lib", args[i].Substring(2));
 						}
-						else if (args[lpos].StartsWith("-S"))
+						else if (args[i].StartsWith("-S"))
 						{
-							props.setProperty("jco.server.snc_myname", args[lpos].Substring(2));
+							props.setProperty("jco.server.snc_myname", args[i].Substring(2));
 						}
-						else if (args[lpos].StartsWith("-Q"))
+						else if (args[i].StartsWith("-Q"))
 						{
-							props.setProperty("jco.server.snc_qop", args[lpos].Substring(2));
+							props.setProperty("jco.server.snc_qop", args[i].Substring(2));
 						}
-						else if (args[lpos].StartsWith("-u"))
+						else if (args[i].StartsWith("-u"))
 						{
 							props.setProperty("jco.server.unicode", "true");
 						}
-						else if (args[lpos].StartsWith("-C"))
+						else if (args[i].StartsWith("-C"))
 						{
-							props.setProperty("jco.client.client", args[lpos].Substring(2));
+							props.setProperty("jco.client.client", args[i].Substring(2));
 							startedServ = true;
 						}
-						else if (args[lpos].StartsWith("-U"))
+						else if (args[i].StartsWith("-U"))
 						{
-							props.setProperty("jco.client.user", args[lpos].Substring(2));
+							props.setProperty("jco.client.user", args[i].Substring(2));
 						}
-						else if (args[lpos].StartsWith("-P"))
+						else if (args[i].StartsWith("-P"))
 						{
-							props.setProperty("jco.client.passwd", args[lpos].Substring(2));
+							props.setProperty("jco.client.passwd", args[i].Substring(2));
 						}
-						else if (args[lpos].StartsWith("-H"))
+						else if (args[i].StartsWith("-H"))
 						{
-							props.setProperty("jco.client.ashost", args[lpos].Substring(2));
+							props.setProperty("jco.client.ashost", args[i].Substring(2));
 						}
-						else if (args[lpos].StartsWith("-N"))
+						else if (args[i].StartsWith("-N"))
 						{
-							props.setProperty("jco.client.sysnr", args[lpos].Substring(2));
+							props.setProperty("jco.client.sysnr", args[i].Substring(2));
 						}
 					}
 					if (startedServ)
@@ -153,10 +150,10 @@ namespace com.sap.mw.jco.support
 					else
 						startServer(props, getClientProperties(props));
 				}
-				catch (System.Exception e_0)
+				catch (System.Exception e)
 				{
 					java.lang.Exception ex;
-					if ((ex = (e_0 is java.lang.Exception)?(java.lang.Exception) e_0:null) != null)
+					if ((ex = e as java.lang.Exception) != null)
 					{
 						displayException(ex);
 						usage();
@@ -167,18 +164,18 @@ namespace com.sap.mw.jco.support
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static java.util.Properties getClientProperties(java.util.Properties extraProps)
+		private static java.util.Properties getClientProperties(java.util.Properties serverProps)
 		{
-			java.util.Properties prop = (java.util.Properties) RfcTest.loadProperties("jrfcserv.props");
+			java.util.Properties prop = RfcTest.loadProperties("jrfcserv.props");
 			string result = "n";
-			string gwserv = extraProps.getProperty("jco.server.gwserv", "sapgw00");
+			string gwserv = serverProps.getProperty("jco.server.gwserv", "sapgw00");
 			RfcTest.@out.println("Please enter properties for repository connections: ");
 			while (!result.StartsWith("y") && !result.StartsWith("Y"))
 			{
 				prop.setProperty("jco.client.client", RfcTest.ask("client", prop.getProperty("jco.client.client", "000")));
 				prop.setProperty("jco.client.user", RfcTest.ask("user", prop.getProperty("jco.client.user", "")));
 				prop.setProperty("jco.client.passwd", RfcTest.ask("password", "XXXXXX"));
-				prop.setProperty("jco.client.ashost", RfcTest.ask("application host", prop.getProperty("jco.client.ashost", extraProps.getProperty("jco.server.gwhost", ""))));
+				prop.setProperty("jco.client.ashost", RfcTest.ask("application host", prop.getProperty("jco.client.ashost", serverProps.getProperty("jco.server.gwhost", ""))));
 				prop.setProperty("jco.client.sysnr", RfcTest.ask("system number", prop.getProperty("jco.client.sysnr", gwserv.Substring(java.lang.Math.max(0, gwserv.Length - 2)))));
 				result = RfcTest.ask("start with properties (y/n)", "y");
 			}
@@ -189,14 +186,12 @@ namespace com.sap.mw.jco.support
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual void  serverStateChangeOccurred(RemoteFunctions.Server server, int old_state, int new_state)
 		{
-			RemoteFunctions.Server c = server;
-			
-			if (c.getThread() != null)
+			if (server.getThread() != null)
 			{
-				RfcTest.@out.println(c.getThread().getName() + "[handle: " + c.getConnectionHandle() + "] changed state from " + RfcTest.stateToString(old_state) + " to " + RfcTest.stateToString(new_state));
-				if (startedServ && (old_state & 4) != 0 && (new_state & 4) == 0)
+				RfcTest.@out.println(server.getThread().getName() + "[handle: " + server.getConnectionHandle() + "] changed state from " + RfcTest.stateToString(old_state) + " to " + RfcTest.stateToString(new_state));
+				if (startedServ && (old_state & RemoteFunctions.STATE_BUSY) != 0 && (new_state & RemoteFunctions.STATE_BUSY) == 0)
 				{
-					c.stop();
+					server.stop();
 				}
 			}
 			else
@@ -227,40 +222,40 @@ namespace com.sap.mw.jco.support
 			internal IRepository rep;
 			internal RfcTest.TidManager tidManager;
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			internal JTRfcServer(java.util.Properties a, IRepository b):base(a, b)
+			internal JTRfcServer(java.util.Properties properties, IRepository repository):base(properties, repository)
 			{
-				rep = b;
+				rep = repository;
 				tidManager = new RfcTest.TidManager("trfcserv.tid");
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			internal JTRfcServer(string[] a, IRepository b):base(a, b)
+			internal JTRfcServer(string[] args, IRepository repository):base(args, repository)
 			{
-				rep = b;
+				rep = repository;
 				tidManager = new RfcTest.TidManager("trfcserv.tid");
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override bool onCheckTID(string tid)
 			{
-				tidManager.update_TID(tid, "CHECKED");
+				tidManager.update_TID(tid, RfcTest.TidManager.CHECKED);
 				java.lang.System.@out.println("onCheckTID(" + tid + ") returns true");
 				return true;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override void  onConfirmTID(string tid)
 			{
-				tidManager.update_TID(tid, "CONFIRMED");
+				tidManager.update_TID(tid, RfcTest.TidManager.CONFIRMED);
 				java.lang.System.@out.println("onConfirmTID(" + tid + ") ");
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override void  onCommit(string tid)
 			{
-				tidManager.update_TID(tid, "COMMITED");
+				tidManager.update_TID(tid, RfcTest.TidManager.COMMITED);
 				java.lang.System.@out.println("onCommit(" + tid + ") ");
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal override void  onRollback(string tid)
 			{
-				tidManager.update_TID(tid, "ROLLBACKED");
+				tidManager.update_TID(tid, RfcTest.TidManager.ROLLBACKED);
 				java.lang.System.@out.println("onRollbac(" + tid + ") ");
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -273,10 +268,10 @@ namespace com.sap.mw.jco.support
 					ft = rep.getFunctionTemplate(function_name);
 					tmpFunction = ft != null?new RemoteFunctions.Function(ft):null;
 				}
-				catch (System.Exception e_1)
+				catch (System.Exception e)
 				{
 					java.lang.Exception ex;
-					if ((ex = (e_1 is java.lang.Exception)?(java.lang.Exception) e_1:null) != null)
+					if ((ex = e as java.lang.Exception) != null)
 					{
 						RfcTest.displayException(ex);
 						return null;
@@ -313,10 +308,10 @@ namespace com.sap.mw.jco.support
 						RfcTest.@out.println("Function '" + function.getName() + "' not supported.");
 					}
 				}
-				catch (System.Exception e_2)
+				catch (System.Exception e)
 				{
 					java.lang.Exception ex;
-					if ((ex = (e_2 is java.lang.Exception)?(java.lang.Exception) e_2:null) != null)
+					if ((ex = e as java.lang.Exception) != null)
 					{
 						RfcTest.@out.println("Exception in server " + getProgID() + " [handle: " + getConnectionHandle() + "]");
 						RfcTest.displayException(ex);

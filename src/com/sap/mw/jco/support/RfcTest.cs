@@ -108,25 +108,20 @@ namespace com.sap.mw.jco.support
 			{
 			}
 
-			protected internal static string decode(string in_renamed)
+			protected internal static string decode(string text)
 			{
-				if ( in_renamed.Equals("null") )
+				if ( text.Equals("null") )
 					return null;
 
-				byte[] enc = Base64.decode(in_renamed);
-				string ret = Encoding.UTF8.GetString(enc);
-				return ret;
+				return Encoding.UTF8.GetString(Base64.decode(text));
 			}
 
-			protected internal static string encode(string in_renamed)
+			protected internal static string encode(string text)
 			{
-				if ( ReferenceEquals(in_renamed, null) )
+				if ( ReferenceEquals(text, null) )
 					return "null";
 
-				byte[] toEnc = Encoding.UTF8.GetBytes(in_renamed);
-				char[] enc = Base64.encode(toEnc);
-				string ret = new string(enc);
-				return ret;
+				return new string(Base64.encode(Encoding.UTF8.GetBytes(text)));
 			}
 		}
 
@@ -213,15 +208,15 @@ namespace com.sap.mw.jco.support
 		protected internal static string stateToString(int state)
 		{
 			java.lang.StringBuffer result = new java.lang.StringBuffer();
-			if ( (state & 1) != 0 )
+			if ( (state & RemoteFunctions.STATE_STOPPED) != 0 )
 				result.append(" STOPPED ");
-			if ( (state & 2) != 0 )
+			if ( (state & RemoteFunctions.STATE_STARTED) != 0 )
 				result.append(" STARTED ");
-			if ( (state & 8) != 0 )
+			if ( (state & RemoteFunctions.STATE_LISTENING) != 0 )
 				result.append(" LISTENING ");
-			if ( (state & 32) != 0 )
+			if ( (state & RemoteFunctions.STATE_TRANSACTION) != 0 )
 				result.append(" TRANSACTION ");
-			if ( (state & 4) != 0 )
+			if ( (state & RemoteFunctions.STATE_BUSY) != 0 )
 				result.append(" BUSY ");
 			return result.toString();
 		}
@@ -236,11 +231,11 @@ namespace com.sap.mw.jco.support
 
 			private const int tid_offset = 0;
 
-			private const int tid_length = 32;
+			internal const int tid_length = 32;
 
 			private const int state_offset = 34;
 
-			private const int state_length = 25;
+			internal const int state_length = 25;
 
 			internal TidEntry(string TID, string state)
 			{
@@ -251,7 +246,7 @@ namespace com.sap.mw.jco.support
 			internal byte[] getBytes()
 			{
 				// first fill all with blank
-				byte[] res = new byte[tid_length + 1 + 25 + 1 + 1];
+				byte[] res = new byte[tid_length + 1 + state_length + 1 + 1];
 				Arrays.fill(res, unchecked((byte)' '));
 				java.lang.System.arraycopy(Encoding.UTF8.GetBytes(TID), 0, res, tid_offset, TID.Length);
 				java.lang.System.arraycopy(Encoding.UTF8.GetBytes(state), 0, res, state_offset, state.Length);
@@ -288,7 +283,6 @@ namespace com.sap.mw.jco.support
 
 			internal TidManager(string fileName)
 			{
-				this.fileName = null;
 				this.fileName = fileName;
 				this.file = new File(fileName);
 				RandomAccessFile rf = null;
@@ -323,12 +317,12 @@ namespace com.sap.mw.jco.support
 
 			internal void update_TID(string TID, string state)
 			{
-				byte[] b_entry = new byte[tid_length + 1 + 25 + 1 + 1];
+				byte[] b_entry = new byte[TidEntry.tid_length + 1 + TidEntry.state_length + 1 + 1];
 				RandomAccessFile rf = null;
 				try
 				{
 					int entry_found = 0;
-					int entry_written_tch = 0;
+					int entry_written = 0;
 					rf = new RandomAccessFile(file, "rw");
 					long offset = rf.getFilePointer();
 					while ( entry_found == 0 )
@@ -352,14 +346,14 @@ namespace com.sap.mw.jco.support
 						TidEntry te = TidEntry.parse(b_entry);
 						if ( te != null && te.TID.Equals(TID) )
 						{
-							entry_written_tch = 1;
+							entry_written = 1;
 							//overwrite entry
 							te.state = state;
 							rf.seek(offset);
 							rf.write(new TidEntry(TID, state).getBytes());
 						}
 					}
-					if ( entry_written_tch == 0 )
+					if ( entry_written == 0 )
 						//append
 						rf.write(new TidEntry(TID, state).getBytes());
 				}
@@ -381,7 +375,6 @@ namespace com.sap.mw.jco.support
 				}
 			}
 
-			private const int tid_length = 32;
 		}
 	}
 }

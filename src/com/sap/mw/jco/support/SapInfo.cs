@@ -46,7 +46,7 @@ namespace com.sap.mw.jco.support
 			while (keys.hasMoreElements())
 			{
 				string key = (string)keys.nextElement();
-				((java.util.Hashtable)this.connAttr).put(java.lang.String.instancehelper_toLowerCase(key), props.getProperty(key));
+				this.connAttr.put(java.lang.String.instancehelper_toLowerCase(key), props.getProperty(key));
 			}
 			this.connAttr.setProperty("lcheck", "0");
 		}
@@ -65,9 +65,8 @@ namespace com.sap.mw.jco.support
 			{
 				client = RemoteFunctions.createClient(this.connAttr);
 			}
-			catch (Exception ex)
+			catch (Exception e)
 			{
-				Exception e = ex;
 				SapInfo.@out.println("Cannot create client, error message: \n" + e);
 				return;
 			}
@@ -76,9 +75,8 @@ namespace com.sap.mw.jco.support
 			{
 				client.connect();
 			}
-			catch (Exception ex2)
+			catch (Exception e)
 			{
-				Exception e = ex2;
 				SapInfo.@out.println("Cannot open connection, error message: \n" + e);
 				if (client != null)
 				{
@@ -93,9 +91,8 @@ namespace com.sap.mw.jco.support
 				function = new RemoteFunctions.Function(functionTemplate);
 				client.execute(function);
 			}
-			catch (Exception ex3)
+			catch (Exception e)
 			{
-				Exception e = ex3;
 				SapInfo.@out.println("Cannot call RFC_SYSTEM_INFO, error message: \n" + e);
 				if (client != null)
 				{
@@ -108,9 +105,8 @@ namespace com.sap.mw.jco.support
 			{
 				client.disconnect();
 			}
-			catch (Exception ex4)
+			catch (Exception e)
 			{
-				Exception e = ex4;
 				SapInfo.@out.println("Cannot disconnect client, error message: \n" + e);
 			}
 		}
@@ -118,7 +114,7 @@ namespace com.sap.mw.jco.support
 		private void turnOnTracingAndDebugging(RemoteFunctions.Client client)
 		{
 			int traceLevel = 0;
-			if (((java.util.Hashtable)this.connAttr).containsKey("jco_trace_level"))
+			if (this.connAttr.containsKey("jco_trace_level"))
 			{
 				try
 				{
@@ -131,7 +127,7 @@ namespace com.sap.mw.jco.support
 				}
 			}
 			RemoteFunctions.setTraceLevel(traceLevel);
-			if (((java.util.Hashtable)this.connAttr).containsKey("jco_trace_path"))
+			if (this.connAttr.containsKey("jco_trace_path"))
 			{
 				RemoteFunctions.setTracePath(this.connAttr.getProperty("jco_trace_path"));
 			}
@@ -139,7 +135,7 @@ namespace com.sap.mw.jco.support
 			{
 				RemoteFunctions.setTracePath(".");
 			}
-			if (((java.util.Hashtable)this.connAttr).containsKey("rfc_trace_level"))
+			if (this.connAttr.containsKey("rfc_trace_level"))
 			{
 				try
 				{
@@ -152,7 +148,7 @@ namespace com.sap.mw.jco.support
 					java.lang.System.exit(1);
 				}
 			}
-			if (((java.util.Hashtable)this.connAttr).containsKey("abap_debug"))
+			if (this.connAttr.containsKey("abap_debug"))
 			{
 				try
 				{
@@ -165,7 +161,7 @@ namespace com.sap.mw.jco.support
 					java.lang.System.exit(1);
 				}
 			}
-			if (((java.util.Hashtable)this.connAttr).containsKey("sap_gui"))
+			if (this.connAttr.containsKey("sap_gui"))
 			{
 				try
 				{
@@ -182,52 +178,21 @@ namespace com.sap.mw.jco.support
 
 		private void displaySystemInfo(RemoteFunctions.Structure RFCSI_EXPORT)
 		{
-			string text = string.Concat(new object[]
-			{
-				"\nSAP System Information:\n-----------------------------------------------------\n",
-				"Destination       \t",
-				RFCSI_EXPORT.getField("RFCDEST").getValue(),
-				"\n\n",
-				"Host              \t",
-				RFCSI_EXPORT.getField("RFCHOST").getValue(),
-				"\n",
-				"System ID         \t",
-				RFCSI_EXPORT.getField("RFCSYSID").getValue(),
-				"\n",
-				"Database          \t",
-				RFCSI_EXPORT.getField("RFCDATABS").getValue(),
-				"\n",
-				"DB Host           \t",
-				RFCSI_EXPORT.getField("RFCDBHOST").getValue(),
-				"\n",
-				"DB System         \t",
-				RFCSI_EXPORT.getField("RFCDBSYS").getValue(),
-				"\n\n",
-				"SAP Release       \t",
-				RFCSI_EXPORT.getField("RFCSAPRL").getValue(),
-				"\n",
-				"SAP Kernel Release\t",
-				RFCSI_EXPORT.getField("RFCKERNRL").getValue(),
-				"\n\n",
-				"RFC Protocol      \t",
-				RFCSI_EXPORT.getField("RFCPROTO").getValue(),
-				"\n",
-				"Characters        \t",
-				RFCSI_EXPORT.getField("RFCCHARTYP").getValue(),
-				"\n",
-				"Integers          \t",
-				RFCSI_EXPORT.getField("RFCINTTYP").getValue(),
-				"\n",
-				"Floating P.       \t",
-				RFCSI_EXPORT.getField("RFCFLOTYP").getValue(),
-				"\n",
-				"SAP Computer Id   \t",
-				RFCSI_EXPORT.getField("RFCMACH").getValue(),
-				"\n\n",
-				"Timezone          \t",
-				RFCSI_EXPORT.getField("RFCTZONE").getValue(),
-				"\n"
-			});
+			string text = "\nSAP System Information:\n-----------------------------------------------------\n"
+				+ "Destination       \t" + RFCSI_EXPORT.getField("RFCDEST").getValue() + "\n\n"
+				+ "Host              \t" + RFCSI_EXPORT.getField("RFCHOST").getValue() + "\n"
+				+ "System ID         \t" + RFCSI_EXPORT.getField("RFCSYSID").getValue() + "\n"
+				+ "Database          \t" + RFCSI_EXPORT.getField("RFCDATABS").getValue() + "\n"
+				+ "DB Host           \t" + RFCSI_EXPORT.getField("RFCDBHOST").getValue() + "\n"
+				+ "DB System         \t" + RFCSI_EXPORT.getField("RFCDBSYS").getValue() + "\n\n"
+				+ "SAP Release       \t" + RFCSI_EXPORT.getField("RFCSAPRL").getValue() + "\n"
+				+ "SAP Kernel Release\t" + RFCSI_EXPORT.getField("RFCKERNRL").getValue() + "\n\n"
+				+ "RFC Protocol      \t" + RFCSI_EXPORT.getField("RFCPROTO").getValue() + "\n"
+				+ "Characters        \t" + RFCSI_EXPORT.getField("RFCCHARTYP").getValue() + "\n"
+				+ "Integers          \t" + RFCSI_EXPORT.getField("RFCINTTYP").getValue() + "\n"
+				+ "Floating P.       \t" + RFCSI_EXPORT.getField("RFCFLOTYP").getValue() + "\n"
+				+ "SAP Computer Id   \t" + RFCSI_EXPORT.getField("RFCMACH").getValue() + "\n\n"
+				+ "Timezone          \t" + RFCSI_EXPORT.getField("RFCTZONE").getValue() + "\n";
 			SapInfo.@out.println(text);
 		}
 
@@ -239,7 +204,7 @@ namespace com.sap.mw.jco.support
 
 		protected internal virtual void displayInfo()
 		{
-			if (((java.util.Hashtable)this.connAttr).containsKey("-v"))
+			if (this.connAttr.containsKey("-v"))
 			{
 				About about = new About();
 				string[] argv = new string[]
@@ -248,13 +213,13 @@ namespace com.sap.mw.jco.support
 				};
 				about.show(argv);
 			}
-			if (!((java.util.Hashtable)this.connAttr).containsKey("-v") && ((java.util.Hashtable)this.connAttr).size() < 2)
+			if (!this.connAttr.containsKey("-v") && this.connAttr.size() < 2)
 			{
 				SapInfo.displayHelp();
 				return;
 			}
-			((java.util.Hashtable)this.connAttr).remove("-v");
-			if (((java.util.Hashtable)this.connAttr).size() > 1)
+			this.connAttr.remove("-v");
+			if (this.connAttr.size() > 1)
 			{
 				this.getSystemInfo();
 			}
@@ -273,31 +238,31 @@ namespace com.sap.mw.jco.support
 			SapInfo.myRepos = new SapInfo.MyRepository(SapInfo.REPOS_NAME);
 			int ulength = 1;
 			RemoteFunctions.MetaData metaData = new RemoteFunctions.MetaData("RFCSI");
-			metaData.addInfo("RFCPROTO", 0, 3 * ulength, 0, 0, null, "RFC log version", 0, null, null);
-			metaData.addInfo("RFCCHARTYP", 0, 4 * ulength, 3, 0, null, "Character set (SAP name)", 0, null, null);
-			metaData.addInfo("RFCINTTYP", 0, 3 * ulength, 7, 0, null, "Integer format (1 / 2 = little / big endian)", 0, null, null);
-			metaData.addInfo("RFCFLOTYP", 0, 3 * ulength, 10, 0, null, "Floating point format (1=IEEE, 2=IBM/370 format)", 0, null, null);
-			metaData.addInfo("RFCDEST", 0, 32 * ulength, 13, 0, null, "Logical destination (specified in function call)", 0, null, null);
-			metaData.addInfo("RFCHOST", 0, 8 * ulength, 45, 0, null, "Character field of length 8", 0, null, null);
-			metaData.addInfo("RFCSYSID", 0, 8 * ulength, 53, 0, null, "R/3 System, name of R/3 System", 0, null, null);
-			metaData.addInfo("RFCDATABS", 0, 8 * ulength, 61, 0, null, "R/3 System, name of R/3 System", 0, null, null);
-			metaData.addInfo("RFCDBHOST", 0, 32 * ulength, 69, 0, null, "Database host name", 0, null, null);
-			metaData.addInfo("RFCDBSYS", 0, 10 * ulength, 101, 0, null, "R/3 System, name of central database system", 0, null, null);
-			metaData.addInfo("RFCSAPRL", 0, 4 * ulength, 111, 0, null, "R/3 System, system release", 0, null, null);
-			metaData.addInfo("RFCMACH", 0, 5 * ulength, 115, 0, null, "RFC: SAP machine ID", 0, null, null);
-			metaData.addInfo("RFCOPSYS", 0, 10 * ulength, 120, 0, null, "R/3 System, operating system of application server", 0, null, null);
-			metaData.addInfo("RFCTZONE", 0, 6 * ulength, 130, 0, null, "Time zone (difference from UTC in seconds)", 0, null, null);
-			metaData.addInfo("RFCDAYST", 0, 1 * ulength, 136, 0, null, "Date and time, Daylight savings time flag", 0, null, null);
-			metaData.addInfo("RFCIPADDR", 0, 15 * ulength, 137, 0, null, "IP address", 0, null, null);
-			metaData.addInfo("RFCKERNRL", 0, 4 * ulength, 152, 0, null, "Kernel Release", 0, null, null);
-			metaData.addInfo("RFCHOST2", 0, 32 * ulength, 156, 0, null, "R/3 System, Name of application server", 0, null, null);
-			metaData.addInfo("RFCSI_RESV", 0, 12 * ulength, 188, 0, null, "Reserve field in RFCSI", 0, null, null);
+			metaData.addInfo("RFCPROTO", RemoteFunctions.TYPE_CHAR, 3 * ulength, 0, 0, null, "RFC log version", 0, null, null);
+			metaData.addInfo("RFCCHARTYP", RemoteFunctions.TYPE_CHAR, 4 * ulength, 3, 0, null, "Character set (SAP name)", 0, null, null);
+			metaData.addInfo("RFCINTTYP", RemoteFunctions.TYPE_CHAR, 3 * ulength, 7, 0, null, "Integer format (1 / 2 = little / big endian)", 0, null, null);
+			metaData.addInfo("RFCFLOTYP", RemoteFunctions.TYPE_CHAR, 3 * ulength, 10, 0, null, "Floating point format (1=IEEE, 2=IBM/370 format)", 0, null, null);
+			metaData.addInfo("RFCDEST", RemoteFunctions.TYPE_CHAR, 32 * ulength, 13, 0, null, "Logical destination (specified in function call)", 0, null, null);
+			metaData.addInfo("RFCHOST", RemoteFunctions.TYPE_CHAR, 8 * ulength, 45, 0, null, "Character field of length 8", 0, null, null);
+			metaData.addInfo("RFCSYSID", RemoteFunctions.TYPE_CHAR, 8 * ulength, 53, 0, null, "R/3 System, name of R/3 System", 0, null, null);
+			metaData.addInfo("RFCDATABS", RemoteFunctions.TYPE_CHAR, 8 * ulength, 61, 0, null, "R/3 System, name of R/3 System", 0, null, null);
+			metaData.addInfo("RFCDBHOST", RemoteFunctions.TYPE_CHAR, 32 * ulength, 69, 0, null, "Database host name", 0, null, null);
+			metaData.addInfo("RFCDBSYS", RemoteFunctions.TYPE_CHAR, 10 * ulength, 101, 0, null, "R/3 System, name of central database system", 0, null, null);
+			metaData.addInfo("RFCSAPRL", RemoteFunctions.TYPE_CHAR, 4 * ulength, 111, 0, null, "R/3 System, system release", 0, null, null);
+			metaData.addInfo("RFCMACH", RemoteFunctions.TYPE_CHAR, 5 * ulength, 115, 0, null, "RFC: SAP machine ID", 0, null, null);
+			metaData.addInfo("RFCOPSYS", RemoteFunctions.TYPE_CHAR, 10 * ulength, 120, 0, null, "R/3 System, operating system of application server", 0, null, null);
+			metaData.addInfo("RFCTZONE", RemoteFunctions.TYPE_CHAR, 6 * ulength, 130, 0, null, "Time zone (difference from UTC in seconds)", 0, null, null);
+			metaData.addInfo("RFCDAYST", RemoteFunctions.TYPE_CHAR, 1 * ulength, 136, 0, null, "Date and time, Daylight savings time flag", 0, null, null);
+			metaData.addInfo("RFCIPADDR", RemoteFunctions.TYPE_CHAR, 15 * ulength, 137, 0, null, "IP address", 0, null, null);
+			metaData.addInfo("RFCKERNRL", RemoteFunctions.TYPE_CHAR, 4 * ulength, 152, 0, null, "Kernel Release", 0, null, null);
+			metaData.addInfo("RFCHOST2", RemoteFunctions.TYPE_CHAR, 32 * ulength, 156, 0, null, "R/3 System, Name of application server", 0, null, null);
+			metaData.addInfo("RFCSI_RESV", RemoteFunctions.TYPE_CHAR, 12 * ulength, 188, 0, null, "Reserve field in RFCSI", 0, null, null);
 			SapInfo.myRepos.addStructureDefinitionToCache(metaData);
 			RemoteFunctions.MetaData metaData2 = new RemoteFunctions.MetaData("RFC_SYSTEM_INFO");
-			metaData2.addInfo("CURRENT_RESOURCES", 8, 4 * ulength, 0, 0, null, "See structure RFCSI", 2, null, null);
-			metaData2.addInfo("MAXIMAL_RESOURCES", 8, 4 * ulength, 4, 0, null, "See structure RFCSI", 2, null, null);
-			metaData2.addInfo("RECOMMENDED_DELAY", 8, 4 * ulength, 8, 0, null, "See structure RFCSI", 2, null, null);
-			metaData2.addInfo("RFCSI_EXPORT", 17, 12 * ulength, 12, 0, null, "See structure RFCSI", 2, "RFCSI", null);
+			metaData2.addInfo("CURRENT_RESOURCES", RemoteFunctions.TYPE_INT, 4 * ulength, 0, 0, null, "See structure RFCSI", RemoteFunctions.EXPORT_PARAMETER, null, null);
+			metaData2.addInfo("MAXIMAL_RESOURCES", RemoteFunctions.TYPE_INT, 4 * ulength, 4, 0, null, "See structure RFCSI", RemoteFunctions.EXPORT_PARAMETER, null, null);
+			metaData2.addInfo("RECOMMENDED_DELAY", RemoteFunctions.TYPE_INT, 4 * ulength, 8, 0, null, "See structure RFCSI", RemoteFunctions.EXPORT_PARAMETER, null, null);
+			metaData2.addInfo("RFCSI_EXPORT", RemoteFunctions.TYPE_STRUCTURE, 12 * ulength, 12, 0, null, "See structure RFCSI", RemoteFunctions.EXPORT_PARAMETER, "RFCSI", null);
 			SapInfo.myRepos.addFunctionInterfaceToCache(metaData2);
 		}
 	}
