@@ -9,7 +9,7 @@ namespace com.sap.mw.jco
 		IMetaData getStructureDefinition(System.String structureTypeName);
 		IMetaData getTableDefinition(System.String structureTypeName);
 		IRepository getNextRepository();
-		void  setNextRepository(IRepository ir);
+		void  setNextRepository(IRepository next);
 		[IKVM.Attributes.Throws(new string[] {
 			"java.io.IOException"
 		})]
@@ -18,8 +18,8 @@ namespace com.sap.mw.jco
 			"java.io.IOException"
 		})]
 		void  load(System.String fileName);
-		void  addFunctionInterfaceToCache(IMetaData imd);
-		void  addStructureDefinitionToCache(IMetaData imd);
+		void  addFunctionInterfaceToCache(IMetaData meta);
+		void  addStructureDefinitionToCache(IMetaData meta);
 		void  removeFunctionInterfaceFromCache(System.String name);
 		void  removeStructureDefinitionFromCache(System.String name);
 		System.String[] getCachedFunctionInterfaces();

@@ -14,7 +14,7 @@ namespace com.sap.mw.jco
 			[Throws(new string[] { "java.io.IOException" })]
 			public virtual void load(string filename)
 			{
-				ObjectInputStream objectInputStream = new ObjectInputStream((InputStream)new FileInputStream(filename));
+				ObjectInputStream objectInputStream = new ObjectInputStream(new FileInputStream(filename));
 				try
 				{
 					this.name = (string)objectInputStream.readObject();
@@ -36,43 +36,31 @@ namespace com.sap.mw.jco
 			{
 				try
 				{
-					PrintWriter printWriter = new PrintWriter((Writer)new FileWriter(html_filename));
+					PrintWriter printWriter = new PrintWriter(new FileWriter(html_filename));
 					printWriter.println("<html><head></head>");
-					PrintWriter printWriter2 = printWriter;
-					printWriter2.println(new StringBuffer().append("<body bgcolor='").append(RemoteFunctions.getProperty(RemoteFunctions.JCO_HTML_BACKGROUND)).append("'>").toString());
-					string property2 = RemoteFunctions.getProperty(RemoteFunctions.JCO_HTML_TABLE_HEADER_BACKGROUND2);
-					string property3 = RemoteFunctions.getProperty(RemoteFunctions.JCO_HTML_TABLE_HEADER_BACKGROUND3);
-					RemoteFunctions.getProperty(RemoteFunctions.JCO_HTML_TABLE_BORDER);
-					RemoteFunctions.getProperty(RemoteFunctions.JCO_HTML_FONT_FACE);
-					RemoteFunctions.getProperty(RemoteFunctions.JCO_HTML_FONT_SIZE);
-					PrintWriter printWriter3 = printWriter;
-					printWriter3.println(new StringBuffer().append("<table border='0' bgcolor='").append(property2).append("' width='100%'>").append(RemoteFunctions.CRLF).toString());
-					PrintWriter printWriter4 = printWriter;
-					printWriter4.println(new StringBuffer().append("<tr align='CENTER' bgcolor='").append(property3).append("'><th align='left'>Name:</th>").toString());
-					PrintWriter printWriter5 = printWriter;
-					printWriter5.println(new StringBuffer().append("<tr align='LEFT' bgcolor='").append(property3).append("'>").append(this.function_cache.size()).append(" Function Cache Entries</tr>").append(RemoteFunctions.CRLF).toString());
+					printWriter.println(new StringBuffer().append("<body bgcolor='").append(RemoteFunctions.getProperty(RemoteFunctions.JCO_HTML_BACKGROUND)).append("'>").toString());
+					string tableBackground = RemoteFunctions.getProperty(RemoteFunctions.JCO_HTML_TABLE_HEADER_BACKGROUND2);
+					string headerBackground = RemoteFunctions.getProperty(RemoteFunctions.JCO_HTML_TABLE_HEADER_BACKGROUND3);
+					printWriter.println(new StringBuffer().append("<table border='0' bgcolor='").append(tableBackground).append("' width='100%'>").append(RemoteFunctions.CRLF).toString());
+					printWriter.println(new StringBuffer().append("<tr align='CENTER' bgcolor='").append(headerBackground).append("'><th align='left'>Name:</th>").toString());
+					printWriter.println(new StringBuffer().append("<tr align='LEFT' bgcolor='").append(headerBackground).append("'>").append(this.function_cache.size()).append(" Function Cache Entries</tr>").append(RemoteFunctions.CRLF).toString());
 					Enumeration enumeration = this.function_cache.elements();
 					while (enumeration.hasMoreElements())
 					{
 						MetaData metaData = (MetaData)enumeration.nextElement();
-						PrintWriter printWriter6 = printWriter;
-						printWriter6.println(new StringBuffer().append("<tr align='LEFT' bgcolor='").append(property3).append("'>").append(metaData.getName()).append("</tr><tr>").append(RemoteFunctions.CRLF).toString());
-						metaData.printHTML(printWriter, (IMetaData)metaData, 0);
-						PrintWriter printWriter7 = printWriter;
-						printWriter7.println(new StringBuffer().append(RemoteFunctions.CRLF).append("</tr>").append(RemoteFunctions.CRLF).toString());
+						printWriter.println(new StringBuffer().append("<tr align='LEFT' bgcolor='").append(headerBackground).append("'>").append(metaData.getName()).append("</tr><tr>").append(RemoteFunctions.CRLF).toString());
+						metaData.printHTML(printWriter, metaData, 0);
+						printWriter.println(new StringBuffer().append(RemoteFunctions.CRLF).append("</tr>").append(RemoteFunctions.CRLF).toString());
 					}
-					PrintWriter printWriter8 = printWriter;
-					printWriter8.println(new StringBuffer().append("<tr align='LEFT' bgcolor='").append(property3).append("'>").append(this.structure_cache.size()).append(" Structure Cache Entries</tr>").append(RemoteFunctions.CRLF).toString());
-					Enumeration enumeration2 = this.structure_cache.keys();
-					while (enumeration2.hasMoreElements())
+					printWriter.println(new StringBuffer().append("<tr align='LEFT' bgcolor='").append(headerBackground).append("'>").append(this.structure_cache.size()).append(" Structure Cache Entries</tr>").append(RemoteFunctions.CRLF).toString());
+					Enumeration keys = this.structure_cache.keys();
+					while (keys.hasMoreElements())
 					{
-						string text = (string)enumeration2.nextElement();
-						MetaData metaData = (MetaData)this.structure_cache.get((object)text);
-						PrintWriter printWriter9 = printWriter;
-						printWriter9.println(new StringBuffer().append("<tr align='LEFT' bgcolor='").append(property3).append("'>").append(text).append("</tr><tr>").append(RemoteFunctions.CRLF).toString());
-						metaData.printHTML(printWriter, (IMetaData)metaData, 0);
-						PrintWriter printWriter10 = printWriter;
-						printWriter10.println(new StringBuffer().append(RemoteFunctions.CRLF).append("</tr>").append(RemoteFunctions.CRLF).toString());
+						string structureName = (string)keys.nextElement();
+						MetaData metaData = (MetaData)this.structure_cache.get(structureName);
+						printWriter.println(new StringBuffer().append("<tr align='LEFT' bgcolor='").append(headerBackground).append("'>").append(structureName).append("</tr><tr>").append(RemoteFunctions.CRLF).toString());
+						metaData.printHTML(printWriter, metaData, 0);
+						printWriter.println(new StringBuffer().append(RemoteFunctions.CRLF).append("</tr>").append(RemoteFunctions.CRLF).toString());
 					}
 					printWriter.println("</table></body></html>");
 					printWriter.close();

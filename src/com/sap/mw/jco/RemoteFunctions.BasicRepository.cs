@@ -65,16 +65,16 @@ namespace com
 							
 							for (int j = 0; j < fieldc; j++)
 							{
-								int flags = (fi.isOptional(j) ? 4 : 0);
+								int flags = (fi.isOptional(j) ? OPTIONAL_PARAMETER : 0);
 								if (fi.isNestedType1Structure(j))
-									flags |= 128;
+									flags |= IMetaData.NESTED_TYPE1_STRUCTURE;
 								
 								System.String name = fi.getName(j);
 								int type = fi.getType(j);
 								int i_len, len;
 								if (fi.isImport(j) && !fi.isExport(j))
 								{
-									flags |= 1;
+									flags |= IMPORT_PARAMETER;
 									
 									if (type == TYPE_STRUCTURE || type == TYPE_TABLE)
 									{
@@ -95,7 +95,7 @@ namespace com
 								}
 								else if (fi.isExport(j) && !fi.isImport(j))
 								{
-									flags |= 2;
+									flags |= EXPORT_PARAMETER;
 									if (type == TYPE_STRUCTURE || type == TYPE_TABLE)
 									{
 										si = getStructureDefinition(fi.getTabName(j));
@@ -114,7 +114,7 @@ namespace com
 								}
 								else if (fi.isImport(j) && fi.isExport(j))
 								{
-									flags |= 3;
+									flags |= IMPORT_PARAMETER | EXPORT_PARAMETER;
 									if (type == TYPE_STRUCTURE || type == TYPE_TABLE)
 									{
 										si = getStructureDefinition(fi.getTabName(j));

@@ -28,7 +28,6 @@ namespace com.sap.mw.jco
                         break;
                     }
 
-                    fields.getString(1);
                     string compType = fields.getString(42);
                     string internalType = fields.getString(13);
                     int jcoType = (sbyte)com.sap.mw.jco.RemoteFunctions.getJCOType(java.lang.String.instancehelper_length(internalType) <= 0 ? ' ' : java.lang.String.instancehelper_charAt(internalType, 0));
@@ -136,21 +135,21 @@ namespace com.sap.mw.jco
                                         nested.setTabLength(fields.getInt(9));
                                         com.sap.mw.jco.RemoteFunctions.ParameterList importList = new com.sap.mw.jco.RemoteFunctions.ParameterList();
                                         com.sap.mw.jco.RemoteFunctions.ParameterList exportList = new com.sap.mw.jco.RemoteFunctions.ParameterList();
-                                        importList.appendValue("TABNAME", 0, lengthFactor * com.sap.mw.jco.RemoteFunctions.TYPE_XSTRING, typeName);
-                                        importList.appendValue("ALL_TYPES", 0, lengthFactor * 1, "X");
+                                        importList.appendValue("TABNAME", com.sap.mw.jco.RemoteFunctions.TYPE_CHAR, lengthFactor * 30, typeName);
+                                        importList.appendValue("ALL_TYPES", com.sap.mw.jco.RemoteFunctions.TYPE_CHAR, lengthFactor * 1, "X");
 
                                         com.sap.mw.jco.RemoteFunctions.Structure header;
                                         if (release < 500)
                                         {
-                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(FieldInfoLayoutV4);
+                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(x030l_v4);
                                         }
                                         else if (!unicode)
                                         {
-                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(FieldInfoLayoutV5);
+                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(x030l_v5);
                                         }
                                         else
                                         {
-                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(FieldInfoLayoutV6Unicode);
+                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(x030l_v6u);
                                         }
 
                                         exportList.appendValue("X030L_WA", header);
@@ -167,20 +166,20 @@ namespace com.sap.mw.jco
                                     {
                                         com.sap.mw.jco.RemoteFunctions.ParameterList importList = new com.sap.mw.jco.RemoteFunctions.ParameterList();
                                         com.sap.mw.jco.RemoteFunctions.ParameterList exportList = new com.sap.mw.jco.RemoteFunctions.ParameterList();
-                                        importList.appendValue("TABNAME", 0, lengthFactor * com.sap.mw.jco.RemoteFunctions.TYPE_XSTRING, typeName);
-                                        importList.appendValue("ALL_TYPES", 0, lengthFactor * 1, "X");
+                                        importList.appendValue("TABNAME", com.sap.mw.jco.RemoteFunctions.TYPE_CHAR, lengthFactor * 30, typeName);
+                                        importList.appendValue("ALL_TYPES", com.sap.mw.jco.RemoteFunctions.TYPE_CHAR, lengthFactor * 1, "X");
                                         com.sap.mw.jco.RemoteFunctions.Structure header;
                                         if (release < 500)
                                         {
-                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(FieldInfoLayoutV4);
+                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(x030l_v4);
                                         }
                                         else if (!unicode)
                                         {
-                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(FieldInfoLayoutV5);
+                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(x030l_v5);
                                         }
                                         else
                                         {
-                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(FieldInfoLayoutV6Unicode);
+                                            header = com.sap.mw.jco.RemoteFunctions.createStructure(x030l_v6u);
                                         }
 
                                         exportList.appendValue("X030L_WA", header);
@@ -264,7 +263,7 @@ namespace com.sap.mw.jco
                 com.sap.mw.jco.util.Jarm.Monitor monitor = null;
                 try
                 {
-                    if ((com.sap.mw.jco.RemoteFunctions.GetMode() & 7) != 0)
+                    if ((com.sap.mw.jco.RemoteFunctions.GetMode() & com.sap.mw.jco.RemoteFunctions.MONITOR_ON) != 0)
                     {
                         monitor = com.sap.mw.jco.util.Jarm.getRequestMonitor(null, "com.sap.mw.jco.JCO.Repository");
                         if (monitor != null)
@@ -378,7 +377,7 @@ namespace com.sap.mw.jco
                 com.sap.mw.jco.util.Jarm.Monitor monitor = null;
                 try
                 {
-                    if ((com.sap.mw.jco.RemoteFunctions.GetMode() & 7) != 0)
+                    if ((com.sap.mw.jco.RemoteFunctions.GetMode() & com.sap.mw.jco.RemoteFunctions.MONITOR_ON) != 0)
                     {
                         monitor = com.sap.mw.jco.util.Jarm.getRequestMonitor(null, "com.sap.mw.jco.JCO.Repository");
                         if (monitor != null)

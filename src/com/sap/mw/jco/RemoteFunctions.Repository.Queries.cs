@@ -42,8 +42,8 @@ namespace com.sap.mw.jco
 					{
 						RemoteFunctions.fireTrace(3, "[JAV-LAYER] Client.queryStructureDefinition()  ");
 					}
-					importList.appendValue("TABNAME", 0, release3 ? RemoteFunctions.TYPE_INT1 : RemoteFunctions.TYPE_XSTRING, name);
-					exportList.addInfo("TABLENGTH", 8, 4);
+					importList.appendValue("TABNAME", RemoteFunctions.TYPE_CHAR, release3 ? 10 : 30, name);
+					exportList.addInfo("TABLENGTH", RemoteFunctions.TYPE_INT, 4);
 					Table fields = RemoteFunctions.createTable(release3 ? fields_v3 : fields_v2);
 					tableList.appendValue("FIELDS", fields);
 					Function function = new Function("RFC_GET_STRUCTURE_DEFINITION", importList, exportList, tableList);
@@ -63,9 +63,9 @@ namespace com.sap.mw.jco
 				}
 				else if (version >= 400 && version < 462)
 				{
-					importList.appendValue("TABNAME", 0, RemoteFunctions.TYPE_XSTRING, name);
-					importList.appendValue("ALL_TYPES", 0, 1, "X");
-					Structure header = RemoteFunctions.createStructure(FieldInfoLayoutV4);
+					importList.appendValue("TABNAME", RemoteFunctions.TYPE_CHAR, 30, name);
+					importList.appendValue("ALL_TYPES", RemoteFunctions.TYPE_CHAR, 1, "X");
+					Structure header = RemoteFunctions.createStructure(x030l_v4);
 					exportList.appendValue("X030L_WA", header);
 					Structure fieldInfo = RemoteFunctions.createStructure(dfies_v4);
 					exportList.appendValue("DFIES_WA", fieldInfo);
@@ -94,17 +94,17 @@ namespace com.sap.mw.jco
 				}
 				else if (version >= 462)
 				{
-					importList.appendValue("TABNAME", 0, lengthFactor * RemoteFunctions.TYPE_XSTRING, name);
-					importList.appendValue("ALL_TYPES", 0, lengthFactor * 1, "X");
+					importList.appendValue("TABNAME", RemoteFunctions.TYPE_CHAR, lengthFactor * 30, name);
+					importList.appendValue("ALL_TYPES", RemoteFunctions.TYPE_CHAR, lengthFactor * 1, "X");
 					bool unicodeLayout = version >= 500 && unicode;
-					MetaData headerMetaData = version < 500 ? FieldInfoLayoutV4 : (unicode ? FieldInfoLayoutV6Unicode : FieldInfoLayoutV5);
+					MetaData headerMetaData = version < 500 ? x030l_v4 : (unicode ? x030l_v6u : x030l_v5);
 					Structure header = RemoteFunctions.createStructure(headerMetaData);
 					Structure fieldInfo = RemoteFunctions.createStructure(unicodeLayout ? dfies_v6u : dfies_v5);
 					Table typeList = RemoteFunctions.createTable(unicodeLayout ? ddtypelist_v6u : ddtypelist_v5);
 					Table fieldTable = RemoteFunctions.createTable(unicodeLayout ? dfies_v6u : dfies_v5);
 					exportList.appendValue("X030L_WA", header);
 					exportList.appendValue("DFIES_WA", fieldInfo);
-					exportList.appendValue("DDOBJTYPE", 0, lengthFactor * 31, (string)null);
+					exportList.appendValue("DDOBJTYPE", RemoteFunctions.TYPE_CHAR, lengthFactor * 31, (string)null);
 					exportList.appendValue("LINES_DESCR", typeList);
 					tableList.appendValue("DFIES_TAB", fieldTable);
 					Function function = new Function("DDIF_FIELDINFO_GET", importList, exportList, tableList);
@@ -154,7 +154,7 @@ namespace com.sap.mw.jco
 				}
 				catch (Exception ex)
 				{
-					if ((ex.getGroup() == 102 || ex.getGroup() == 105) && client != null)
+					if ((ex.getGroup() == Exception.JCO_ERROR_COMMUNICATION || ex.getGroup() == Exception.JCO_ERROR_APPLICATION_EXCEPTION) && client != null)
 					{
 						try
 						{
@@ -197,7 +197,7 @@ namespace com.sap.mw.jco
 				}
 				catch (Exception ex)
 				{
-					if ((ex.getGroup() == 102 || ex.getGroup() == 105) && client != null)
+					if ((ex.getGroup() == Exception.JCO_ERROR_COMMUNICATION || ex.getGroup() == Exception.JCO_ERROR_APPLICATION_EXCEPTION) && client != null)
 					{
 						try
 						{
@@ -236,11 +236,6 @@ namespace com.sap.mw.jco
 				}
 				return this.repository_version;
 			}
-			protected internal static MetaData funint_v2 { get { return CachedMetaDataOne; } }
-			protected internal static MetaData funint_v3 { get { return CachedMetaDataTwo; } }
-			protected internal static MetaData funint_v4 { get { return CachedMetaDataThree; } }
-			protected internal static MetaData funint_v5 { get { return CachedMetaDataFour; } }
-			protected internal static MetaData funint_v6u { get { return CachedMetaDataFive; } }
 			protected internal virtual void execute(Client client, Function function)
 			{
 				if (client == this.client)
@@ -261,27 +256,12 @@ namespace com.sap.mw.jco
 					client.execute(function);
 				}
 			}
-			protected internal static string[] ABAP_TYPES { get { return AbapTypeNames; } }
-			protected internal static char[] ABAP_EXIDS { get { return AbapExidChars; } }
-			protected internal static MetaData dfies_v6u { get { return CachedFuncintV2; } }
-			protected internal static MetaData dfies_v5 { get { return CachedFuncintV3; } }
-			protected internal static MetaData FieldInfoLayoutV4 { get { return CachedFuncintV4; } }
-			protected internal static MetaData FieldInfoLayoutV6Unicode { get { return CachedFuncintV5; } }
-			protected internal static MetaData FieldInfoLayoutV5 { get { return CachedFuncintV6u; } }
-			protected internal static MetaData rsexc_v3 { get { return CachedDfiesV6u; } }
-			protected internal static MetaData rsimp_v3 { get { return CachedDfiesV5; } }
-			protected internal static MetaData TableListV3 { get { return CachedX030lV4; } }
 			protected internal virtual void queryFunctionInterfaceEpilog(Client client, MetaData meta_data, Table funint)
 			{
 			}
-			protected internal static MetaData fields_v2 { get { return CachedX030lV6u; } }
 			protected internal virtual void queryStructureInterfaceEpilog(Client client, MetaData meta_data, Table fields)
 			{
 			}
-			protected internal static MetaData fields_v3 { get { return CachedX030lV5; } }
-			protected internal static MetaData dfies_v4 { get { return CachedRsexcV3; } }
-			protected internal static MetaData ddtypelist_v5 { get { return CachedRsimpV3; } }
-			protected internal static MetaData ddtypelist_v6u { get { return CachedRstblV3; } }
 		}
 	}
 }

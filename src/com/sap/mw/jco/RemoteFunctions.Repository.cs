@@ -19,45 +19,45 @@ public partial class RemoteFunctions : java.lang.Object
 
 		protected internal RemoteFunctions.Client client;
 
-		internal static RemoteFunctions.MetaData CachedMetaDataOne;
+		protected internal static RemoteFunctions.MetaData funint_v2;
 
-		internal static RemoteFunctions.MetaData CachedMetaDataTwo;
+		protected internal static RemoteFunctions.MetaData funint_v3;
 
-		internal static RemoteFunctions.MetaData CachedMetaDataThree;
+		protected internal static RemoteFunctions.MetaData funint_v4;
 
-		internal static RemoteFunctions.MetaData CachedMetaDataFour;
+		protected internal static RemoteFunctions.MetaData funint_v5;
 
-		internal static RemoteFunctions.MetaData CachedMetaDataFive;
+		protected internal static RemoteFunctions.MetaData funint_v6u;
 
-		internal static string[] AbapTypeNames;
+		protected internal static string[] ABAP_TYPES;
 
-		internal static char[] AbapExidChars;
+		protected internal static char[] ABAP_EXIDS;
 
-		internal static RemoteFunctions.MetaData CachedFuncintV2;
+		protected internal static RemoteFunctions.MetaData dfies_v6u;
 
-		internal static RemoteFunctions.MetaData CachedFuncintV3;
+		protected internal static RemoteFunctions.MetaData dfies_v5;
 
-		internal static RemoteFunctions.MetaData CachedFuncintV4;
+		protected internal static RemoteFunctions.MetaData x030l_v4;
 
-		internal static RemoteFunctions.MetaData CachedFuncintV5;
+		protected internal static RemoteFunctions.MetaData x030l_v6u;
 
-		internal static RemoteFunctions.MetaData CachedFuncintV6u;
+		protected internal static RemoteFunctions.MetaData x030l_v5;
 
-		internal static RemoteFunctions.MetaData CachedDfiesV6u;
+		protected internal static RemoteFunctions.MetaData rsexc_v3;
 
-		internal static RemoteFunctions.MetaData CachedDfiesV5;
+		protected internal static RemoteFunctions.MetaData rsimp_v3;
 
-		internal static RemoteFunctions.MetaData CachedX030lV4;
+		protected internal static RemoteFunctions.MetaData rstbl_v3;
 
-		internal static RemoteFunctions.MetaData CachedX030lV6u;
+		protected internal static RemoteFunctions.MetaData fields_v2;
 
-		internal static RemoteFunctions.MetaData CachedX030lV5;
+		protected internal static RemoteFunctions.MetaData fields_v3;
 
-		internal static RemoteFunctions.MetaData CachedRsexcV3;
+		protected internal static RemoteFunctions.MetaData dfies_v4;
 
-		internal static RemoteFunctions.MetaData CachedRsimpV3;
+		protected internal static RemoteFunctions.MetaData ddtypelist_v5;
 
-		internal static RemoteFunctions.MetaData CachedRstblV3;
+		protected internal static RemoteFunctions.MetaData ddtypelist_v6u;
 
 		[MethodImpl(MethodImplOptions.NoInlining), SpecialName]
 		public static void InitializeStatics()
@@ -86,8 +86,7 @@ public partial class RemoteFunctions : java.lang.Object
 			}
 			if (trace_level > 0)
 			{
-				int num = 1;
-				fireTrace(num, new StringBuffer("[JAV-LAYER] JCO.Repository create Repository with ").append((this.pool_names.Length == 1) ? this.pool_names[0] : java.lang.String.valueOf(this.pool_names.Length)).append(" pool(s)").toString());
+				fireTrace(1, new StringBuffer("[JAV-LAYER] JCO.Repository create Repository with ").append((this.pool_names.Length == 1) ? this.pool_names[0] : java.lang.String.valueOf(this.pool_names.Length)).append(" pool(s)").toString());
 			}
 		}
 
@@ -97,7 +96,6 @@ public partial class RemoteFunctions : java.lang.Object
 		{
 			this.pool_names = new string[0];
 			this.repository_version = 0;
-			this.client = null;
 			this.client = client;
 		}
 
@@ -106,175 +104,169 @@ public partial class RemoteFunctions : java.lang.Object
 		{
 			if (client == null)
 			{
-				RemoteFunctions.Exception ex = new RemoteFunctions.Exception(106, "JCO_ERROR_RESOURCE", "Invalid connection encountered");
-
-				throw ex;
+				throw new RemoteFunctions.Exception(106, "JCO_ERROR_RESOURCE", "Invalid connection encountered");
 			}
-			RemoteFunctions.ParameterList parameterList = RemoteFunctions.createParameterList();
-			RemoteFunctions.ParameterList parameterList2 = RemoteFunctions.createParameterList();
+			RemoteFunctions.ParameterList importList = RemoteFunctions.createParameterList();
+			RemoteFunctions.ParameterList tableList = RemoteFunctions.createParameterList();
 			int version = this.getVersion(client);
-			int num = 0;
+			bool unicode = false;
 			if (version > 463)
 			{
-				string text = java.lang.String.instancehelper_trim(client.getAttributes().getPartnerCodepage());
-				num = text[0] == '4' ? 1 : 0;
+				string codepage = java.lang.String.instancehelper_trim(client.getAttributes().getPartnerCodepage());
+				unicode = codepage[0] == '4';
 			}
-			int num2 = (num == 0) ? 1 : (-2);
-			new MetaData(name);
-			parameterList.appendValue("FUNCNAME", 0, num2 * RemoteFunctions.TYPE_XSTRING, name);
-			RemoteFunctions.Table table;
+			int lengthFactor = !unicode ? 1 : (-2);
+			importList.appendValue("FUNCNAME", RemoteFunctions.TYPE_CHAR, lengthFactor * 30, name);
+			RemoteFunctions.Table funint;
 			if (version >= 200 && version < 300)
 			{
-				table = RemoteFunctions.createTable((IMetaData)RemoteFunctions.Repository.funint_v2);
+				funint = RemoteFunctions.createTable(RemoteFunctions.Repository.funint_v2);
 			}
 			else if (version >= 300 && version < 400)
 			{
-				table = RemoteFunctions.createTable((IMetaData)RemoteFunctions.Repository.funint_v3);
+				funint = RemoteFunctions.createTable(RemoteFunctions.Repository.funint_v3);
 			}
 			else if (version >= 400 && version < 500)
 			{
-				table = RemoteFunctions.createTable((IMetaData)RemoteFunctions.Repository.funint_v4);
+				funint = RemoteFunctions.createTable(RemoteFunctions.Repository.funint_v4);
 			}
-			else if (version >= 500 && num == 0)
+			else if (version >= 500 && !unicode)
 			{
-				table = RemoteFunctions.createTable((IMetaData)RemoteFunctions.Repository.funint_v5);
+				funint = RemoteFunctions.createTable(RemoteFunctions.Repository.funint_v5);
 			}
 			else
 			{
-				if (version < 500 || num == 0)
+				if (version < 500 || !unicode)
 				{
 					throw new RemoteFunctions.Exception(108, "JCO_ERROR_INTERNAL", "Wrong repository version = " + Integer.toString(version) + " encountered");
 				}
-				table = RemoteFunctions.createTable((IMetaData)RemoteFunctions.Repository.funint_v6u);
+				funint = RemoteFunctions.createTable(RemoteFunctions.Repository.funint_v6u);
 			}
-			parameterList2.appendValue("PARAMS", table);
-			RemoteFunctions.Function function = new RemoteFunctions.Function("RFC_GET_FUNCTION_INTERFACE"
-
-, parameterList, (RemoteFunctions.ParameterList)null, parameterList2);
+			tableList.appendValue("PARAMS", funint);
+			RemoteFunctions.Function function = new RemoteFunctions.Function("RFC_GET_FUNCTION_INTERFACE", importList, null, tableList);
 			this.execute(client, function);
 			MetaData metaData = new MetaData(name);
 			int i = 0;
-			while (i < table.getNumRows())
+			while (i < funint.getNumRows())
 			{
-				int num3 = 0;
-				table.setRow(i);
-				int num4 = (int)table.getString(0)[0];
-				string text = (version <= 200 || version >= 460) ? table.getString(11) : java.lang.String.instancehelper_trim(table.getString(9));
-				string text2 = table.getString(2);
-				string text3 = table.getString(3);
-				string text4 = table.getString(4);
-				int jCOType = (sbyte)RemoteFunctions.getJCOType((0 < text4.Length) ? text4[0] : ' ');
-				string text5 = null;
-				string text6 = java.lang.String.instancehelper_trim(table.getString(RemoteFunctions.TYPE_INT1));
-				text6 = ((0 < text6.Length) ? text6 : null);
-				if (jCOType == -1 && (num4 == 73 || num4 == 69 || num4 == 67))
+				int flags = 0;
+				funint.setRow(i);
+				char paramClass = funint.getString(0)[0];
+				string optional = (version <= 200 || version >= 460) ? funint.getString(11) : java.lang.String.instancehelper_trim(funint.getString(9));
+				string tabName = funint.getString(2);
+				string fieldName = funint.getString(3);
+				string exid = funint.getString(4);
+				int jcoType = (sbyte)RemoteFunctions.getJCOType((0 < exid.Length) ? exid[0] : ' ');
+				string defaultValue = null;
+				string description = java.lang.String.instancehelper_trim(funint.getString(10));
+				description = ((0 < description.Length) ? description : null);
+				if (jcoType == -1 && (paramClass == 'I' || paramClass == 'E' || paramClass == 'C'))
 				{
-					int num5 = 0;
-					while (num5 < RemoteFunctions.Repository.ABAP_TYPES.Length && jCOType == -1)
+					int typeIndex = 0;
+					while (typeIndex < RemoteFunctions.Repository.ABAP_TYPES.Length && jcoType == -1)
 					{
-						if (text2.Equals((object)RemoteFunctions.Repository.ABAP_TYPES[num5]))
+						if (tabName.Equals((object)RemoteFunctions.Repository.ABAP_TYPES[typeIndex]))
 						{
-							jCOType = (sbyte)RemoteFunctions.getJCOType(RemoteFunctions.Repository.ABAP_EXIDS[num5]);
+							jcoType = (sbyte)RemoteFunctions.getJCOType(RemoteFunctions.Repository.ABAP_EXIDS[typeIndex]);
 						}
-						num5++;
+						typeIndex++;
 					}
 				}
-				if (version >= 462 && num4 != 88 && num4 != 84 && (jCOType == -1 || jCOType == RemoteFunctions.TYPE_STRUCTURE || jCOType == RemoteFunctions.TYPE_TABLE))
+				if (version >= 462 && paramClass != 'X' && paramClass != 'T' && (jcoType == -1 || jcoType == RemoteFunctions.TYPE_STRUCTURE || jcoType == RemoteFunctions.TYPE_TABLE))
 				{
-					RemoteFunctions.ParameterList parameterList3 = RemoteFunctions.createParameterList();
-					RemoteFunctions.ParameterList parameterList4 = RemoteFunctions.createParameterList();
-					parameterList3.appendValue("TABNAME", 0, num2 * RemoteFunctions.TYPE_XSTRING, text2);
-					parameterList3.appendValue("ALL_TYPES", 0, num2 * 1, "X");
-					if (0 < text3.Length)
+					RemoteFunctions.ParameterList fieldInfoImport = RemoteFunctions.createParameterList();
+					RemoteFunctions.ParameterList fieldInfoExport = RemoteFunctions.createParameterList();
+					fieldInfoImport.appendValue("TABNAME", RemoteFunctions.TYPE_CHAR, lengthFactor * 30, tabName);
+					fieldInfoImport.appendValue("ALL_TYPES", RemoteFunctions.TYPE_CHAR, lengthFactor * 1, "X");
+					if (0 < fieldName.Length)
 					{
-						parameterList3.appendValue("LFIELDNAME", 0, num2 * 132, text3);
-						RemoteFunctions.Structure structure = RemoteFunctions.createStructure((IMetaData)((num != 0) ? RemoteFunctions.Repository.dfies_v6u : RemoteFunctions.Repository.dfies_v5));
-						parameterList4.appendValue("DFIES_WA", structure);
-						RemoteFunctions.Function function2 = new RemoteFunctions.Function("DDIF_FIELDINFO_GET", parameterList3, parameterList4, (RemoteFunctions.ParameterList)null);
-						this.execute(client, function2);
-						text4 = structure.getString(13);
-						jCOType = (sbyte)RemoteFunctions.getJCOType((0 < text4.Length) ? text4[0] : ' ');
-						if (jCOType == RemoteFunctions.TYPE_STRUCTURE || jCOType == RemoteFunctions.TYPE_TABLE)
+						fieldInfoImport.appendValue("LFIELDNAME", RemoteFunctions.TYPE_CHAR, lengthFactor * 132, fieldName);
+						RemoteFunctions.Structure fieldInfo = RemoteFunctions.createStructure(unicode ? RemoteFunctions.Repository.dfies_v6u : RemoteFunctions.Repository.dfies_v5);
+						fieldInfoExport.appendValue("DFIES_WA", fieldInfo);
+						RemoteFunctions.Function fieldInfoGet = new RemoteFunctions.Function("DDIF_FIELDINFO_GET", fieldInfoImport, fieldInfoExport, null);
+						this.execute(client, fieldInfoGet);
+						exid = fieldInfo.getString(13);
+						jcoType = (sbyte)RemoteFunctions.getJCOType((0 < exid.Length) ? exid[0] : ' ');
+						if (jcoType == RemoteFunctions.TYPE_STRUCTURE || jcoType == RemoteFunctions.TYPE_TABLE)
 						{
-							text2 = structure.getString(6);
+							tabName = fieldInfo.getString(6);
 						}
 					}
-					else if (jCOType == -1 || jCOType == RemoteFunctions.TYPE_STRUCTURE)
+					else if (jcoType == -1 || jcoType == RemoteFunctions.TYPE_STRUCTURE)
 					{
-						parameterList4.appendValue("DDOBJTYPE", 0, num2 * 31, (string)null);
-						RemoteFunctions.Structure structure2 = RemoteFunctions.createStructure((IMetaData)((version >= 500) ? ((num != 0) ? RemoteFunctions.Repository.FieldInfoLayoutV6Unicode : RemoteFunctions.Repository.FieldInfoLayoutV5) : RemoteFunctions.Repository.FieldInfoLayoutV4));
-						parameterList4.appendValue("X030L_WA", structure2);
-						RemoteFunctions.Function function3 = new RemoteFunctions.Function("DDIF_FIELDINFO_GET", parameterList3, parameterList4, (RemoteFunctions.ParameterList)null);
-						this.execute(client, function3);
-						int num6 = (sbyte)structure2.getByteArray(13)[0];
-						int num7 = ((num6 & 1) != 0 && (num6 & 2) == 0) ? 1 : 0;
-						if (num7 != 0)
+						fieldInfoExport.appendValue("DDOBJTYPE", RemoteFunctions.TYPE_CHAR, lengthFactor * 31, (string)null);
+						RemoteFunctions.Structure header = RemoteFunctions.createStructure((version >= 500) ? (unicode ? RemoteFunctions.Repository.x030l_v6u : RemoteFunctions.Repository.x030l_v5) : RemoteFunctions.Repository.x030l_v4);
+						fieldInfoExport.appendValue("X030L_WA", header);
+						RemoteFunctions.Function fieldInfoGet = new RemoteFunctions.Function("DDIF_FIELDINFO_GET", fieldInfoImport, fieldInfoExport, null);
+						this.execute(client, fieldInfoGet);
+						int headerFlags = (sbyte)header.getByteArray(13)[0];
+						if ((headerFlags & 1) != 0 && (headerFlags & 2) == 0)
 						{
-							num3 |= 128;
+							flags |= IMetaData.NESTED_TYPE1_STRUCTURE;
 						}
-						string text7 = parameterList4.getString(0);
-						if (java.lang.String.instancehelper_equalsIgnoreCase(text7, "INTTAB") || java.lang.String.instancehelper_equalsIgnoreCase(text7, "TRANSP") || java.lang.String.instancehelper_equalsIgnoreCase(text7, "POOL") || java.lang.String.instancehelper_equalsIgnoreCase(text7, "CLUSTER"))
+						string objectType = fieldInfoExport.getString(0);
+						if (java.lang.String.instancehelper_equalsIgnoreCase(objectType, "INTTAB") || java.lang.String.instancehelper_equalsIgnoreCase(objectType, "TRANSP") || java.lang.String.instancehelper_equalsIgnoreCase(objectType, "POOL") || java.lang.String.instancehelper_equalsIgnoreCase(objectType, "CLUSTER"))
 						{
-							jCOType = RemoteFunctions.TYPE_STRUCTURE;
+							jcoType = RemoteFunctions.TYPE_STRUCTURE;
 						}
-						else if (java.lang.String.instancehelper_equalsIgnoreCase(text7, "TTYP"))
+						else if (java.lang.String.instancehelper_equalsIgnoreCase(objectType, "TTYP"))
 						{
-							jCOType = RemoteFunctions.TYPE_TABLE;
+							jcoType = RemoteFunctions.TYPE_TABLE;
 						}
 						else
 						{
-							jCOType = -1;
+							jcoType = -1;
 						}
 					}
 				}
-				if (num4 == 73)
+				if (paramClass == 'I')
 				{
-					num3 |= 1;
-					if (0 < text.Length && text[0] != ' ')
+					flags |= IMetaData.IMPORT_PARAMETER;
+					if (0 < optional.Length && optional[0] != ' ')
 					{
-						num3 |= 4;
+						flags |= IMetaData.OPTIONAL_PARAMETER;
 					}
-					if (jCOType == -1)
+					if (jcoType == -1)
 					{
-						jCOType = RemoteFunctions.TYPE_STRUCTURE;
+						jcoType = RemoteFunctions.TYPE_STRUCTURE;
 					}
-					text5 = java.lang.String.instancehelper_trim(table.getString(9));
-					text5 = ((0 < text5.Length) ? text5 : null);
+					defaultValue = java.lang.String.instancehelper_trim(funint.getString(9));
+					defaultValue = ((0 < defaultValue.Length) ? defaultValue : null);
 				}
-				else if (num4 == 69)
+				else if (paramClass == 'E')
 				{
-					num3 |= 2;
-					if (jCOType == -1)
+					flags |= IMetaData.EXPORT_PARAMETER;
+					if (jcoType == -1)
 					{
-						jCOType = RemoteFunctions.TYPE_STRUCTURE;
+						jcoType = RemoteFunctions.TYPE_STRUCTURE;
 					}
 				}
-				else if (num4 == 67)
+				else if (paramClass == 'C')
 				{
-					num3 |= 3;
-					if (jCOType == -1)
+					flags |= IMetaData.IMPORT_PARAMETER | IMetaData.EXPORT_PARAMETER;
+					if (jcoType == -1)
 					{
-						jCOType = RemoteFunctions.TYPE_STRUCTURE;
+						jcoType = RemoteFunctions.TYPE_STRUCTURE;
 					}
-					text5 = java.lang.String.instancehelper_trim(table.getString(9));
-					text5 = ((0 < text5.Length) ? text5 : null);
+					defaultValue = java.lang.String.instancehelper_trim(funint.getString(9));
+					defaultValue = ((0 < defaultValue.Length) ? defaultValue : null);
 				}
-				else if (num4 == 84)
+				else if (paramClass == 'T')
 				{
-					num3 = 0;
-					if (0 < text.Length && text[0] != ' ')
+					flags = 0;
+					if (0 < optional.Length && optional[0] != ' ')
 					{
-						num3 |= 4;
+						flags |= IMetaData.OPTIONAL_PARAMETER;
 					}
-					jCOType = RemoteFunctions.TYPE_TABLE;
+					jcoType = RemoteFunctions.TYPE_TABLE;
 				}
-				else if (num4 == 88)
+				else if (paramClass == 'X')
 				{
-					num3 = 0;
-					jCOType = RemoteFunctions.TYPE_EXCEPTION;
-					if (text6 == null)
+					flags = 0;
+					jcoType = RemoteFunctions.TYPE_EXCEPTION;
+					if (description == null)
 					{
-						text6 = table.getString(1);
+						description = funint.getString(1);
 					}
 				}
 				else
@@ -282,75 +274,75 @@ public partial class RemoteFunctions : java.lang.Object
 					i++;
 					continue;
 				}
-				metaData.addInfo(table.getString(1), jCOType, table.getInt(7) * ((num == 0) ? 1 : (-1)), -1, table.getInt(8), text5, text6, num3, (object)((0 < text2.Length) ? text2 : null), (IExtendedFieldMetaData)null);
+				metaData.addInfo(funint.getString(1), jcoType, funint.getInt(7) * (unicode ? -1 : 1), -1, funint.getInt(8), defaultValue, description, flags, (object)((0 < tabName.Length) ? tabName : null), (IExtendedFieldMetaData)null);
 				i++;
 			}
 			if (version > 200 && version < 460)
 			{
-				RemoteFunctions.Table table2 = RemoteFunctions.createTable((IMetaData)RemoteFunctions.Repository.rsexc_v3);
-				RemoteFunctions.Table table3 = RemoteFunctions.createTable((IMetaData)RemoteFunctions.Repository.rsimp_v3);
-				RemoteFunctions.Table table4 = RemoteFunctions.createTable((IMetaData)RemoteFunctions.Repository.TableListV3);
-				RemoteFunctions.Table table5 = RemoteFunctions.createTable((IMetaData)RemoteFunctions.Repository.TableListV3);
-				parameterList = RemoteFunctions.createParameterList();
-				RemoteFunctions.ParameterList parameterList5 = RemoteFunctions.createParameterList();
-				parameterList2 = RemoteFunctions.createParameterList();
-				parameterList.appendValue("FUNCNAME", 0, RemoteFunctions.TYPE_XSTRING, name);
-				parameterList5.addInfo("GLOBAL_FLAG", 0, RemoteFunctions.TYPE_XSTRING);
-				parameterList5.addInfo("REMOTE_CALL", 0, RemoteFunctions.TYPE_XSTRING);
-				parameterList5.addInfo("UPDATE_TASK", 0, RemoteFunctions.TYPE_XSTRING);
-				parameterList2.appendValue("EXCEPTION_LIST", RemoteFunctions.TYPE_TABLE, 24, (object)table2);
-				parameterList2.appendValue("EXPORT_PARAMETER", RemoteFunctions.TYPE_TABLE, 24, (object)table4);
-				parameterList2.appendValue("IMPORT_PARAMETER", RemoteFunctions.TYPE_TABLE, 24, (object)table3);
-				parameterList2.appendValue("TABLES_PARAMETER", RemoteFunctions.TYPE_TABLE, 24, (object)table5);
-				RemoteFunctions.Function function4 = new RemoteFunctions.Function("FUNCTION_IMPORT_INTERFACE", parameterList, parameterList5, parameterList2);
-				this.execute(client, function4);
+				RemoteFunctions.Table exceptionTable = RemoteFunctions.createTable(RemoteFunctions.Repository.rsexc_v3);
+				RemoteFunctions.Table importTable = RemoteFunctions.createTable(RemoteFunctions.Repository.rsimp_v3);
+				RemoteFunctions.Table exportTable = RemoteFunctions.createTable(RemoteFunctions.Repository.rstbl_v3);
+				RemoteFunctions.Table tablesTable = RemoteFunctions.createTable(RemoteFunctions.Repository.rstbl_v3);
+				importList = RemoteFunctions.createParameterList();
+				RemoteFunctions.ParameterList exportList = RemoteFunctions.createParameterList();
+				tableList = RemoteFunctions.createParameterList();
+				importList.appendValue("FUNCNAME", RemoteFunctions.TYPE_CHAR, 30, name);
+				exportList.addInfo("GLOBAL_FLAG", RemoteFunctions.TYPE_CHAR, 30);
+				exportList.addInfo("REMOTE_CALL", RemoteFunctions.TYPE_CHAR, 30);
+				exportList.addInfo("UPDATE_TASK", RemoteFunctions.TYPE_CHAR, 30);
+				tableList.appendValue("EXCEPTION_LIST", RemoteFunctions.TYPE_TABLE, 24, exceptionTable);
+				tableList.appendValue("EXPORT_PARAMETER", RemoteFunctions.TYPE_TABLE, 24, exportTable);
+				tableList.appendValue("IMPORT_PARAMETER", RemoteFunctions.TYPE_TABLE, 24, importTable);
+				tableList.appendValue("TABLES_PARAMETER", RemoteFunctions.TYPE_TABLE, 24, tablesTable);
+				RemoteFunctions.Function importInterface = new RemoteFunctions.Function("FUNCTION_IMPORT_INTERFACE", importList, exportList, tableList);
+				this.execute(client, importInterface);
 				int j = 0;
-				while (j < table3.getNumRows())
+				while (j < importTable.getNumRows())
 				{
-					string text = java.lang.String.instancehelper_trim(table3.getString(4));
-					if (1 <= text.Length)
+					string optional = java.lang.String.instancehelper_trim(importTable.getString(4));
+					if (1 <= optional.Length)
 					{
-						string text8 = table3.getString(0);
-						int num8 = 0;
-						while (num8 < metaData.name.Length)
+						string parameter = importTable.getString(0);
+						int index = 0;
+						while (index < metaData.name.Length)
 						{
-							if (((sbyte)metaData.flags[num8] & 1) != 0 && metaData.name[num8].Equals((object)text8))
+							if (((sbyte)metaData.flags[index] & IMetaData.IMPORT_PARAMETER) != 0 && metaData.name[index].Equals((object)parameter))
 							{
-								metaData.flags[num8] = (byte)(metaData.flags[num8] | 4);
+								metaData.flags[index] = (byte)(metaData.flags[index] | IMetaData.OPTIONAL_PARAMETER);
 								break;
 							}
-							num8++;
+							index++;
 						}
 					}
 					j++;
-					table3.nextRow();
+					importTable.nextRow();
 				}
 				int k = 0;
-				while (k < table5.getNumRows())
+				while (k < tablesTable.getNumRows())
 				{
-					string text = java.lang.String.instancehelper_trim(table5.getString(3));
-					if (1 <= text.Length)
+					string optional = java.lang.String.instancehelper_trim(tablesTable.getString(3));
+					if (1 <= optional.Length)
 					{
-						string text9 = table5.getString(0);
-						int num11 = 0;
-						while (num11 < metaData.name.Length)
+						string parameter = tablesTable.getString(0);
+						int index = 0;
+						while (index < metaData.name.Length)
 						{
 
-							if ((sbyte)metaData.type[num11] == RemoteFunctions.TYPE_TABLE && metaData.name[num11].Equals((object)text9))
+							if ((sbyte)metaData.type[index] == RemoteFunctions.TYPE_TABLE && metaData.name[index].Equals((object)parameter))
 							{
-								metaData.flags[num11] = (byte)(metaData.flags[num11] | 4);
+								metaData.flags[index] = (byte)(metaData.flags[index] | IMetaData.OPTIONAL_PARAMETER);
 								break;
 							}
-							num11++;
+							index++;
 						}
 					}
 					k++;
-					table5.nextRow();
+					tablesTable.nextRow();
 				}
 			}
-			table.firstRow();
-			this.queryFunctionInterfaceEpilog(client, metaData, table);
-			return (IMetaData)metaData;
+			funint.firstRow();
+			this.queryFunctionInterfaceEpilog(client, metaData, funint);
+			return metaData;
 		}
 	}
 	}
