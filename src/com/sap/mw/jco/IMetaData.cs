@@ -30,93 +30,93 @@ namespace com.sap.mw.jco
 
 		object clone();
 
-		int indexOf(string str);
+		int indexOf(string field_name);
 
-		bool hasField(string str);
+		bool hasField(string field_name);
 
 		string getName();
 
 		int getFieldCount();
 
-		void addInfo(string str, int i1, int i2, int i3, int i4, int i5, object obj);
+		void addInfo(string name, int type, int length, int offset, int decimals, int flags, object tab_meta);
 
-		void addInfo(string str1, int i1, int i2, int i3, int i4, string str2, string str3, int i5, object obj, IExtendedFieldMetaData iefmd);
+		void addInfo(string name, int type, int length, int offset, int decimals, string sdefault, string description, int flags, object tab_meta, IExtendedFieldMetaData extended);
 
-		string getName(int i);
+		string getName(int index);
 
-		string getTabName(int i);
+		string getTabName(int index);
 
-		string getTabName(string str);
+		string getTabName(string field_name);
 
-		IMetaData getMetaData(int i);
+		IMetaData getMetaData(int index);
 
-		IMetaData getMetaData(string str);
+		IMetaData getMetaData(string field_name);
 
-		IExtendedFieldMetaData getExtendedFieldMetaData(int i);
+		IExtendedFieldMetaData getExtendedFieldMetaData(int index);
 
-		IExtendedFieldMetaData getExtendedFieldMetaData(string str);
+		IExtendedFieldMetaData getExtendedFieldMetaData(string field_name);
 
-		int getLength(int i);
+		int getLength(int index);
 
-		int getLength(string str);
+		int getLength(string field_name);
 
-		int getInternalLength(int i);
+		int getInternalLength(int index);
 
-		int getInternalLength(string str);
-
-		[Obsolete]
-		int getOffset(int i);
+		int getInternalLength(string field_name);
 
 		[Obsolete]
-		int getOffset(string str);
+		int getOffset(int index);
 
-		int getType(int i);
+		[Obsolete]
+		int getOffset(string field_name);
 
-		int getType(string str);
+		int getType(int index);
 
-		string getTypeAsString(int i);
+		int getType(string field_name);
 
-		string getTypeAsString(string str);
+		string getTypeAsString(int index);
 
-		int getDecimals(int i);
+		string getTypeAsString(string field_name);
 
-		int getDecimals(string str);
+		int getDecimals(int index);
 
-		string getDefault(int i);
+		int getDecimals(string field_name);
 
-		string getDefault(string str);
+		string getDefault(int index);
 
-		string getDescription(int i);
+		string getDefault(string field_name);
 
-		string getDescription(string str);
+		string getDescription(int index);
 
-		bool isOptional(int i);
+		string getDescription(string field_name);
 
-		bool isOptional(string str);
+		bool isOptional(int index);
 
-		bool isImport(int i);
+		bool isOptional(string field_name);
 
-		bool isImport(string str);
+		bool isImport(int index);
 
-		bool isExport(int i);
+		bool isImport(string field_name);
 
-		bool isExport(string str);
+		bool isExport(int index);
 
-		bool isStructure(int i);
+		bool isExport(string field_name);
 
-		bool isStructure(string str);
+		bool isStructure(int index);
 
-		bool isNestedType1Structure(int i);
+		bool isStructure(string field_name);
 
-		bool isNestedType1Structure(string str);
+		bool isNestedType1Structure(int index);
 
-		bool isTable(int i);
+		bool isNestedType1Structure(string field_name);
 
-		bool isTable(string str);
+		bool isTable(int index);
 
-		bool isException(int i);
+		bool isTable(string field_name);
 
-		bool isException(string str);
+		bool isException(int index);
+
+		bool isException(string field_name);
 
 		int getTabLength();
 

@@ -351,19 +351,19 @@ namespace com.sap.mw.jco
 			LineSeparator = java.lang.System.getProperty("line.separator");
 			trace_listeners = new java.util.Vector();
 
-			properties.put((System.Object) "jco.version", (System.Object) "2.1.5 (2005-04-29)");
-			properties.put((System.Object) "jco.html.background", (System.Object) "#95b2c3");
-			properties.put((System.Object) "jco.html.table_border", (System.Object) "0");
-			properties.put((System.Object) "jco.html.table_header_background1", (System.Object) "#6780B8");
-			properties.put((System.Object) "jco.html.table_header_foreground1", (System.Object) "#FFFFFF");
-			properties.put((System.Object) "jco.html.table_header_background2", (System.Object) "#8D8D80");
-			properties.put((System.Object) "jco.html.table_header_foreground2", (System.Object) "#965136");
-			properties.put((System.Object) "jco.html.table_header_background3", (System.Object) "#CDCDBE");
-			properties.put((System.Object) "jco.html.table_row_background1", (System.Object) "#F5F4E7");
-			properties.put((System.Object) "jco.html.table_row_background2", (System.Object) "#E2E1D0");
-			properties.put((System.Object) "jco.html.font_face", (System.Object) "Verdana, Arial, Helvetica, sans-serif");
-			properties.put((System.Object) "jco.html.font_size", (System.Object) "1");
-			properties.put((System.Object) "jco.html.table_max_rows", (System.Object) "100");
+			properties.put("jco.version", "2.1.5 (2005-04-29)");
+			properties.put("jco.html.background", "#95b2c3");
+			properties.put("jco.html.table_border", "0");
+			properties.put("jco.html.table_header_background1", "#6780B8");
+			properties.put("jco.html.table_header_foreground1", "#FFFFFF");
+			properties.put("jco.html.table_header_background2", "#8D8D80");
+			properties.put("jco.html.table_header_foreground2", "#965136");
+			properties.put("jco.html.table_header_background3", "#CDCDBE");
+			properties.put("jco.html.table_row_background1", "#F5F4E7");
+			properties.put("jco.html.table_row_background2", "#E2E1D0");
+			properties.put("jco.html.font_face", "Verdana, Arial, Helvetica, sans-serif");
+			properties.put("jco.html.font_size", "1");
+			properties.put("jco.html.table_max_rows", "100");
 			try
 			{
 				middleware_class = java.lang.Class.forName(middleware_layer);
@@ -389,8 +389,7 @@ namespace com.sap.mw.jco
 			}
 			catch (RemoteFunctions.Exception e)
 			{
-				int i = 0;
-				fireTrace(i, new System.Text.StringBuilder().Append("[JAV-LAYER] ").Append(e.toString()).ToString());
+				fireTrace(0, new System.Text.StringBuilder().Append("[JAV-LAYER] ").Append(e.toString()).ToString());
 			}
 
 			try
@@ -399,8 +398,7 @@ namespace com.sap.mw.jco
 			}
 			catch (RemoteFunctions.Exception e)
 			{
-				int i = 0;
-				fireTrace(i, new System.Text.StringBuilder().Append("[JAV-LAYER] ").Append(e.toString()).ToString());
+				fireTrace(0, new System.Text.StringBuilder().Append("[JAV-LAYER] ").Append(e.toString()).ToString());
 			}
 
 			// jARM
@@ -410,8 +408,7 @@ namespace com.sap.mw.jco
 			}
 			catch (RemoteFunctions.Exception e)
 			{
-				int i = 0;
-				fireTrace(i, new System.Text.StringBuilder().Append("[JAV-LAYER] ").Append(e.toString()).ToString());
+				fireTrace(0, new System.Text.StringBuilder().Append("[JAV-LAYER] ").Append(e.toString()).ToString());
 			}
 			server_exception_listeners = new java.util.Vector();
 			server_error_listeners = new java.util.Vector();

@@ -131,40 +131,40 @@ namespace com
                     })]
                         public virtual RemoteFunctions.Request getRequest()
                         {
-                            RemoteFunctions.MetaData metaData;
+                            RemoteFunctions.MetaData request_meta_data;
                             if (this.import_parameters != null)
                             {
-                                metaData = new RemoteFunctions.MetaData(this.import_parameters);
-                                metaData.rec_name = this.name;
+                                request_meta_data = new RemoteFunctions.MetaData(this.import_parameters);
+                                request_meta_data.rec_name = this.name;
                             }
                             else
                             {
-                                metaData = new RemoteFunctions.MetaData(this.name);
+                                request_meta_data = new RemoteFunctions.MetaData(this.name);
                             }
-                            int num = (this.table_parameters != null) ? this.table_parameters.getFieldCount() : 0;
-                            for (int i = 0; i < num; i++)
+                            int num_tables = (this.table_parameters != null) ? this.table_parameters.getFieldCount() : 0;
+                            for (int i = 0; i < num_tables; i++)
                             {
-                                metaData.addInfo(this.table_parameters.getName(i), this.table_parameters.getType(i), this.table_parameters.getLength(i), this.table_parameters.getInternalLength(i), (short)-1, this.table_parameters.getDecimals(i), this.table_parameters.getDefault(i), this.table_parameters.getDescription(i), ((RemoteFunctions.MetaData)this.table_parameters).getFlags(i) | RemoteFunctions.HIDDEN_PARAMETER, this.table_parameters.getMetaData(i), this.table_parameters.getExtendedFieldMetaData(i));
+                                request_meta_data.addInfo(this.table_parameters.getName(i), this.table_parameters.getType(i), this.table_parameters.getLength(i), this.table_parameters.getInternalLength(i), (short)-1, this.table_parameters.getDecimals(i), this.table_parameters.getDefault(i), this.table_parameters.getDescription(i), ((RemoteFunctions.MetaData)this.table_parameters).getFlags(i) | RemoteFunctions.HIDDEN_PARAMETER, this.table_parameters.getMetaData(i), this.table_parameters.getExtendedFieldMetaData(i));
                             }
-                            RemoteFunctions.MetaData metaData2;
+                            RemoteFunctions.MetaData response_meta_data;
                             if (this.export_parameters != null)
                             {
-                                metaData2 = new RemoteFunctions.MetaData(this.export_parameters);
-                                metaData2.rec_name = this.name;
+                                response_meta_data = new RemoteFunctions.MetaData(this.export_parameters);
+                                response_meta_data.rec_name = this.name;
                             }
                             else
                             {
-                                metaData2 = new RemoteFunctions.MetaData(this.name);
+                                response_meta_data = new RemoteFunctions.MetaData(this.name);
                             }
                             if (this.table_parameters != null)
                             {
                                 for (int i = 0; i < ((this.table_parameters != null) ? this.table_parameters.getFieldCount() : 0); i++)
                                 {
-                                    metaData2.addInfo(this.table_parameters.getName(i), this.table_parameters.getType(i), this.table_parameters.getLength(i), this.table_parameters.getInternalLength(i), (short)-1, this.table_parameters.getDecimals(i), this.table_parameters.getDefault(i), this.table_parameters.getDescription(i), ((RemoteFunctions.MetaData)this.table_parameters).getFlags(i) | RemoteFunctions.HIDDEN_PARAMETER, this.table_parameters.getMetaData(i), this.table_parameters.getExtendedFieldMetaData(i));
+                                    response_meta_data.addInfo(this.table_parameters.getName(i), this.table_parameters.getType(i), this.table_parameters.getLength(i), this.table_parameters.getInternalLength(i), (short)-1, this.table_parameters.getDecimals(i), this.table_parameters.getDefault(i), this.table_parameters.getDescription(i), ((RemoteFunctions.MetaData)this.table_parameters).getFlags(i) | RemoteFunctions.HIDDEN_PARAMETER, this.table_parameters.getMetaData(i), this.table_parameters.getExtendedFieldMetaData(i));
                                 }
                             }
                             RemoteFunctions.Request.InitializeRequestType();
-                            return new RemoteFunctions.Request(metaData, metaData2, this.getExceptionList());
+                            return new RemoteFunctions.Request(request_meta_data, response_meta_data, this.getExceptionList());
                         }
 
                         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] {

@@ -408,7 +408,7 @@ namespace com.sap.mw.jco {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9411)]
             public virtual bool isOptional(string field_name) {
-                return (((sbyte) flags[indexOf(field_name)] & 4) == 0?0:1) != 0;
+                return ((sbyte) flags[indexOf(field_name)] & OPTIONAL_PARAMETER) != 0;
             }
             
             /// <summary>
@@ -421,7 +421,7 @@ namespace com.sap.mw.jco {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9432)]
             public virtual bool isImport(string field_name) {
-                return (((sbyte) flags[indexOf(field_name)] & 1) == 0?0:1) != 0;
+                return ((sbyte) flags[indexOf(field_name)] & IMPORT_PARAMETER) != 0;
             }
             
             /// <summary>
@@ -434,7 +434,7 @@ namespace com.sap.mw.jco {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9453)]
             public virtual bool isExport(string field_name) {
-                return (((sbyte) flags[indexOf(field_name)] & 2) == 0?0:1) != 0;
+                return ((sbyte) flags[indexOf(field_name)] & EXPORT_PARAMETER) != 0;
             }
             
             /// <summary>
@@ -447,7 +447,7 @@ namespace com.sap.mw.jco {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9474)]
             public virtual bool isStructure(string field_name) {
-                return ((sbyte) type[indexOf(field_name)] == RemoteFunctions.TYPE_STRUCTURE?1:0) != 0;
+                return (sbyte) type[indexOf(field_name)] == RemoteFunctions.TYPE_STRUCTURE;
             }
             
             /// <summary>
@@ -459,7 +459,7 @@ namespace com.sap.mw.jco {
             /// </returns>
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9486)]
             public virtual bool isNestedType1Structure(int index) {
-                return (((sbyte) flags[index] & 128) == 0?0:1) != 0;
+                return ((sbyte) flags[index] & IMetaData.NESTED_TYPE1_STRUCTURE) != 0;
             }
             
             /// <summary>
@@ -472,7 +472,7 @@ namespace com.sap.mw.jco {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9498)]
             public virtual bool isNestedType1Structure(string field_name) {
-                return (((sbyte) flags[indexOf(field_name)] & 128) == 0?0:1) != 0;
+                return ((sbyte) flags[indexOf(field_name)] & IMetaData.NESTED_TYPE1_STRUCTURE) != 0;
             }
             
             /// <summary>
@@ -485,7 +485,7 @@ namespace com.sap.mw.jco {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9519)]
             public virtual bool isTable(string field_name) {
-                return ((sbyte) type[indexOf(field_name)] == RemoteFunctions.TYPE_TABLE?1:0) != 0;
+                return (sbyte) type[indexOf(field_name)] == RemoteFunctions.TYPE_TABLE;
             }
             
             /// <summary>
@@ -497,7 +497,7 @@ namespace com.sap.mw.jco {
             /// </returns>
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9529)]
             public virtual bool isException(int index) {
-                return ((sbyte) type[index] == RemoteFunctions.TYPE_EXCEPTION?1:0) != 0;
+                return (sbyte) type[index] == RemoteFunctions.TYPE_EXCEPTION;
             }
 
             /// <summary>
@@ -510,7 +510,7 @@ namespace com.sap.mw.jco {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9540)]
             public virtual bool isException(string field_name) {
-                return ((sbyte) type[indexOf(field_name)] == RemoteFunctions.TYPE_EXCEPTION?1:0) != 0;
+                return (sbyte) type[indexOf(field_name)] == RemoteFunctions.TYPE_EXCEPTION;
             }
             
             /// <summary>
@@ -534,7 +534,7 @@ namespace com.sap.mw.jco {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9581)]
             public virtual bool isActive(string field_name) {
-                return (((sbyte) flags[indexOf(field_name)] & 16) != 0?0:1) != 0;
+                return ((sbyte) flags[indexOf(field_name)] & INACTIVE_PARAMETER) == 0;
             }
             
             /// <summary>
@@ -548,7 +548,7 @@ namespace com.sap.mw.jco {
             /// </returns>
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9591)]
             public virtual bool isInitialized(int index) {
-                return (((sbyte) flags[index] & 8) != 0?0:1) != 0;
+                return ((sbyte) flags[index] & UNINITIALIZED_PARAMETER) == 0;
             }
             
             /// <summary>
@@ -563,7 +563,7 @@ namespace com.sap.mw.jco {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [IKVM.Attributes.LineNumberTableAttribute((ushort) 9602)]
             public virtual bool isInitialized(string field_name) {
-                return (((sbyte) flags[indexOf(field_name)] & 8) != 0?0:1) != 0;
+                return ((sbyte) flags[indexOf(field_name)] & UNINITIALIZED_PARAMETER) == 0;
             }
             
             /// <summary>
@@ -590,8 +590,7 @@ namespace com.sap.mw.jco {
                             (byte) 150, (byte) 38, (byte) 99, (byte) 134, (byte) 108, (byte) 176, 
                             (byte) 103})]
             public virtual void setNestedType1Structure(bool isType1) {
-                int enabled = (isType1?1:0);
-                if(enabled != 0) {
+                if(isType1) {
                     type1_data = new RemoteFunctions.MetaData.Type1Data(this);
                     type1_data.constructMetaData();
                 } else {
@@ -636,8 +635,8 @@ namespace com.sap.mw.jco {
                 PRINT_HEADER_LENGTH = 4;
                 PRINT_HEADER_OFFSET = 8;
                 PRINT_HEADER_DECIMALS = 16;
-                PRINT_HEADER_DEFAULT = RemoteFunctions.OMITTED_PARAMETER;
-                PRINT_HEADER_INTERNAL_LENGTH = RemoteFunctions.HIDDEN_PARAMETER;
+                PRINT_HEADER_DEFAULT = 32;
+                PRINT_HEADER_INTERNAL_LENGTH = 64;
                 PRINT_HEADER_INTERNAL_OFFSET = 128;
                 PRINT_HEADER_ALL = 63;
             }

@@ -32,13 +32,13 @@ namespace com.sap.mw.jco
 				{
 					int k = 0;
 					
-					for (; k < level * TYPE_INT1; k++)
+					for (; k < level * 10; k++)
 						str.Append(' ');
 					
 					str.Append(name[i]);
 					int j = name[i].Length;
 					
-					for (k = j; k < OMITTED_PARAMETER; k++)
+					for (k = j; k < 32; k++)
 						str.Append(' ');
 					
 					str.Append(',');
@@ -47,12 +47,12 @@ namespace com.sap.mw.jco
 						str.Append((System.String) tab_meta[i]);
 						j = ((System.String) tab_meta[i]).Length;
 						
-						for (k = j; k < OMITTED_PARAMETER; k++)
+						for (k = j; k < 32; k++)
 							str.Append(' ');
 					}
 					else
 					{
-						for (k = 0; k < OMITTED_PARAMETER; k++)
+						for (k = 0; k < 32; k++)
 							str.Append(' ');
 					}
 					
@@ -167,7 +167,7 @@ namespace com.sap.mw.jco
 			/// </returns>
 			public virtual bool isImport(int index)
 			{
-				return ((flags[index] & 0x1) != 0)?true:false;
+				return (flags[index] & IMPORT_PARAMETER) != 0;
 			}
 			
 			/// <summary> Is the field an export parameter?
@@ -180,7 +180,7 @@ namespace com.sap.mw.jco
 			/// </returns>
 			public virtual bool isExport(int index)
 			{
-				return ((flags[index] & 0x2) != 0)?true:false;
+				return (flags[index] & EXPORT_PARAMETER) != 0;
 			}
 			
 			/// <summary> Is the field an optional parameter?
@@ -193,7 +193,7 @@ namespace com.sap.mw.jco
 			/// </returns>
 			public virtual bool isOptional(int index)
 			{
-				return ((flags[index] & 0x4) != 0)?true:false;
+				return (flags[index] & OPTIONAL_PARAMETER) != 0;
 			}
 			
 			/// <summary> Is the field active?
@@ -206,7 +206,7 @@ namespace com.sap.mw.jco
 			/// </returns>
 			public virtual bool isActive(int index)
 			{
-				return ((flags[index] & 0x10) == 0)?true:false;
+				return (flags[index] & INACTIVE_PARAMETER) == 0;
 			}
 			
 			

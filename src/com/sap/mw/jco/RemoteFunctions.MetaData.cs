@@ -74,59 +74,59 @@ namespace com.sap.mw.jco
 				this.rec_name = rec_name;
 			}
 
-			private void ensureCapacity(int a)
+			private void ensureCapacity(int capacity)
 			{
-				if (defaults != null && defaults.Length < a)
+				if (defaults != null && defaults.Length < capacity)
 				{
-					string[] b = defaults;
-					this.defaults = new string[a];
-					global::System.Array.Copy(b, 0, defaults, 0, num_fields);
+					string[] oldStrings = defaults;
+					this.defaults = new string[capacity];
+					global::System.Array.Copy(oldStrings, 0, defaults, 0, num_fields);
 				}
-				if (description != null && description.Length < a)
+				if (description != null && description.Length < capacity)
 				{
-					string[] b = description;
-					this.description = new string[a];
-					global::System.Array.Copy(b, 0, description, 0, num_fields);
+					string[] oldStrings = description;
+					this.description = new string[capacity];
+					global::System.Array.Copy(oldStrings, 0, description, 0, num_fields);
 				}
-				if (extended_field_meta_data != null && extended_field_meta_data.Length < a)
+				if (extended_field_meta_data != null && extended_field_meta_data.Length < capacity)
 				{
-					global::com.sap.mw.jco.IExtendedFieldMetaData[] b = extended_field_meta_data;
-					this.extended_field_meta_data = new global::com.sap.mw.jco.IExtendedFieldMetaData[a];
-					global::System.Array.Copy(b, 0, extended_field_meta_data, 0, num_fields);
+					global::com.sap.mw.jco.IExtendedFieldMetaData[] oldExtended = extended_field_meta_data;
+					this.extended_field_meta_data = new global::com.sap.mw.jco.IExtendedFieldMetaData[capacity];
+					global::System.Array.Copy(oldExtended, 0, extended_field_meta_data, 0, num_fields);
 				}
 
-				if (name.Length < a)
+				if (name.Length < capacity)
 				{
-					string[] b = name;
-					this.name = new string[a];
-					global::System.Array.Copy(b, 0, name, 0, num_fields);
-					object[] b2 = tab_meta;
-					this.tab_meta = new object[a];
-					global::System.Array.Copy(b2, 0, tab_meta, 0, num_fields);
-					int[] c = offset;
-					this.offset = new int[a];
-					global::System.Array.Copy(c, 0, offset, 0, num_fields);
-					int[] c2 = boffset;
-					this.boffset = new int[a];
-					global::System.Array.Copy(c2, 0, boffset, 0, num_fields);
-					c = length;
-					this.length = new int[a];
-					global::System.Array.Copy(c, 0, length, 0, num_fields);
-					c = blength;
-					this.blength = new int[a];
-					global::System.Array.Copy(c, 0, blength, 0, num_fields);
-					byte[] d = type;
-					this.type = new byte[a];
-					global::System.Array.Copy(d, 0, type, 0, num_fields);
-					byte[] d2 = decimals;
-					this.decimals = new byte[a];
-					global::System.Array.Copy(d2, 0, decimals, 0, num_fields);
-					byte[] e = oindex;
-					this.oindex = new byte[a];
-					global::System.Array.Copy(e, 0, oindex, 0, num_fields);
-					byte[] e2 = flags;
-					this.flags = new byte[a];
-					global::System.Array.Copy(e2, 0, flags, 0, num_fields);
+					string[] oldStrings = name;
+					this.name = new string[capacity];
+					global::System.Array.Copy(oldStrings, 0, name, 0, num_fields);
+					object[] oldObjects = tab_meta;
+					this.tab_meta = new object[capacity];
+					global::System.Array.Copy(oldObjects, 0, tab_meta, 0, num_fields);
+					int[] oldInts = offset;
+					this.offset = new int[capacity];
+					global::System.Array.Copy(oldInts, 0, offset, 0, num_fields);
+					int[] oldBoffset = boffset;
+					this.boffset = new int[capacity];
+					global::System.Array.Copy(oldBoffset, 0, boffset, 0, num_fields);
+					oldInts = length;
+					this.length = new int[capacity];
+					global::System.Array.Copy(oldInts, 0, length, 0, num_fields);
+					oldInts = blength;
+					this.blength = new int[capacity];
+					global::System.Array.Copy(oldInts, 0, blength, 0, num_fields);
+					byte[] oldTypes = type;
+					this.type = new byte[capacity];
+					global::System.Array.Copy(oldTypes, 0, type, 0, num_fields);
+					byte[] oldDecimals = decimals;
+					this.decimals = new byte[capacity];
+					global::System.Array.Copy(oldDecimals, 0, decimals, 0, num_fields);
+					byte[] oldOindex = oindex;
+					this.oindex = new byte[capacity];
+					global::System.Array.Copy(oldOindex, 0, oindex, 0, num_fields);
+					byte[] oldFlags = flags;
+					this.flags = new byte[capacity];
+					global::System.Array.Copy(oldFlags, 0, flags, 0, num_fields);
 				}
 			}
 
@@ -140,44 +140,44 @@ namespace com.sap.mw.jco
 				this.rec_name = obj.getName();
 				if (obj is global::com.sap.mw.jco.RemoteFunctions.MetaData)
 				{
-					com.sap.mw.jco.RemoteFunctions.MetaData b = (com.sap.mw.jco.RemoteFunctions.MetaData)obj;
-					this.num_fields = b.num_fields;
-					this.num_odata = b.num_odata;
-					this.type_handle = b.type_handle;
-					global::System.Array.Copy(b.name, 0, name, 0, num_fields);
-					global::System.Array.Copy(b.tab_meta, 0, tab_meta, 0, num_fields);
-					global::System.Array.Copy(b.offset, 0, offset, 0, num_fields);
-					global::System.Array.Copy(b.boffset, 0, boffset, 0, num_fields);
-					global::System.Array.Copy(b.length, 0, length, 0, num_fields);
-					global::System.Array.Copy(b.blength, 0, blength, 0, num_fields);
-					global::System.Array.Copy(b.type, 0, type, 0, num_fields);
-					global::System.Array.Copy(b.decimals, 0, decimals, 0, num_fields);
-					global::System.Array.Copy(b.oindex, 0, oindex, 0, num_fields);
-					global::System.Array.Copy(b.flags, 0, flags, 0, num_fields);
-					if (b.defaults != null)
+					com.sap.mw.jco.RemoteFunctions.MetaData other = (com.sap.mw.jco.RemoteFunctions.MetaData)obj;
+					this.num_fields = other.num_fields;
+					this.num_odata = other.num_odata;
+					this.type_handle = other.type_handle;
+					global::System.Array.Copy(other.name, 0, name, 0, num_fields);
+					global::System.Array.Copy(other.tab_meta, 0, tab_meta, 0, num_fields);
+					global::System.Array.Copy(other.offset, 0, offset, 0, num_fields);
+					global::System.Array.Copy(other.boffset, 0, boffset, 0, num_fields);
+					global::System.Array.Copy(other.length, 0, length, 0, num_fields);
+					global::System.Array.Copy(other.blength, 0, blength, 0, num_fields);
+					global::System.Array.Copy(other.type, 0, type, 0, num_fields);
+					global::System.Array.Copy(other.decimals, 0, decimals, 0, num_fields);
+					global::System.Array.Copy(other.oindex, 0, oindex, 0, num_fields);
+					global::System.Array.Copy(other.flags, 0, flags, 0, num_fields);
+					if (other.defaults != null)
 					{
-						this.defaults = (string[])b.defaults.Clone();
+						this.defaults = (string[])other.defaults.Clone();
 					}
-					if (b.description != null)
+					if (other.description != null)
 					{
-						this.description = (string[])b.description.Clone();
+						this.description = (string[])other.description.Clone();
 					}
-					if (b.extended_field_meta_data != null)
+					if (other.extended_field_meta_data != null)
 					{
-						this.extended_field_meta_data = (com.sap.mw.jco.IExtendedFieldMetaData[])b.extended_field_meta_data.Clone();
+						this.extended_field_meta_data = (com.sap.mw.jco.IExtendedFieldMetaData[])other.extended_field_meta_data.Clone();
 					}
-					if (b.type1_data != null)
+					if (other.type1_data != null)
 					{
-						this.type1_data = (com.sap.mw.jco.RemoteFunctions.MetaData.Type1Data)b.type1_data.clone();
+						this.type1_data = (com.sap.mw.jco.RemoteFunctions.MetaData.Type1Data)other.type1_data.clone();
 					}
-					this.type_name = b.type_name;
+					this.type_name = other.type_name;
 				}
 				else
 				{
-					for (int i = obj.getFieldCount(), a = 0; a < i; a++)
+					for (int count = obj.getFieldCount(), index = 0; index < count; index++)
 					{
-						int j = (obj.isOptional(a) ? 4 : 0) | (obj.isExport(a) ? 2 : 0) | (obj.isImport(a) ? 1 : 0) | (obj.isNestedType1Structure(a) ? 128 : 0);
-						addInfo(obj.getName(a), obj.getType(a), obj.getLength(a), obj.getInternalLength(a), obj.getOffset(a), obj.getDecimals(a), obj.getDefault(a), obj.getDescription(a), j, obj.getTabName(a), obj.getExtendedFieldMetaData(a));
+						int fieldFlags = (obj.isOptional(index) ? OPTIONAL_PARAMETER : 0) | (obj.isExport(index) ? EXPORT_PARAMETER : 0) | (obj.isImport(index) ? IMPORT_PARAMETER : 0) | (obj.isNestedType1Structure(index) ? IMetaData.NESTED_TYPE1_STRUCTURE : 0);
+						addInfo(obj.getName(index), obj.getType(index), obj.getLength(index), obj.getInternalLength(index), obj.getOffset(index), obj.getDecimals(index), obj.getDefault(index), obj.getDescription(index), fieldFlags, obj.getTabName(index), obj.getExtendedFieldMetaData(index));
 					}
 					if (obj.isNestedType1Structure())
 					{
@@ -192,12 +192,12 @@ namespace com.sap.mw.jco
 			{
 				try
 				{
-					com.sap.mw.jco.RemoteFunctions.MetaData g = (com.sap.mw.jco.RemoteFunctions.MetaData)base.clone();
-					g.num_fields = 0;
-					g.name = new string[0];
-					g.copy(this);
-					g.flags = (byte[])flags.Clone();
-					return g;
+					com.sap.mw.jco.RemoteFunctions.MetaData metaData = (com.sap.mw.jco.RemoteFunctions.MetaData)base.clone();
+					metaData.num_fields = 0;
+					metaData.name = new string[0];
+					metaData.copy(this);
+					metaData.flags = (byte[])flags.Clone();
+					return metaData;
 				}
 				catch (global::java.lang.CloneNotSupportedException)
 				{
@@ -220,10 +220,10 @@ namespace com.sap.mw.jco
 					{
 						switch ((sbyte)type[i])
 						{
-							case 0:
-							case 1:
-							case 3:
-							case 6:
+							case com.sap.mw.jco.RemoteFunctions.TYPE_CHAR:
+							case com.sap.mw.jco.RemoteFunctions.TYPE_DATE:
+							case com.sap.mw.jco.RemoteFunctions.TYPE_TIME:
+							case com.sap.mw.jco.RemoteFunctions.TYPE_NUM:
 							{
 								if (length[i] == blength[i])
 									unicode_type |= unchecked((byte)1);
@@ -303,7 +303,7 @@ namespace com.sap.mw.jco
 				oindex[num_fields] = unchecked((byte)-1);
 				switch (type)
 				{
-					case 0:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_CHAR:
 					{
 						this.length[num_fields] = length;
 						this.offset[num_fields] = offset;
@@ -311,7 +311,7 @@ namespace com.sap.mw.jco
 						break;
 					}
 
-					case 1:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_DATE:
 					{
 						this.length[num_fields] = length;
 						this.offset[num_fields] = offset;
@@ -319,7 +319,7 @@ namespace com.sap.mw.jco
 						break;
 					}
 
-					case 2:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_BCD:
 					{
 						this.length[num_fields] = length;
 						this.offset[num_fields] = offset;
@@ -327,7 +327,7 @@ namespace com.sap.mw.jco
 						break;
 					}
 
-					case 3:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_TIME:
 					{
 						this.length[num_fields] = length;
 						this.offset[num_fields] = offset;
@@ -335,7 +335,7 @@ namespace com.sap.mw.jco
 						break;
 					}
 
-					case 4:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_BYTE:
 					{
 						this.length[num_fields] = length;
 						this.offset[num_fields] = offset;
@@ -343,7 +343,7 @@ namespace com.sap.mw.jco
 						break;
 					}
 
-					case 5:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_ITAB:
 					{
 						this.length[num_fields] = length;
 						this.offset[num_fields] = offset;
@@ -351,7 +351,7 @@ namespace com.sap.mw.jco
 						break;
 					}
 
-					case 6:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_NUM:
 					{
 						this.length[num_fields] = length;
 						this.offset[num_fields] = offset;
@@ -359,7 +359,7 @@ namespace com.sap.mw.jco
 						break;
 					}
 
-					case 7:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_FLOAT:
 					{
 						this.length[num_fields] = 8;
 						this.offset[num_fields] = offset;
@@ -367,7 +367,7 @@ namespace com.sap.mw.jco
 						break;
 					}
 
-					case 8:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_INT:
 					{
 						this.length[num_fields] = 4;
 						this.offset[num_fields] = offset;
@@ -375,7 +375,7 @@ namespace com.sap.mw.jco
 						break;
 					}
 
-					case 9:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_INT2:
 					{
 						this.length[num_fields] = 2;
 						this.offset[num_fields] = offset;
@@ -440,7 +440,7 @@ namespace com.sap.mw.jco
 				this.name[num_fields] = name;
 				this.tab_meta[num_fields] = tab_meta;
 				this.type[num_fields] = unchecked((byte)type);
-				this.decimals[num_fields] = unchecked((byte)(type == 2 || type == 7 ? decimals : 0));
+				this.decimals[num_fields] = unchecked((byte)(type == TYPE_BCD || type == TYPE_FLOAT ? decimals : 0));
 				this.flags[num_fields] = unchecked((byte)flags);
 				if (sdefault != null)
 				{
@@ -547,20 +547,20 @@ namespace com.sap.mw.jco
 
 			public virtual int getLength(int index)
 			{
-				int t = (sbyte)type[index];
-				int s = length[index];
-				switch (t)
+				int fieldType = (sbyte)type[index];
+				int result = length[index];
+				switch (fieldType)
 				{
-					case 0:
-					case 1:
-					case 3:
-					case 6:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_CHAR:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_DATE:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_TIME:
+					case com.sap.mw.jco.RemoteFunctions.TYPE_NUM:
 					{
-						s = blength[index];
+						result = blength[index];
 						break;
 					}
 				}
-				return s;
+				return result;
 			}
 
 			public virtual void setExtendedFieldMetaData(global::com.sap.mw.jco.IExtendedFieldMetaData extended_field_meta_data, int index)

@@ -26,7 +26,7 @@ namespace com.sap.mw.jco
 			protected internal Response(string name, RemoteFunctions.AbapException[] exception_list)
 			{
 				this.rec_name = name;
-				this.rec_type = (byte)(this.rec_type | RemoteFunctions.OMITTED_PARAMETER);
+				this.rec_type = (byte)(this.rec_type | RESPONSE);
 				this.exception_list = exception_list;
 			}
 		}
