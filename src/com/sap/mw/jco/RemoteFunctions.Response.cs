@@ -29,6 +29,44 @@ namespace com.sap.mw.jco
 				this.rec_type = (byte)(this.rec_type | RESPONSE);
 				this.exception_list = exception_list;
 			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[LineNumberTable(new byte[]
+			{
+				208,
+				67,
+				138,
+				105,
+				113,
+				103,
+				103
+			})]
+			protected internal Response(IMetaData response_meta_data, IMetaData request_meta_data, RemoteFunctions.AbapException[] exception_list) : base(response_meta_data)
+			{
+				this.rec_type = (byte)(this.rec_type | RemoteFunctions.OMITTED_PARAMETER);
+				this.dependant_meta_data = request_meta_data;
+				this.exception_list = exception_list;
+				GC.KeepAlive(this);
+			}
+
+			[LineNumberTable(17416)]
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override RemoteFunctions.AbapException[] getExceptionList()
+			{
+				return base.getExceptionList();
+			}
+
+			[LineNumberTable(17425)]
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override RemoteFunctions.AbapException getException(string key)
+			{
+				return base.getException(key);
+			}
+
+			[HideFromJava]
+			static Response()
+			{
+			}
 		}
 	}
 }
