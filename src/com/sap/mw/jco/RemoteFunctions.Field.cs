@@ -42,31 +42,31 @@ namespace com.sap.mw.jco
 			[LineNumberTable(9908)]
 			public bool isActive()
 			{
-				return ((int)this.record.flags[this.index] & 16) == 0;
+				return ((int)this.record.flags[this.index] & INACTIVE_PARAMETER) == 0;
 			}
 
 			[LineNumberTable(9917)]
 			public bool isInitialized()
 			{
-				return ((int)this.record.flags[this.index] & 8) == 0;
+				return ((int)this.record.flags[this.index] & UNINITIALIZED_PARAMETER) == 0;
 			}
 
 			[LineNumberTable(9926)]
 			public bool isOptional()
 			{
-				return ((int)this.record.flags[this.index] & 4) != 0;
+				return ((int)this.record.flags[this.index] & OPTIONAL_PARAMETER) != 0;
 			}
 
 			[LineNumberTable(9935)]
 			public bool isImport()
 			{
-				return ((int)this.record.flags[this.index] & 1) != 0;
+				return ((int)this.record.flags[this.index] & IMPORT_PARAMETER) != 0;
 			}
 
 			[LineNumberTable(9944)]
 			public bool isExport()
 			{
-				return ((int)this.record.flags[this.index] & 2) != 0;
+				return ((int)this.record.flags[this.index] & EXPORT_PARAMETER) != 0;
 			}
 
 			[LineNumberTable(9953)]

@@ -34,9 +34,9 @@ namespace com.sap.mw.jco
 			public FieldIterator(RemoteFunctions.Record rec)
 			{
 				this.index = 0;
-				int num = rec.getFieldCount();
-				this.fields = new RemoteFunctions.Field[num];
-				for (int i = 0; i < num; i++)
+				int count = rec.getFieldCount();
+				this.fields = new RemoteFunctions.Field[count];
+				for (int i = 0; i < count; i++)
 				{
 					this.fields[i] = new RemoteFunctions.Field(rec, i);
 				}

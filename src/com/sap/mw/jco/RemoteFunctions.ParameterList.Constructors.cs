@@ -10,11 +10,11 @@ namespace com.sap.mw.jco
 
 			protected internal IMetaData dependant_meta_data;
 
-			public ParameterList() : base(1, (string)null)
+			public ParameterList() : base(PARAMETER, (string)null)
 			{
 			}
 
-			public ParameterList(IMetaData meta_data) : base(1, meta_data)
+			public ParameterList(IMetaData meta_data) : base(PARAMETER, meta_data)
 			{
 			}
 		}

@@ -41,7 +41,7 @@ namespace com.sap.mw.jco {
                         string _name = meta_data.name[i];
                         output.append(_name);
                         int j = global::java.lang.@String.instancehelper_length(_name);
-                        while (j < global::com.sap.mw.jco.RemoteFunctions.OMITTED_PARAMETER) {
+                        while (j < 32) {
                             output.append(' ');
                             j++;
                         }
@@ -57,14 +57,14 @@ namespace com.sap.mw.jco {
                         }
                         output.append(_name);
                         int k = global::java.lang.@String.instancehelper_length(_name);
-                        while (k < global::com.sap.mw.jco.RemoteFunctions.OMITTED_PARAMETER) {
+                        while (k < 32) {
                             output.append(' ');
                             k++;
                         }
                         string typeAsString = meta_data.getTypeAsString(i);
                         output.append(typeAsString);
                         int l = global::java.lang.@String.instancehelper_length(typeAsString);
-                        while (l < global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1) {
+                        while (l < 10) {
                             output.append(' ');
                             l++;
                         }
@@ -83,13 +83,13 @@ namespace com.sap.mw.jco {
                         for (o = global::java.lang.@String.instancehelper_length(s); o < 8; o++) output.append(' ');
                         output.append(s = global::java.lang.@String.valueOf(meta_data.length[i]));
                         for (int p = global::java.lang.@String.instancehelper_length(s); p < 8; p++) output.append(' ');
-                        if ((meta_data.flags[i] & 1) != 0) output.append('i');
-                        if ((meta_data.flags[i] & 2) != 0) output.append('e');
-                        if ((meta_data.flags[i] & 4) != 0) output.append('o');
+                        if ((meta_data.flags[i] & global::com.sap.mw.jco.RemoteFunctions.IMPORT_PARAMETER) != 0) output.append('i');
+                        if ((meta_data.flags[i] & global::com.sap.mw.jco.RemoteFunctions.EXPORT_PARAMETER) != 0) output.append('e');
+                        if ((meta_data.flags[i] & global::com.sap.mw.jco.RemoteFunctions.OPTIONAL_PARAMETER) != 0) output.append('o');
                         if ((meta_data.flags[i] & global::com.sap.mw.jco.RemoteFunctions.HIDDEN_PARAMETER) != 0) output.append('H');
-                        if ((meta_data.flags[i] & 16) == 0) output.append("A");
+                        if ((meta_data.flags[i] & global::com.sap.mw.jco.RemoteFunctions.INACTIVE_PARAMETER) == 0) output.append("A");
                         if ((meta_data.flags[i] & global::com.sap.mw.jco.RemoteFunctions.OMITTED_PARAMETER) != 0) output.append("M");
-                        if ((meta_data.flags[i] & 8) != 0) output.append("U");
+                        if ((meta_data.flags[i] & global::com.sap.mw.jco.RemoteFunctions.UNINITIALIZED_PARAMETER) != 0) output.append("U");
                         output.append(global::com.sap.mw.jco.RemoteFunctions.CRLF);
                         if (meta_data.type[i] == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRUCTURE || meta_data.type[i] == global::com.sap.mw.jco.RemoteFunctions.TYPE_TABLE) {
                             if (meta_data.tab_meta[i] != null) {
@@ -225,7 +225,7 @@ namespace com.sap.mw.jco {
                         flags[index] = (byte)(flags[index] & -17);
                     }
                     else {
-                        flags[index] = (byte)(flags[index] | 16);
+                        flags[index] = (byte)(flags[index] | INACTIVE_PARAMETER);
                     }
                 }
             }

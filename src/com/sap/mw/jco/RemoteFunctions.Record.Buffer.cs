@@ -11,51 +11,51 @@ namespace com.sap.mw.jco
 				int fieldType = global::System.Convert.ToInt32(this.type[index]);
 				switch (fieldType)
 				{
-					case 0:
+					case global::com.sap.mw.jco.RemoteFunctions.TYPE_CHAR:
 					{
 						return this.decodeCHAR(index);
 
 					}
 
-					case 8:
-					case 9:
-					case 10:
+					case global::com.sap.mw.jco.RemoteFunctions.TYPE_INT:
+					case global::com.sap.mw.jco.RemoteFunctions.TYPE_INT2:
+					case global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1:
 					{
 						return new global::java.lang.Integer(this.decodeINT(index));
 
 					}
 
-					case 7:
+					case global::com.sap.mw.jco.RemoteFunctions.TYPE_FLOAT:
 					{
 						return new global::java.lang.Double(this.decodeFLOAT(index));
 
 					}
 
-					case 6:
+					case global::com.sap.mw.jco.RemoteFunctions.TYPE_NUM:
 					{
 						return this.decodeNUM(index);
 
 					}
 
-					case 2:
+					case global::com.sap.mw.jco.RemoteFunctions.TYPE_BCD:
 					{
 						return this.decodeBCD(index);
 
 					}
 
-					case 1:
+					case global::com.sap.mw.jco.RemoteFunctions.TYPE_DATE:
 					{
 						return this.decodeDATE(index);
 
 					}
 
-					case 3:
+					case global::com.sap.mw.jco.RemoteFunctions.TYPE_TIME:
 					{
 						return this.decodeTIME(index);
 
 					}
 
-					case 4:
+					case global::com.sap.mw.jco.RemoteFunctions.TYPE_BYTE:
 					{
 						return this.decodeBYTE(index);
 
@@ -103,12 +103,11 @@ namespace com.sap.mw.jco
 				this.row = 0;
 				this.modified = false;
 				this.rec_type = (global::System.Byte)rec_type;
-				this.num_rows = (global::System.Convert.ToInt32(this.rec_type) & 4) != 0 ? 0 : 1;
+				this.num_rows = (global::System.Convert.ToInt32(this.rec_type) & TABLE) != 0 ? 0 : 1;
 				this.rec_name = rec_name;
 				if (global::com.sap.mw.jco.RemoteFunctions.trace_level > 9)
 				{
-					int level = global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1;
-					global::com.sap.mw.jco.RemoteFunctions.fireTrace(level, (new global::java.lang.StringBuffer()).append("[JAV-LAYER] Record() [>>> ").append(global::java.lang.Integer.toHexString(this.getObjectId())).append
+					global::com.sap.mw.jco.RemoteFunctions.fireTrace(10, (new global::java.lang.StringBuffer()).append("[JAV-LAYER] Record() [>>> ").append(global::java.lang.Integer.toHexString(this.getObjectId())).append
 					(
 						"]"
 					).toString());
@@ -130,13 +129,13 @@ namespace com.sap.mw.jco
 				this.row = 0;
 				this.modified = false;
 				this.rec_type = (global::System.Byte)rec_type;
-				this.num_rows = (global::System.Convert.ToInt32(this.rec_type) & 4) != 0 ? 0 : 1;
+				this.num_rows = (global::System.Convert.ToInt32(this.rec_type) & TABLE) != 0 ? 0 : 1;
 				this.ensureBufferCapacity();
-				if ((rec_type & 1) != 0 || (rec_type & 2) != 0)
+				if ((rec_type & PARAMETER) != 0 || (rec_type & STRUCTURE) != 0)
 				{
 					for (int fieldIndex = 0; fieldIndex < this.num_fields; fieldIndex++)
 					{
-						this.flags[fieldIndex] = global::System.Convert.ToByte(global::System.Convert.ToInt32(this.flags[fieldIndex]) | 8);
+						this.flags[fieldIndex] = global::System.Convert.ToByte(global::System.Convert.ToInt32(this.flags[fieldIndex]) | UNINITIALIZED_PARAMETER);
 					}
 
 					if (meta_data != null && meta_data.isNestedType1Structure())
@@ -147,8 +146,7 @@ namespace com.sap.mw.jco
 
 				if (global::com.sap.mw.jco.RemoteFunctions.trace_level > 9)
 				{
-					int level = global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1;
-					global::com.sap.mw.jco.RemoteFunctions.fireTrace(level, (new global::java.lang.StringBuffer()).append("[JAV-LAYER] Record() [>>> ").append(global::java.lang.Integer.toHexString(this.getObjectId())).
+					global::com.sap.mw.jco.RemoteFunctions.fireTrace(10, (new global::java.lang.StringBuffer()).append("[JAV-LAYER] Record() [>>> ").append(global::java.lang.Integer.toHexString(this.getObjectId())).
 					append(
 						"]"
 					).toString());
@@ -167,13 +165,13 @@ namespace com.sap.mw.jco
 					this.row_length = global::System.Convert.ToInt32(this.boffset[this.num_fields - 1]) + global::System.Convert.ToInt32(this.blength[this.num_fields - 1]);
 				}
 
-				int objectCapacity = (global::java.lang.Math.max(this.num_rows, 1) + ((global::System.Convert.ToInt32(this.rec_type) & 4) == 0 ? 0 : 1)) * this.num_odata;
+				int objectCapacity = (global::java.lang.Math.max(this.num_rows, 1) + ((global::System.Convert.ToInt32(this.rec_type) & TABLE) == 0 ? 0 : 1)) * this.num_odata;
 				if (this.odata == null || this.odata.Length < objectCapacity)
 				{
 					needsGrowth = 1;
 				}
 
-				int dataCapacity = (global::java.lang.Math.max(this.num_rows, 1) + ((global::System.Convert.ToInt32(this.rec_type) & 4) == 0 ? 0 : 1)) * this.row_length;
+				int dataCapacity = (global::java.lang.Math.max(this.num_rows, 1) + ((global::System.Convert.ToInt32(this.rec_type) & TABLE) == 0 ? 0 : 1)) * this.row_length;
 				if (this.data == null || this.data.Length < dataCapacity)
 				{
 					needsGrowth = 1;
@@ -193,7 +191,7 @@ namespace com.sap.mw.jco
 					}
 
 					this.odata = new global::System.Object[objectCapacity];
-					if ((global::System.Convert.ToInt32(this.rec_type) & 4) == 0)
+					if ((global::System.Convert.ToInt32(this.rec_type) & TABLE) == 0)
 					{
 						for (int rowIndex = 0; rowIndex < this.num_rows; rowIndex++)
 						{
@@ -280,8 +278,7 @@ namespace com.sap.mw.jco
 				this.copyContent(this, record);
 				if (global::com.sap.mw.jco.RemoteFunctions.trace_level > 9)
 				{
-					int level = global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1;
-					global::com.sap.mw.jco.RemoteFunctions.fireTrace(level, (new global::java.lang.StringBuffer()).append("[JAV-LAYER] Record.clone() [>>> ").append(global::java.lang.Integer.toHexString(record.getObjectId
+					global::com.sap.mw.jco.RemoteFunctions.fireTrace(10, (new global::java.lang.StringBuffer()).append("[JAV-LAYER] Record.clone() [>>> ").append(global::java.lang.Integer.toHexString(record.getObjectId
 					(
 					))).append("]").toString());
 				}
@@ -299,20 +296,20 @@ namespace com.sap.mw.jco
 					{
 						if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRUCTURE && ((global::com.sap.mw.jco.RemoteFunctions.Structure)this.odata[global::System.Convert.ToInt32(this.oindex[fieldIndex])]).checkIfInitialized())
 						{
-							this.flags[fieldIndex] = global::System.Convert.ToByte(global::System.Convert.ToInt32(this.flags[fieldIndex]) & ~8);
+							this.flags[fieldIndex] = global::System.Convert.ToByte(global::System.Convert.ToInt32(this.flags[fieldIndex]) & ~UNINITIALIZED_PARAMETER);
 							initialized = true;
 						}
 
 						else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_TABLE)
 						{
-							this.flags[fieldIndex] = global::System.Convert.ToByte(global::System.Convert.ToInt32(this.flags[fieldIndex]) & ~8);
+							this.flags[fieldIndex] = global::System.Convert.ToByte(global::System.Convert.ToInt32(this.flags[fieldIndex]) & ~UNINITIALIZED_PARAMETER);
 						}
 					}
 				}
 
 				for (int fieldIndex = 0; fieldIndex < this.num_fields && !initialized; fieldIndex++)
 				{
-					initialized = (global::System.Convert.ToInt32(this.flags[fieldIndex]) & 8) == 0;
+					initialized = (global::System.Convert.ToInt32(this.flags[fieldIndex]) & UNINITIALIZED_PARAMETER) == 0;
 				}
 
 				return initialized;
@@ -338,7 +335,7 @@ namespace com.sap.mw.jco
 					this.data[start] = (char)((value & 255) << 8);
 				}
 
-				else if (fieldType == 9)
+				else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT2)
 				{
 					if (value < -32768 || value > 32767)
 					{
@@ -444,7 +441,7 @@ namespace com.sap.mw.jco
 				this.row = irow;
 				int fieldIndex = 0;
 				int fieldType = 0;
-				if ((global::System.Convert.ToInt32(this.rec_type) & 4) != 0 && this.row < this.num_rows)
+				if ((global::System.Convert.ToInt32(this.rec_type) & TABLE) != 0 && this.row < this.num_rows)
 				{
 					global::IKVM.Runtime.ByteCodeHelper.arraycopy_primitive_2(this.data, this.num_rows * this.row_length, this.data, this.row * this.row_length, this.row_length);
 					if (this.odata != null && this.odata.Length > 0)
@@ -483,7 +480,7 @@ namespace com.sap.mw.jco
 					{
 						fieldType = global::System.Convert.ToInt32(this.type[fieldIndex]);
 						string defaultValue = null;
-						if ((global::System.Convert.ToInt32(this.rec_type) & 1) != 0 && irow == 0 && this.defaults != null && this.defaults[fieldIndex] != null)
+						if ((global::System.Convert.ToInt32(this.rec_type) & PARAMETER) != 0 && irow == 0 && this.defaults != null && this.defaults[fieldIndex] != null)
 						{
 							defaultValue = this.defaults[fieldIndex];
 							if (global::java.lang.String.instancehelper_equalsIgnoreCase(defaultValue, "SY-DATUM"))
@@ -510,7 +507,7 @@ namespace com.sap.mw.jco
 							}
 						}
 
-						if (fieldType == 0 || fieldType == 17 || fieldType == 99 || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRING || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_XSTRING)
+						if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_CHAR || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRUCTURE || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_TABLE || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRING || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_XSTRING)
 						{
 							int start = global::System.Convert.ToInt32(this.boffset[fieldIndex]) + this.row * this.row_length;
 							int end = start + global::System.Convert.ToInt32(this.blength[fieldIndex]);
@@ -519,7 +516,7 @@ namespace com.sap.mw.jco
 								this.data[position] = (char)32;
 							}
 
-							if (fieldType == 0 && defaultValue != null)
+							if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_CHAR && defaultValue != null)
 							{
 								int offset = global::System.Convert.ToInt32(this.boffset[fieldIndex]) + this.row * this.row_length;
 								int count = global::java.lang.Math.min(global::System.Convert.ToInt32(this.blength[fieldIndex]), global::java.lang.String.instancehelper_length(defaultValue));
@@ -545,7 +542,7 @@ namespace com.sap.mw.jco
 							}
 						}
 
-						else if (fieldType == 1 || fieldType == 3 || fieldType == 6)
+						else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_DATE || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_TIME || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_NUM)
 						{
 							int start = global::System.Convert.ToInt32(this.boffset[fieldIndex]) + this.row * this.row_length;
 							int end = start + global::System.Convert.ToInt32(this.blength[fieldIndex]);
@@ -562,7 +559,7 @@ namespace com.sap.mw.jco
 							}
 						}
 
-						else if (fieldType == 8 || fieldType == 9 || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1)
+						else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT2 || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1)
 						{
 							if (defaultValue != null)
 							{
@@ -577,7 +574,7 @@ namespace com.sap.mw.jco
 							}
 						}
 
-						else if (fieldType == 7 && defaultValue != null)
+						else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_FLOAT && defaultValue != null)
 						{
 							try
 							{
@@ -589,7 +586,7 @@ namespace com.sap.mw.jco
 							}
 						}
 
-						else if (fieldType == 2)
+						else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_BCD)
 						{
 							if (defaultValue != null)
 							{

@@ -6,33 +6,33 @@ namespace com.sap.mw.jco {
 			// getBigDecimal
 			public virtual global::java.math.BigDecimal getBigDecimal(int index) {
 				checkRowCapacity();
-				int i = (sbyte)this.type[index];
-				if (i == 7) {
+				int fieldType = (sbyte)this.type[index];
+				if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_FLOAT) {
 					try {
 						return new global::java.math.BigDecimal(this.decodeFLOAT(index)).setScale((int)(sbyte)this.decimals[index], global::java.math.BigDecimal.ROUND_HALF_EVEN);
 					} catch (global::java.lang.NumberFormatException) {
 					}
-				} else if (i == 8 || i == 10 || i == 9) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1 || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT2) {
 					try {
 						return new global::java.math.BigDecimal((double)this.decodeINT(index));
 					} catch (global::java.lang.NumberFormatException) {
 					}
-				} else if (i == 6) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_NUM) {
 					try {
 						return new global::java.math.BigDecimal(this.decodeNUM(index));
 					} catch (global::java.lang.NumberFormatException) {
 					}
-				} else if (i == 2) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_BCD) {
 					try {
 						return new global::java.math.BigDecimal(this.decodeBCD(index));
 					} catch (global::java.lang.NumberFormatException) {
 					}
-				} else if (i == 0) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_CHAR) {
 					try {
 						return new global::java.math.BigDecimal(this.decodeCHAR(index));
 					} catch (global::java.lang.NumberFormatException) {
 					}
-				} else if (i == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRING) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRING) {
 					try {
 						return new global::java.math.BigDecimal(this.decodeSTRING(index));
 					} catch (global::java.lang.NumberFormatException) {
@@ -48,7 +48,7 @@ namespace com.sap.mw.jco {
 					this.setDefault(index);
 					return;
 				}
-				int i = (sbyte)this.type[index];
+				int fieldType = (sbyte)this.type[index];
 				if (value is string) {
 					this.setValue((string)value, index);
 				} else if (value is char[]) {
@@ -63,13 +63,13 @@ namespace com.sap.mw.jco {
 					this.setValue(((global::java.lang.Double)value).doubleValue(), index);
 				} else if (value is global::java.lang.Float) {
 					this.setValue(((global::java.lang.Float)value).doubleValue(), index);
-				} else if (value is global::java.math.BigInteger && i == 6) {
+				} else if (value is global::java.math.BigInteger && fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_NUM) {
 					try {
 						this.encodeNUM(value.ToString(), index);
 					} catch (global::com.sap.mw.jco.RemoteFunctions.Exception ex) {
 						throw new global::com.sap.mw.jco.RemoteFunctions.ConversionException(ex.getMessage());
 					}
-				} else if (value is global::java.math.BigDecimal && i == 2) {
+				} else if (value is global::java.math.BigDecimal && fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_BCD) {
 					try {
 						global::java.math.BigDecimal bigDecimal = (global::java.math.BigDecimal)value;
 						bigDecimal = bigDecimal.setScale((int)(sbyte)this.decimals[index], global::java.math.BigDecimal.ROUND_HALF_EVEN);
@@ -77,7 +77,7 @@ namespace com.sap.mw.jco {
 					} catch (global::com.sap.mw.jco.RemoteFunctions.Exception ex) {
 						throw new global::com.sap.mw.jco.RemoteFunctions.ConversionException(ex.getMessage());
 					}
-				} else if (value is global::java.math.BigDecimal && i == 7) {
+				} else if (value is global::java.math.BigDecimal && fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_FLOAT) {
 					try {
 						global::java.math.BigDecimal bigDecimal2 = (global::java.math.BigDecimal)value;
 						bigDecimal2 = bigDecimal2.setScale((int)(sbyte)this.decimals[index], global::java.math.BigDecimal.ROUND_HALF_EVEN);
@@ -85,31 +85,30 @@ namespace com.sap.mw.jco {
 					} catch (global::com.sap.mw.jco.RemoteFunctions.Exception ex) {
 						throw new global::com.sap.mw.jco.RemoteFunctions.ConversionException(ex.getMessage());
 					}
-				} else if (i == 1 && value is global::java.util.Date) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_DATE && value is global::java.util.Date) {
 					this.setValue(((global::java.text.DateFormat)dateiso).format((global::java.util.Date)value), index);
-				} else if (i == 3 && value is global::java.util.Date) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_TIME && value is global::java.util.Date) {
 					this.setValue(((global::java.text.DateFormat)timeiso).format((global::java.util.Date)value), index);
-				} else if (value is byte[] && i == 4) {
+				} else if (value is byte[] && fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_BYTE) {
 					this.setValue((byte[])value, index);
-				} else if (value is byte[] && i == global::com.sap.mw.jco.RemoteFunctions.TYPE_XSTRING) {
+				} else if (value is byte[] && fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_XSTRING) {
 					this.setValue((byte[])value, index);
-				} else if (value is global::com.sap.mw.jco.RemoteFunctions.Structure && i == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRUCTURE) {
+				} else if (value is global::com.sap.mw.jco.RemoteFunctions.Structure && fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRUCTURE) {
 					this.setValue((global::com.sap.mw.jco.RemoteFunctions.Structure)value, index);
-				} else if (value is global::com.sap.mw.jco.RemoteFunctions.Table && i == global::com.sap.mw.jco.RemoteFunctions.TYPE_TABLE) {
+				} else if (value is global::com.sap.mw.jco.RemoteFunctions.Table && fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_TABLE) {
 					this.setValue((global::com.sap.mw.jco.RemoteFunctions.Table)value, index);
 				} else {
 					throw this.createConversionException(index, "java.lang.Object", null);
 				}
-				this.flags[index] = (byte)(this.flags[index] & ~8);
+				this.flags[index] = (byte)(this.flags[index] & ~UNINITIALIZED_PARAMETER);
 				this.setModified(this.row);
 			}
 
 			// decodeNUM
 			private string decodeNUM(int idx) {
-				int num = this.boffset[idx] + this.row * this.row_length;
-				int num2 = this.blength[idx];
-				string text = new string(this.data, num, num2);
-				return text;
+				int offset = this.boffset[idx] + this.row * this.row_length;
+				int length = this.blength[idx];
+				return new string(this.data, offset, length);
 			}
 
 			// setValue
@@ -120,51 +119,51 @@ namespace com.sap.mw.jco {
 					return;
 				}
 				bool flag = false;
-				int i = (sbyte)this.type[index];
-				if (i == 0) {
+				int fieldType = (sbyte)this.type[index];
+				if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_CHAR) {
 					this.encodeCHAR(value, index);
-				} else if (i == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1 || i == 9 || i == 8) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1 || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT2 || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT) {
 					try {
 						this.encodeINT(global::java.lang.Integer.parseInt(value), index);
 					} catch (global::java.lang.NumberFormatException) {
 						flag = true;
 					}
-				} else if (i == 7) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_FLOAT) {
 					try {
 						global::java.lang.Double d = new global::java.lang.Double((global::java.lang.String.instancehelper_length(value) <= 0) ? "0" : value);
 						this.encodeFLOAT(d.doubleValue(), index);
 					} catch (global::java.lang.NumberFormatException) {
 						flag = true;
 					}
-				} else if (i == 6) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_NUM) {
 					try {
 						this.encodeNUM(value, index);
 					} catch (global::java.lang.NumberFormatException) {
 						flag = true;
 					}
-				} else if (i == 2) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_BCD) {
 					this.encodeBCD(((global::java.lang.String.instancehelper_length(value) <= 0) ? "0" : value), index);
-				} else if (i == 1) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_DATE) {
 					try {
 						this.encodeDATE(value, index);
 					} catch (global::java.lang.Exception) {
 						flag = true;
 					}
-				} else if (i == 3) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_TIME) {
 					try {
 						this.encodeTIME(value, index);
 					} catch (global::java.lang.Exception) {
 						flag = true;
 					}
-				} else if (i == 4) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_BYTE) {
 					try {
 						this.encodeBYTE(global::com.sap.mw.jco.util.Codecs.Hex.decode(value), index);
 					} catch (global::java.lang.NumberFormatException) {
 						flag = true;
 					}
-				} else if (i == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRING) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRING) {
 					this.encodeSTRING(value, index);
-				} else if (i == global::com.sap.mw.jco.RemoteFunctions.TYPE_XSTRING) {
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_XSTRING) {
 					this.encodeXSTRING(global::com.sap.mw.jco.util.Codecs.Hex.decode(value), index);
 				} else {
 					flag = true;
@@ -172,43 +171,40 @@ namespace com.sap.mw.jco {
 				if (flag) {
 					throw this.createConversionException(index, "java.lang.String", value);
 				}
-				this.flags[index] = (byte)(this.flags[index] & ~8);
+				this.flags[index] = (byte)(this.flags[index] & ~UNINITIALIZED_PARAMETER);
 				this.setModified(this.row);
 			}
 
 			// setValue
 			public virtual void setValue(global::com.sap.mw.jco.RemoteFunctions.Structure value, int index) {
 				checkRowCapacity();
-				int i = (sbyte)this.type[index];
-				if (i == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRUCTURE) {
+				int fieldType = (sbyte)this.type[index];
+				if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRUCTURE) {
 					this.encodeSTRUCTURE(value, index);
 				} else {
 					throw this.createConversionException(index, "JCO.Structure", value.getName());
 				}
-				this.flags[index] = (byte)(this.flags[index] & ~8);
+				this.flags[index] = (byte)(this.flags[index] & ~UNINITIALIZED_PARAMETER);
 				this.setModified(this.row);
 			}
 
 			// setValue
 			public virtual void setValue(global::com.sap.mw.jco.RemoteFunctions.Table value, int index) {
 				checkRowCapacity();
-				int i = (sbyte)this.type[index];
-				if (i == global::com.sap.mw.jco.RemoteFunctions.TYPE_TABLE) {
+				int fieldType = (sbyte)this.type[index];
+				if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_TABLE) {
 					this.encodeTABLE(value, index);
 				} else {
 					throw this.createConversionException(index, "JCO.Table", value.getName());
 				}
-				this.flags[index] = (byte)(this.flags[index] & ~8);
+				this.flags[index] = (byte)(this.flags[index] & ~UNINITIALIZED_PARAMETER);
 				this.setModified(this.row);
 			}
 
 			// checkRowCapacity
 			protected internal void checkRowCapacity() {
-				if (((sbyte)this.rec_type & 4) != 0 && this.num_rows == 0) {
-					int num = 106;
-					string text = "JCO_ERROR_RESOURCE";
-					string text2 = "Trying to access row values in a table which does not have any rows yet";
-					throw new global::com.sap.mw.jco.RemoteFunctions.Exception(num, text, text2);
+				if (((sbyte)this.rec_type & TABLE) != 0 && this.num_rows == 0) {
+					throw new global::com.sap.mw.jco.RemoteFunctions.Exception(106, "JCO_ERROR_RESOURCE", "Trying to access row values in a table which does not have any rows yet");
 				}
 			}
 
@@ -227,58 +223,58 @@ namespace com.sap.mw.jco {
 				int i = this.boffset[idx] + this.row * this.row_length;
 				int j = i + this.blength[idx];
 				int fieldType = (sbyte)this.type[idx];
-				int num = 0;
+				int value = 0;
 				if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT1) {
-					num = this.data[i] >> 8;
-				} else if (fieldType == 9) {
-					num = (int)((short)this.data[i]);
+					value = this.data[i] >> 8;
+				} else if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_INT2) {
+					value = (int)((short)this.data[i]);
 				} else {
 					while (i < j) {
-						num = (num << 16 | (int)this.data[i]);
+						value = (value << 16 | (int)this.data[i]);
 						i++;
 					}
 				}
-				return num;
+				return value;
 			}
 
 			// decodeFLOAT
 			private double decodeFLOAT(int idx) {
 				int i = this.boffset[idx] + this.row * this.row_length;
-				int num = i + this.blength[idx];
-				long num2 = 0L;
-				while (i < num) {
-					num2 = (num2 << 16 | (long)((ulong)this.data[i]));
+				int end = i + this.blength[idx];
+				long bits = 0L;
+				while (i < end) {
+					bits = (bits << 16 | (long)((ulong)this.data[i]));
 					i++;
 				}
-				return global::java.lang.Double.longBitsToDouble(num2);
+				return global::java.lang.Double.longBitsToDouble(bits);
 			}
 
 			// decodeBCD
 			private string decodeBCD(int idx) {
-				int num = this.boffset[idx] + this.row * this.row_length;
-				int num2 = -1;
-				int num3 = (sbyte)this.decimals[idx];
-				int num4 = this.length[idx] * 2 - 1;
-				global::java.lang.StringBuffer stringBuffer = new global::java.lang.StringBuffer(num4);
-				if ((this.data[num + (num4 >> 2)] >> (3 - (num4 & 3) << 2) & 15) == 13) {
+				int offset = this.boffset[idx] + this.row * this.row_length;
+				int firstDigit = -1;
+				int decimals = (sbyte)this.decimals[idx];
+				int digits = this.length[idx] * 2 - 1;
+				global::java.lang.StringBuffer stringBuffer = new global::java.lang.StringBuffer(digits);
+				if ((this.data[offset + (digits >> 2)] >> (3 - (digits & 3) << 2) & 15) == 13) {
 					stringBuffer.append('-');
 				}
-				for (int i = 0; i < num4 && num2 < 0; i++) {
-					if ((this.data[num + (i >> 2)] >> (3 - (i & 3) << 2) & 15) != 0) {
-						num2 = i;
+				for (int i = 0; i < digits && firstDigit < 0; i++) {
+					if ((this.data[offset + (i >> 2)] >> (3 - (i & 3) << 2) & 15) != 0) {
+						firstDigit = i;
 					}
 				}
-				if (num2 < 0) {
+				if (firstDigit < 0) {
 					return "0";
 				}
-				for (int i = num2; i < num4 - num3; i++) {
-					stringBuffer.append((char)((this.data[num + (i >> 2)] >> (3 - (i & 3) << 2) & 15) + 48));
+				for (int i = firstDigit; i < digits - decimals; i++) {
+					stringBuffer.append((char)((this.data[offset + (i >> 2)] >> (3 - (i & 3) << 2) & 15) + 48));
 				}
-				if (num3 > 0) {
-					num2 = num4 - num3;
+				if (decimals > 0) {
+					firstDigit = digits - decimals;
 					stringBuffer.append('.');
-					for (int i = num2; i < num4; i++) {
-						stringBuffer.append((char)((this.data[num + (i >> 2)] >> (3 - (i & 3) << 2) & 15) + 48));
+					for (int i = firstDigit; i < digits; i++) {
+						stringBuffer.append((char)((this.data[offset + (i >> 2)] >> (3 - (i & 3) << 2) & 15) + 48));
 					}
 				}
 				return stringBuffer.toString();
@@ -298,14 +294,14 @@ namespace com.sap.mw.jco {
 					return ((global::java.text.DateFormat)daterfc).parse(text);
 				} catch (global::java.lang.Exception) {
 				}
-				global::java.lang.Exception ex7;
+				global::java.lang.Exception error;
 				try {
 					return ((global::java.text.DateFormat)dateiso).parse(text);
 				} catch (global::java.lang.Exception ex) {
-					ex7 = ex;
+					error = ex;
 				}
-				string text2 = new global::java.lang.StringBuffer().append(ex7.getMessage()).append(" in record ").append(this.rec_name).append(" at field ").append(this.name[idx]).toString();
-				throw new global::com.sap.mw.jco.RemoteFunctions.ConversionException(text2);
+				string message = new global::java.lang.StringBuffer().append(error.getMessage()).append(" in record ").append(this.rec_name).append(" at field ").append(this.name[idx]).toString();
+				throw new global::com.sap.mw.jco.RemoteFunctions.ConversionException(message);
 			}
 
 			// decodeTIME
@@ -322,22 +318,22 @@ namespace com.sap.mw.jco {
 					return ((global::java.text.DateFormat)timerfc).parse(text);
 				} catch (global::java.lang.Exception) {
 				}
-				global::java.lang.Exception ex7;
+				global::java.lang.Exception error;
 				try {
 					return ((global::java.text.DateFormat)timeiso).parse(text);
 				} catch (global::java.lang.Exception ex) {
-					ex7 = ex;
+					error = ex;
 				}
-				string text2 = new global::java.lang.StringBuffer().append(ex7.getMessage()).append(" in record ").append(this.rec_name).append(" at field ").append(this.name[idx]).toString();
-				throw new global::com.sap.mw.jco.RemoteFunctions.ConversionException(text2);
+				string message = new global::java.lang.StringBuffer().append(error.getMessage()).append(" in record ").append(this.rec_name).append(" at field ").append(this.name[idx]).toString();
+				throw new global::com.sap.mw.jco.RemoteFunctions.ConversionException(message);
 			}
 
 			// decodeBYTE
 			private byte[] decodeBYTE(int idx) {
 				int i = this.boffset[idx] + this.row * this.row_length;
-				int num = this.length[idx];
-				byte[] array = new byte[num];
-				for (int j = 0; j < num; j++) {
+				int length = this.length[idx];
+				byte[] array = new byte[length];
+				for (int j = 0; j < length; j++) {
 					array[j] = (byte)(this.data[i + (j >> 1)] >> (1 - (j & 1) << 3) & 255);
 				}
 				return array;
@@ -345,14 +341,12 @@ namespace com.sap.mw.jco {
 
 			// decodeSTRING
 			private string decodeSTRING(int idx) {
-				string text = (string)this.odata[this.row * this.num_odata + (sbyte)this.oindex[idx]];
-				return text;
+				return (string)this.odata[this.row * this.num_odata + (sbyte)this.oindex[idx]];
 			}
 
 			// decodeXSTRING
 			private byte[] decodeXSTRING(int idx) {
-				byte[] result = (byte[])this.odata[this.row * this.num_odata + (sbyte)this.oindex[idx]];
-				return result;
+				return (byte[])this.odata[this.row * this.num_odata + (sbyte)this.oindex[idx]];
 			}
 
 			// decodeTABLE
@@ -366,17 +360,15 @@ namespace com.sap.mw.jco {
 
 			// createConversionException
 			protected internal virtual global::com.sap.mw.jco.RemoteFunctions.ConversionException createConversionException(int index, string to_type) {
-				global::java.lang.StringBuffer stringBuffer = new global::java.lang.StringBuffer();
-				global::com.sap.mw.jco.RemoteFunctions.ConversionException result = new global::com.sap.mw.jco.RemoteFunctions.ConversionException(stringBuffer.append("Cannot convert field ").append(this.name[index]).append(" of type ").append(global::com.sap.mw.jco.RemoteFunctions.getJCOTypeString((int)(sbyte)this.type[index])).append(" to ").append(to_type).toString());
-				return result;
+				return new global::com.sap.mw.jco.RemoteFunctions.ConversionException(new global::java.lang.StringBuffer().append("Cannot convert field ").append(this.name[index]).append(" of type ").append(global::com.sap.mw.jco.RemoteFunctions.getJCOTypeString((int)(sbyte)this.type[index])).append(" to ").append(to_type).toString());
 			}
 
 			// getChar
 			public virtual char getChar(int index) {
 				checkRowCapacity();
-				int i = (sbyte)this.type[index];
-				if (i == 0 || i == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRING) {
-					string text = (i != 0) ? this.decodeSTRING(index) : this.decodeCHAR(index);
+				int fieldType = (sbyte)this.type[index];
+				if (fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_CHAR || fieldType == global::com.sap.mw.jco.RemoteFunctions.TYPE_STRING) {
+					string text = (fieldType != global::com.sap.mw.jco.RemoteFunctions.TYPE_CHAR) ? this.decodeSTRING(index) : this.decodeCHAR(index);
 					if (text == null || text.Length == 0) {
 						return ' ';
 					}

@@ -20,9 +20,9 @@ namespace com.sap.mw.jco
 				switch (type)
 				{
 					
-					case 8: 
-					case 10: 
-					case 9: 
+					case RemoteFunctions.TYPE_INT: 
+					case RemoteFunctions.TYPE_INT1: 
+					case RemoteFunctions.TYPE_INT2: 
 						
 						int i = this.decodeINT(index);
 						int i2 = (short) i;
@@ -30,11 +30,11 @@ namespace com.sap.mw.jco
 							throw this.createConversionException(index, "short");
 						return (short) i2;
 					}
-				if (type == 4 || type == RemoteFunctions.TYPE_XSTRING)
+				if (type == RemoteFunctions.TYPE_BYTE || type == RemoteFunctions.TYPE_XSTRING)
 				{
 					if (this.length[index] <= 2)
 					{
-						byte[] bytes = type == 4 ? this.decodeBYTE(index) : this.decodeXSTRING(index);
+						byte[] bytes = type == RemoteFunctions.TYPE_BYTE ? this.decodeBYTE(index) : this.decodeXSTRING(index);
 						int i2 = 0;
 						for (int i3 = 0; i3 < bytes.Length; i3++)
 						{
@@ -43,7 +43,7 @@ namespace com.sap.mw.jco
 						return (short) i2;
 					}
 				}
-				if (type == 6)
+				if (type == RemoteFunctions.TYPE_NUM)
 				{
 					try
 					{
@@ -53,7 +53,7 @@ namespace com.sap.mw.jco
 					{
 					}
 				}
-				else if (type == 0)
+				else if (type == RemoteFunctions.TYPE_CHAR)
 				{
 					try
 					{
@@ -85,7 +85,7 @@ namespace com.sap.mw.jco
 					try
 					{
 						int type = (sbyte) this.type[index];
-						if (type == 0 || type == RemoteFunctions.TYPE_STRING)
+						if (type == RemoteFunctions.TYPE_CHAR || type == RemoteFunctions.TYPE_STRING)
 						{
 							int i = this.getChar(index);
 							int i2 = (sbyte) i;
@@ -113,20 +113,20 @@ namespace com.sap.mw.jco
 			{
 				this.checkRowCapacity();
 				int type = (sbyte) this.type[index];
-				if (type == 7)
+				if (type == RemoteFunctions.TYPE_FLOAT)
 				{
 					return this.decodeFLOAT(index);
 				}
 				switch (type)
 				{
 					
-					case 8: 
-					case 10: 
-					case 9: 
+					case RemoteFunctions.TYPE_INT: 
+					case RemoteFunctions.TYPE_INT1: 
+					case RemoteFunctions.TYPE_INT2: 
 						
 						return this.decodeINT(index);
 					}
-				if (type == 6)
+				if (type == RemoteFunctions.TYPE_NUM)
 				{
 					try
 					{
@@ -136,7 +136,7 @@ namespace com.sap.mw.jco
 					{
 					}
 				}
-				else if (type == 2)
+				else if (type == RemoteFunctions.TYPE_BCD)
 				{
 					try
 					{
@@ -146,7 +146,7 @@ namespace com.sap.mw.jco
 					{
 					}
 				}
-				else if (type == 0)
+				else if (type == RemoteFunctions.TYPE_CHAR)
 				{
 					try
 					{
@@ -186,32 +186,32 @@ namespace com.sap.mw.jco
 			{
 				this.checkRowCapacity();
 				int type = (sbyte) this.type[index];
-				if (type == 0 || type == 99 || type == RemoteFunctions.TYPE_STRUCTURE)
+				if (type == RemoteFunctions.TYPE_CHAR || type == RemoteFunctions.TYPE_TABLE || type == RemoteFunctions.TYPE_STRUCTURE)
 				{
 					return this.decodeCHAR(index);
 				}
 				switch (type)
 				{
 					
-					case 8: 
-					case 10: 
-					case 9: 
+					case RemoteFunctions.TYPE_INT: 
+					case RemoteFunctions.TYPE_INT1: 
+					case RemoteFunctions.TYPE_INT2: 
 						
 						return java.lang.Integer.toString(this.decodeINT(index));
 					}
-				if (type == 7)
+				if (type == RemoteFunctions.TYPE_FLOAT)
 				{
 					return java.lang.Double.toString(this.decodeFLOAT(index));
 				}
-				if (type == 6)
+				if (type == RemoteFunctions.TYPE_NUM)
 				{
 					return this.decodeNUM(index);
 				}
-				if (type == 2)
+				if (type == RemoteFunctions.TYPE_BCD)
 				{
 					return this.decodeBCD(index);
 				}
-				if (type == 1)
+				if (type == RemoteFunctions.TYPE_DATE)
 				{
 					string d_ = this.decodeCHAR(index);
 					if (d_ != null && d_.Length == 8)
@@ -226,7 +226,7 @@ namespace com.sap.mw.jco
 					}
 					return d_;
 				}
-				if (type == 3)
+				if (type == RemoteFunctions.TYPE_TIME)
 				{
 					string d_ = this.decodeCHAR(index);
 					if (d_ != null && d_.Length == 6)
@@ -241,7 +241,7 @@ namespace com.sap.mw.jco
 					}
 					return d_;
 				}
-				if (type == 4)
+				if (type == RemoteFunctions.TYPE_BYTE)
 				{
 					return global::com.sap.mw.jco.util.Codecs.Hex.encode(this.decodeBYTE(index));
 				}
@@ -283,23 +283,23 @@ namespace com.sap.mw.jco
 			protected internal virtual void setDefault(int index)
 			{
 				int type = (sbyte) this.type[index];
-				if (type == 0)
+				if (type == RemoteFunctions.TYPE_CHAR)
 				{
 					this.encodeCHAR("", index);
 				}
-				else if (type == 8 || type == 9 || type == RemoteFunctions.TYPE_INT1)
+				else if (type == RemoteFunctions.TYPE_INT || type == RemoteFunctions.TYPE_INT2 || type == RemoteFunctions.TYPE_INT1)
 				{
 					this.encodeINT(0, index);
 				}
-				else if (type == 1)
+				else if (type == RemoteFunctions.TYPE_DATE)
 				{
 					this.encodeCHAR("00000000", index);
 				}
-				else if (type == 3)
+				else if (type == RemoteFunctions.TYPE_TIME)
 				{
 					this.encodeCHAR("000000", index);
 				}
-				else if (type == 6)
+				else if (type == RemoteFunctions.TYPE_NUM)
 				{
 					try
 					{
@@ -309,15 +309,15 @@ namespace com.sap.mw.jco
 					{
 					}
 				}
-				else if (type == 7)
+				else if (type == RemoteFunctions.TYPE_FLOAT)
 				{
 					this.encodeFLOAT(0d, index);
 				}
-				else if (type == 2)
+				else if (type == RemoteFunctions.TYPE_BCD)
 				{
 					this.encodeBCD("0", index);
 				}
-				else if (type == 4)
+				else if (type == RemoteFunctions.TYPE_BYTE)
 				{
 					this.encodeBYTE(new byte[1], index);
 				}
@@ -331,7 +331,7 @@ namespace com.sap.mw.jco
 				}
 				else
 					return ;
-				this.flags[index] = (byte) (this.flags[index] & ~8);
+				this.flags[index] = (byte) (this.flags[index] & ~UNINITIALIZED_PARAMETER);
 				this.setModified(this.row);
 			}
 			
@@ -525,23 +525,23 @@ namespace com.sap.mw.jco
 			public string getClassNameOfValue(int index)
 			{
 				int type = (sbyte) this.type[index];
-				if (type == 0 || type == 2 || type == 6)
+				if (type == RemoteFunctions.TYPE_CHAR || type == RemoteFunctions.TYPE_BCD || type == RemoteFunctions.TYPE_NUM)
 				{
 					return "java.lang.String";
 				}
-				if (type == 1 || type == 3)
+				if (type == RemoteFunctions.TYPE_DATE || type == RemoteFunctions.TYPE_TIME)
 				{
 					return "java.util.Date";
 				}
-				if (type == 4)
+				if (type == RemoteFunctions.TYPE_BYTE)
 				{
 					return "byte[]";
 				}
-				if (type == 7)
+				if (type == RemoteFunctions.TYPE_FLOAT)
 				{
 					return "java.lang.Double";
 				}
-				if (type == 8 || type == 9 || type == RemoteFunctions.TYPE_INT1)
+				if (type == RemoteFunctions.TYPE_INT || type == RemoteFunctions.TYPE_INT2 || type == RemoteFunctions.TYPE_INT1)
 				{
 					return "java.lang.Integer";
 				}
@@ -573,17 +573,17 @@ namespace com.sap.mw.jco
 				switch (type)
 				{
 					
-					case 8: 
-					case 10: 
-					case 9: 
+					case RemoteFunctions.TYPE_INT: 
+					case RemoteFunctions.TYPE_INT1: 
+					case RemoteFunctions.TYPE_INT2: 
 						
 						return this.decodeINT(index);
 					}
-				if (type == 4 || type == RemoteFunctions.TYPE_XSTRING)
+				if (type == RemoteFunctions.TYPE_BYTE || type == RemoteFunctions.TYPE_XSTRING)
 				{
 					if (this.length[index] <= 4)
 					{
-						byte[] bytes = type == 4 ? this.decodeBYTE(index) : this.decodeXSTRING(index);
+						byte[] bytes = type == RemoteFunctions.TYPE_BYTE ? this.decodeBYTE(index) : this.decodeXSTRING(index);
 						int i = 0;
 						for (int j = 0; j < bytes.Length; j++)
 						{
@@ -592,7 +592,7 @@ namespace com.sap.mw.jco
 						return i;
 					}
 				}
-				if (type == 6)
+				if (type == RemoteFunctions.TYPE_NUM)
 				{
 					try
 					{
@@ -602,7 +602,7 @@ namespace com.sap.mw.jco
 					{
 					}
 				}
-				else if (type == 0)
+				else if (type == RemoteFunctions.TYPE_CHAR)
 				{
 					try
 					{

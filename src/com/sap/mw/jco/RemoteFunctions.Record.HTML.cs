@@ -28,8 +28,7 @@ namespace com.sap.mw.jco
 						}
 						else
 						{
-							int thisRow = 0;
-							RemoteFunctions.fireTrace(thisRow, new java.lang.StringBuffer().append("[JAV-LAYER] Record.internalSize() unsupported type: ").append(java.lang.Object.instancehelper_toString(odata[i])).toString());
+							RemoteFunctions.fireTrace(0, new java.lang.StringBuffer().append("[JAV-LAYER] Record.internalSize() unsupported type: ").append(java.lang.Object.instancehelper_toString(odata[i])).toString());
 						}
 					}
 				}
@@ -93,27 +92,27 @@ namespace com.sap.mw.jco
 				os.println(new java.lang.StringBuffer().append("<font face='").append(face).append("' size='").append(size).append("'>").toString());
 				os.println(new java.lang.StringBuffer().append("<table border='").append(border).append("' bgcolor='").append(header_bgcolor).append("'").append(level <= 0? "" : " width='100%'").append(">").toString());
 				os.println("<tr align='LEFT'>");
-				if (((int)rec_type & 4) != 0)
+				if (((int)rec_type & TABLE) != 0)
 				{
 					os.print(new java.lang.StringBuffer().append("<th colspan='").append(num_fields + 1).append("'>Table: ").append(text).append(" No. of Rows: ").append(num_rows).append(" Row-length: ").append(row_length).append(" (chars) ").append(tab_length).append(" (bytes)</th>").append(RemoteFunctions.CRLF).toString());
 				}
-				else if (((int)rec_type & 2) != 0)
+				else if (((int)rec_type & STRUCTURE) != 0)
 				{
 					os.print(new java.lang.StringBuffer().append("<th colspan='").append(num_fields + 1).append("'>Structure: ").append(text).append("</th>").append(RemoteFunctions.CRLF).toString());
 				}
-				else if (((int)rec_type & 16) != 0)
+				else if (((int)rec_type & REQUEST) != 0)
 				{
 					os.print(new java.lang.StringBuffer().append("<th colspan='").append(num_fields + 1).append("'>Request: ").append(text).append("</th>").append(RemoteFunctions.CRLF).toString());
 				}
-				else if (((int)rec_type & RemoteFunctions.OMITTED_PARAMETER) != 0)
+				else if (((int)rec_type & RESPONSE) != 0)
 				{
 					os.print(new java.lang.StringBuffer().append("<th colspan='").append(num_fields + 1).append("'>Response: ").append(text).append("</th>").append(RemoteFunctions.CRLF).toString());
 				}
-				else if (((int)rec_type & 1) != 0)
+				else if (((int)rec_type & PARAMETER) != 0)
 				{
 					os.print(new java.lang.StringBuffer().append("<th colspan='").append(num_fields + 1).append("'>Parameters: ").append(text).append("</th>").append(RemoteFunctions.CRLF).toString());
 				}
-				else if (((int)rec_type & 8) != 0)
+				else if (((int)rec_type & SEGMENT) != 0)
 				{
 					os.print(new java.lang.StringBuffer().append("<th colspan='").append(num_fields + 1).append("'>Segment: ").append(text).append("</th>").append(RemoteFunctions.CRLF).toString());
 				}
@@ -235,7 +234,7 @@ namespace com.sap.mw.jco
 					{
 						for (row = iStart; row < iEnd; row++)
 						{
-							if (((int)rec_type & 4) != 0)
+							if (((int)rec_type & TABLE) != 0)
 							{
 								if (row < num_rows)
 								{
@@ -283,23 +282,23 @@ namespace com.sap.mw.jco
 							for (int index = 0; index < num_fields; index++)
 							{
 								int fieldType = (sbyte)type[index];
-								if (fieldType != RemoteFunctions.TYPE_TABLE && (flags[index] & 4) != 0 && (flags[index] & 8) != 0)
+								if (fieldType != RemoteFunctions.TYPE_TABLE && (flags[index] & OPTIONAL_PARAMETER) != 0 && (flags[index] & UNINITIALIZED_PARAMETER) != 0)
 								{
 									os.print("<td align='left'>&nbsp;");
 								}
-								else if (fieldType == 0 || fieldType == RemoteFunctions.TYPE_STRING)
+								else if (fieldType == RemoteFunctions.TYPE_CHAR || fieldType == RemoteFunctions.TYPE_STRING)
 								{
 									os.print(new java.lang.StringBuffer().append("<td align='left'>\"").append(getHTMLString(index)).append("\"").toString());
 								}
-								else if (fieldType == RemoteFunctions.TYPE_XSTRING || fieldType == 6 || fieldType == 1 || fieldType == 3)
+								else if (fieldType == RemoteFunctions.TYPE_XSTRING || fieldType == RemoteFunctions.TYPE_NUM || fieldType == RemoteFunctions.TYPE_DATE || fieldType == RemoteFunctions.TYPE_TIME)
 								{
 									os.print(new java.lang.StringBuffer().append("<td align='left'>").append(getHTMLString(index)).toString());
 								}
-								else if (fieldType == 8 || fieldType == 10 || fieldType == 9)
+								else if (fieldType == RemoteFunctions.TYPE_INT || fieldType == RemoteFunctions.TYPE_INT1 || fieldType == RemoteFunctions.TYPE_INT2)
 								{
 									os.print(new java.lang.StringBuffer().append("<td align='right'>").append(getInt(index)).toString());
 								}
-								else if (fieldType == 7 || fieldType == 2 || fieldType == 4)
+								else if (fieldType == RemoteFunctions.TYPE_FLOAT || fieldType == RemoteFunctions.TYPE_BCD || fieldType == RemoteFunctions.TYPE_BYTE)
 								{
 									os.print(new java.lang.StringBuffer().append("<td align='right'>").append(getString(index)).toString());
 								}
@@ -349,7 +348,7 @@ namespace com.sap.mw.jco
 								int index = 0;
 								for (; index < num_fields; index++)
 								{
-									if (((int)flags[index] & 16) != 0)
+									if (((int)flags[index] & INACTIVE_PARAMETER) != 0)
 									{
 										continue;
 									}
@@ -395,7 +394,7 @@ namespace com.sap.mw.jco
 				for (int i = 0; i < java.lang.String.instancehelper_length(s); i++)
 				{
 					int c = java.lang.String.instancehelper_charAt(s, i);
-					if (c == RemoteFunctions.OMITTED_PARAMETER)
+					if (c == ' ')
 					{
 						retStr.append("&nbsp;");
 					}

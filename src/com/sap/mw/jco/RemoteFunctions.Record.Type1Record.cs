@@ -449,8 +449,7 @@ namespace com.sap.mw.jco
                     row_length = 0;
                     if (RemoteFunctions.trace_level > 9)
                     {
-                        int i = TYPE_INT1;
-                        fireTrace(i, new System.Text.StringBuilder("[JAV-LAYER] Type1Record() [>>> ").Append(this.GetHashCode()).Append("]").ToString());
+                        fireTrace(10, new System.Text.StringBuilder("[JAV-LAYER] Type1Record() [>>> ").Append(this.GetHashCode()).Append("]").ToString());
                     }
                 }
 
@@ -624,8 +623,7 @@ namespace com.sap.mw.jco
                 {
                     if (RemoteFunctions.trace_level > 9)
                     {
-                        int i = TYPE_INT1;
-                        fireTrace(i, new System.Text.StringBuilder("[JAV-LAYER] Type1Record.finalize() [<<< ").Append(this.GetHashCode()).Append("]").ToString());
+                        fireTrace(10, new System.Text.StringBuilder("[JAV-LAYER] Type1Record.finalize() [<<< ").Append(this.GetHashCode()).Append("]").ToString());
                     }
                 }
             }

@@ -18,18 +18,18 @@ namespace com.sap.mw.jco
 					stag(name);
 					switch (v)
 					{
-						case 0:
-						case 6:
+						case RemoteFunctions.TYPE_CHAR:
+						case RemoteFunctions.TYPE_NUM:
 							content(m_record.data, m_record.boffset[index] + m_record.row * m_record.row_length, m_record.blength[index]);
 							break;
-						case 1:
-						case 3:
+						case RemoteFunctions.TYPE_DATE:
+						case RemoteFunctions.TYPE_TIME:
 							if ((sbyte)m_escape_mode == 2 || (sbyte)m_escape_mode == 3)
 								content(m_record.data, m_record.boffset[index] + m_record.row * m_record.row_length, m_record.blength[index]);
 							else
 								content(m_record.getString(index));
 							break;
-						case 4:
+						case RemoteFunctions.TYPE_BYTE:
 							content(m_record.getByteArray(index));
 							break;
 						default:
@@ -107,7 +107,7 @@ namespace com.sap.mw.jco
 						m_record.row = 0;
 						while (m_record.row < m_record.num_rows)
 						{
-							if (((sbyte)m_record.rec_type & 4) != 0)
+							if (((sbyte)m_record.rec_type & TABLE) != 0)
 								stag(array_tag);
 							index = 0;
 							while (index < num_fields)
@@ -115,7 +115,7 @@ namespace com.sap.mw.jco
 								element(index);
 								index++;
 							}
-							if (((sbyte)m_record.rec_type & 4) != 0)
+							if (((sbyte)m_record.rec_type & TABLE) != 0)
 								etag(array_tag);
 							m_record.row++;
 						}
@@ -142,7 +142,7 @@ namespace com.sap.mw.jco
 							java.lang.StringBuffer wrapped = new java.lang.StringBuffer(xml_document);
 							for (int i = 0; i < wrapped.length(); i += 80)
 								wrapped.insert(i, "\n");
-							RemoteFunctions.fireTrace(RemoteFunctions.TYPE_INT1, new java.lang.StringBuffer().append("[JAV-LAYER] JCO.Record.XMLWriter.createXMLDocument(").append(record.getName()).append(") ").append((object)wrapped).toString());
+							RemoteFunctions.fireTrace(10, new java.lang.StringBuffer().append("[JAV-LAYER] JCO.Record.XMLWriter.createXMLDocument(").append(record.getName()).append(") ").append((object)wrapped).toString());
 						}
 						return xml_document;
 					}

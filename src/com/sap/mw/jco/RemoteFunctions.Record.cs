@@ -14,7 +14,7 @@ namespace com.sap.mw.jco
 				{
 					xmlWriter.prolog();
 				}
-				xmlWriter.encode(this, new java.lang.StringBuffer().append(rec_name).append(((sbyte)rec_type & RemoteFunctions.OMITTED_PARAMETER) == 0?"":".Response").toString(), "rfc", namespace_urn).flush();
+				xmlWriter.encode(this, new java.lang.StringBuffer().append(rec_name).append(((sbyte)rec_type & RESPONSE) == 0?"":".Response").toString(), "rfc", namespace_urn).flush();
 				writer.flush();
 			}
 			
@@ -28,7 +28,7 @@ namespace com.sap.mw.jco
 				GC.KeepAlive(this);
 			}
 			
-			public Record(IMetaData meta_data):this(1, meta_data)
+			public Record(IMetaData meta_data):this(PARAMETER, meta_data)
 			{
 				GC.KeepAlive(this);
 			}
@@ -48,7 +48,7 @@ namespace com.sap.mw.jco
 				copyContent(value, this);
 				if (RemoteFunctions.trace_level > 9)
 				{
-					RemoteFunctions.fireTrace(RemoteFunctions.TYPE_INT1, new java.lang.StringBuffer().append("[JAV-LAYER] Record() [>>> ").append(java.lang.Integer.toHexString(getObjectId())).append("]").toString());
+					RemoteFunctions.fireTrace(10, new java.lang.StringBuffer().append("[JAV-LAYER] Record() [>>> ").append(java.lang.Integer.toHexString(getObjectId())).append("]").toString());
 				}
 				GC.KeepAlive(this);
 			}
@@ -57,7 +57,7 @@ namespace com.sap.mw.jco
 			{
 				if (RemoteFunctions.trace_level > 9)
 				{
-					RemoteFunctions.fireTrace(RemoteFunctions.TYPE_INT1, new java.lang.StringBuffer().append("[JAV-LAYER] Record.finalize() [<<< ").append(java.lang.Integer.toHexString(getObjectId())).append("]").toString());
+					RemoteFunctions.fireTrace(10, new java.lang.StringBuffer().append("[JAV-LAYER] Record.finalize() [<<< ").append(java.lang.Integer.toHexString(getObjectId())).append("]").toString());
 				}
 			}
 			
@@ -146,7 +146,7 @@ namespace com.sap.mw.jco
 			public override void  addInfo(string name, int type, int length, int offset, int decimals, string sdefault, string description, int flags, object tab_meta, IExtendedFieldMetaData extended)
 			{
 				base.addInfo(name, type, length, offset, decimals, sdefault, description, flags, tab_meta, extended);
-				if (((sbyte) rec_type & 4) == 0)
+				if (((sbyte) rec_type & TABLE) == 0)
 				{
 					ensureBufferCapacity();
 					if (type == RemoteFunctions.TYPE_STRUCTURE && tab_meta is IMetaData)
@@ -179,7 +179,7 @@ namespace com.sap.mw.jco
 					}
 					if (all_fields_okay != 0)
 					{
-						int istable = (((sbyte) rec_type & 4) == 0)?0:1;
+						int istable = (((sbyte) rec_type & TABLE) == 0)?0:1;
 						if (istable != 0)
 						{
 							((RemoteFunctions.Table) this).ensureBufferCapacity(num_rows + source.num_rows);
@@ -213,7 +213,7 @@ namespace com.sap.mw.jco
 						num_rows = (istable == 0)?1:num_rows + source.num_rows;
 						for (int i = 0; i < num_fields; i++)
 						{
-							if ((((sbyte) source.flags[i]) & 8) != 0)
+							if ((((sbyte) source.flags[i]) & UNINITIALIZED_PARAMETER) != 0)
 							{
 								this.flags[i] |= 8;
 							}
@@ -275,7 +275,7 @@ namespace com.sap.mw.jco
 						old_opcode = new byte[this.opcode.Length];
 						java.lang.System.arraycopy(this.opcode, 0, old_opcode, 0, this.opcode.Length);
 					}
-					if (((sbyte) this.rec_type & 4) != 0)
+					if (((sbyte) this.rec_type & TABLE) != 0)
 					{
 						this.num_rows += source.num_rows;
 					}
@@ -287,14 +287,14 @@ namespace com.sap.mw.jco
 						{
 							continue;
 						}
-						this.row = ((((sbyte) this.rec_type & 4) == 0)?0:old_num_rows);
+						this.row = ((((sbyte) this.rec_type & TABLE) == 0)?0:old_num_rows);
 						int source_type = (sbyte) source.type[i];
 						int source_offset = source.boffset[i];
 						int source_length = source.blength[i];
 						int target_offset = this.boffset[target_index] + (this.row * this.row_length);
 						int target_length = this.blength[target_index];
 						source_length = java.lang.Math.min(source_length, target_length);
-						if (((sbyte) source.flags[i] & 8) != 0)
+						if (((sbyte) source.flags[i] & UNINITIALIZED_PARAMETER) != 0)
 						{
 							this.flags[target_index] |= 8;
 						}

@@ -40,7 +40,7 @@ namespace com.sap.mw.jco
 			protected internal Request(string name, RemoteFunctions.AbapException[] exception_list)
 			{
 				this.rec_name = name;
-				this.rec_type |= 16;
+				this.rec_type |= REQUEST;
 				this.exception_list = exception_list;
 				GC.KeepAlive(this);
 			}
@@ -58,7 +58,7 @@ namespace com.sap.mw.jco
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal Request(IMetaData request_meta_data, IMetaData response_meta_data, RemoteFunctions.AbapException[] exception_list) : base(request_meta_data)
 			{
-				this.rec_type |= 16;
+				this.rec_type |= REQUEST;
 				this.dependant_meta_data = response_meta_data;
 				this.exception_list = exception_list;
 				GC.KeepAlive(this);

@@ -43,7 +43,7 @@ namespace com.sap.mw.jco
 			})]
 			protected internal Response(IMetaData response_meta_data, IMetaData request_meta_data, RemoteFunctions.AbapException[] exception_list) : base(response_meta_data)
 			{
-				this.rec_type = (byte)(this.rec_type | RemoteFunctions.OMITTED_PARAMETER);
+				this.rec_type = (byte)(this.rec_type | RESPONSE);
 				this.dependant_meta_data = request_meta_data;
 				this.exception_list = exception_list;
 				GC.KeepAlive(this);

@@ -19,7 +19,7 @@ namespace com.sap.mw.jco
 			// <param name="name">The name of the structure</param>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public Structure(string name)
-				: base(2, name) {
+				: base(STRUCTURE, name) {
 				global::System.GC.KeepAlive(this);
 			}
 
@@ -27,7 +27,7 @@ namespace com.sap.mw.jco
 			// <param name="meta_data">The metadata representing the structure</param>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public Structure(global::com.sap.mw.jco.IMetaData meta_data)
-				: base(2, meta_data) {
+				: base(STRUCTURE, meta_data) {
 				global::System.GC.KeepAlive(this);
 			}
 
@@ -36,7 +36,7 @@ namespace com.sap.mw.jco
 			// <param name="row">the row to be copied into the structure</param>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal Structure(global::com.sap.mw.jco.RemoteFunctions.Table value, int row)
-				: base(2, value.getMetaData()) {
+				: base(STRUCTURE, value.getMetaData()) {
 				this.row_length = value.row_length;
 				this.ensureBufferCapacity();
 				global::java.lang.System.arraycopy(value.data, row * value.row_length, this.data, 0, this.row_length);

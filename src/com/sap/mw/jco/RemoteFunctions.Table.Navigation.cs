@@ -10,7 +10,7 @@ namespace com.sap.mw.jco
 		{
 			[LineNumberTable(new byte[] {208, 64, 248, 239, 35, 167, 231, 91, 104})]
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public Table(com.sap.mw.jco.RemoteFunctions.Table value) : base(4, value.getMetaData())
+			public Table(com.sap.mw.jco.RemoteFunctions.Table value) : base(TABLE, value.getMetaData())
 			{
 				row_capacity = 0;
 				row_capacity_increment = 0;
@@ -19,7 +19,7 @@ namespace com.sap.mw.jco
 
 			[LineNumberTable(new byte[] {208, 65, 6, 239, 21, 167, 231, 109, 108, 230, 69, 121, 103, 105, 102, 156, 114, 151, 233, 56, 243, 74, 103})]
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected internal Table(com.sap.mw.jco.RemoteFunctions.Structure value) : base(4, value.getMetaData())
+			protected internal Table(com.sap.mw.jco.RemoteFunctions.Structure value) : base(TABLE, value.getMetaData())
 			{
 				row_capacity = 0;
 				row_capacity_increment = 0;

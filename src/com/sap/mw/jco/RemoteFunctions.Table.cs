@@ -28,13 +28,13 @@ namespace com.sap.mw.jco
 				insertRow(num_rows);
 			}
 
-			public Table(string name) : base(4, name)
+			public Table(string name) : base(TABLE, name)
 			{
 				row_capacity = 0;
 				row_capacity_increment = 0;
 			}
 
-			public Table(IMetaData meta_data) : base(4, meta_data)
+			public Table(IMetaData meta_data) : base(TABLE, meta_data)
 			{
 				row_capacity = 0;
 				row_capacity_increment = 0;
