@@ -1,4 +1,9 @@
 using System;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using IKVM.Runtime;
+
+#pragma warning disable 1591
 
 namespace com.sap.mw.jco
 {
@@ -6,107 +11,291 @@ namespace com.sap.mw.jco
 	{
 		public partial class Server : RemoteFunctions.Connection, java.lang.Runnable
 		{
-			public Server(java.util.Properties properties, IRepository repository) : this(properties, (IServerThread)null, repository)
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			protected internal virtual void setThread(IServerThread thread)
 			{
-			}
-
-			/// <summary>
-			/// Creates a server from the arguments a gateway hands a program it starts
-			/// (<c>-a</c>program ID, <c>-g</c>gateway host, <c>-x</c>gateway service).
-			/// </summary>
-			public Server(string[] args, IRepository repository) : this((java.util.Properties)null, (IServerThread)null, repository)
-			{
-				foreach (string arg in args)
+				if (!((object)thread is java.lang.Thread))
 				{
-					string key = arg.StartsWith("-a") ? "jco.server.progid" : arg.StartsWith("-g") ? "jco.server.gwhost" : arg.StartsWith("-x") ? "jco.server.gwserv" : null;
-					if (key != null)
-						setProperty(key, arg.Substring(2));
+					string s = "thread argument must be subclass of Thread";
+					throw new java.lang.IllegalArgumentException(s);
 				}
+				m_thread = thread;
 			}
 
-			/// <summary>
-			/// Registers at the gateway when not yet registered, then waits a while for one call and handles it.
-			/// A failure goes to the exception or error listeners and delays the next try.
-			/// </summary>
-			protected internal virtual void listen()
+			protected internal virtual IRepository getRepository()
+			{
+				return this.m_repository;
+			}
+
+			protected internal virtual void setRepository(IRepository repository)
+			{
+				this.m_repository = repository;
+			}
+
+			protected internal virtual IMiddleware.IServer getMiddlewareImplementation()
+			{
+				return this.m_middleware;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public sealed override string[][] getPropertyInfo()
+			{
+				return this.m_middleware.getPropertyInfo();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public virtual void setCallModel(int call_model)
+			{
+				if (RemoteFunctions.trace_level > 0)
+				{
+					RemoteFunctions.fireTrace(1, new java.lang.StringBuffer().append("JCO.Server.setCallModell(").append(call_model).append(")").toString());
+				}
+				this.m_call_model = call_model;
+				if (!java.lang.String.instancehelper_equals(RemoteFunctions.middleware_layer, "com.sap.mw.jco.rfc.MiddlewareRFC"))
+				{
+					this.m_dispatch_mode &= -2;
+					return;
+				}
+				this.m_dispatch_mode |= 1;
+			}
+
+			public virtual int getCallModel()
+			{
+				return this.m_call_model;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public override byte getState()
+			{
+				return base.getState();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public string getGWHost()
+			{
+				return this.properties.getProperty("jco.server.gwhost");
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public string getGWServ()
+			{
+				return this.properties.getProperty("jco.server.gwserv");
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public string getProgID()
+			{
+				return this.properties.getProperty("jco.server.progid");
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public sealed override bool getTrace()
+			{
+				string property = this.properties.getProperty("jco.server.trace");
+				return property != null && java.lang.String.instancehelper_equals(property, "1");
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public sealed override void setTrace(bool trace)
+			{
+				this.setProperty("jco.server.trace", trace ? "1" : "0");
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			[Obsolete]
+			[NameSig("getDsrPassport", "()Lcom.sap.jdsr.writer.DsrIPassport;")]
+			public virtual object getDsrPassport()
+			{
+				if (RemoteFunctions.trace_level > 4)
+				{
+					RemoteFunctions.fireTrace(5, new java.lang.StringBuffer().append("[JAV-LAYER] getDsrPassport for connection with handle ").append(this.getConnectionHandle()).append(" [enter]").toString());
+				}
+				if (this.passport_bytes != null)
+				{
+					if (RemoteFunctions.trace_level > 4)
+					{
+						RemoteFunctions.fireTrace(5, new java.lang.StringBuffer().append("[JAV-LAYER] getDsrPassport for connection with handle ").append(this.getConnectionHandle()).append("  [leave]").toString());
+					}
+					throw new java.lang.NoClassDefFoundError("com.sap.jdsr.writer.DsrFactory");
+				}
+				RemoteFunctions.Exception exception = new RemoteFunctions.Exception(151, "JCO_ERROR_DSR_PASSPORT_NOT_RECEIVED", "Dsr Passport wasn't sent from partner side.");
+				if (RemoteFunctions.trace_level > 2)
+				{
+					RemoteFunctions.fireTrace(3, new java.lang.StringBuffer().append("[JAV-LAYER] ").append(exception.toString()).toString());
+				}
+				throw exception;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public virtual void start()
 			{
 				try
 				{
-					if (!isValid())
-						m_middleware.initialize(this, properties);
-					m_middleware.listen(this, conn_params);
-					m_startup_delay = 0;
+					if (RemoteFunctions.trace_level > 0)
+					{
+						RemoteFunctions.fireTrace(1, new java.lang.StringBuffer("[JAV-LAYER] JCO.Server.start() on [").append(this.getConnectionHandle()).append("]                     [enter]").toString());
+					}
+					this.checkProperties();
+					java.lang.Thread thread = this.getThread();
+					if (thread == null)
+					{
+						throw new RemoteFunctions.Exception(129, "JCO_ERROR_SERVER_STARTUP", "A server that has been stopped cannot be restarted");
+					}
+					try
+					{
+						object semaphore = this.m_semaphore;
+						lock (semaphore)
+						{
+							this.m_startup_delay = 0;
+							if (!thread.isAlive())
+							{
+								thread.start();
+							}
+							else if (((sbyte)this.state & RemoteFunctions.HIDDEN_PARAMETER) != 0)
+							{
+								this.state = (byte)((sbyte)this.state & -65);
+								java.lang.Object.instancehelper_notifyAll(this.m_semaphore);
+							}
+						}
+					}
+					catch (java.lang.Exception ex)
+					{
+						RemoteFunctions.fireServerExceptionOccurred(this, ex);
+					}
 				}
-				catch (java.lang.Error error)
+				finally
 				{
-					RemoteFunctions.fireServerErrorOccurred(this, error);
-					delayStartup();
+					if (RemoteFunctions.trace_level > 0)
+					{
+						RemoteFunctions.fireTrace(1, new java.lang.StringBuffer("[JAV-LAYER] JCO.Server.start() on [").append(this.getConnectionHandle()).append("]                     [leave]").toString());
+					}
 				}
-				catch (java.lang.Exception ex)
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public virtual void stop()
+			{
+				try
 				{
-					RemoteFunctions.fireServerExceptionOccurred(this, ex);
-					delayStartup();
+					if (RemoteFunctions.trace_level > 0)
+					{
+						RemoteFunctions.fireTrace(1, new java.lang.StringBuffer("[JAV-LAYER] JCO.Server.stop() on [").append(this.getConnectionHandle()).append("]                     [enter]").toString());
+					}
+					java.lang.Thread thread = this.getThread();
+					if (thread != null)
+					{
+						object semaphore = this.m_semaphore;
+						lock (semaphore)
+						{
+							this.m_thread = null;
+							this.state = (byte)((sbyte)this.state & -9);
+							java.lang.Object.instancehelper_notifyAll(this.m_semaphore);
+						}
+					}
+				}
+				finally
+				{
+					if (RemoteFunctions.trace_level > 0)
+					{
+						RemoteFunctions.fireTrace(1, new java.lang.StringBuffer("[JAV-LAYER] JCO.Server.stop() on [").append(this.getConnectionHandle()).append("]                     [leave]").toString());
+					}
 				}
 			}
 
-			private void delayStartup()
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public virtual void suspend()
 			{
-				int max = m_max_startup_delay > 0 ? m_max_startup_delay : 3600;
-				m_startup_delay = java.lang.Math.min(m_startup_delay == 0 ? 1 : m_startup_delay * 2, max);
+				try
+				{
+					if (RemoteFunctions.trace_level > 0)
+					{
+						RemoteFunctions.fireTrace(1, new java.lang.StringBuffer("[JAV-LAYER] JCO.Server.suspend() on [").append(this.getConnectionHandle()).append("]                     [enter]").toString());
+					}
+					if (this.getThread() == null || !this.getThread().isAlive())
+					{
+						return;
+					}
+					object semaphore = this.m_semaphore;
+					lock (semaphore)
+					{
+						this.state = (byte)((sbyte)this.state & -9 | RemoteFunctions.HIDDEN_PARAMETER);
+					}
+				}
+				finally
+				{
+					if (RemoteFunctions.trace_level > 0)
+					{
+						RemoteFunctions.fireTrace(1, new java.lang.StringBuffer("[JAV-LAYER] JCO.Server.suspend() on [").append(this.getConnectionHandle()).append("]                     [leave]").toString());
+					}
+				}
 			}
 
-			protected internal virtual void handleRequest(RemoteFunctions.Function function)
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public virtual void run()
 			{
-				throw new RemoteFunctions.Exception(128, "JCO_ERROR_NOT_SUPPORTED", new java.lang.StringBuffer().append("Function '").append(function.getName()).append("' not supported by this server").toString());
+				this.setState(2);
+				java.lang.Thread thread = java.lang.Thread.currentThread();
+				while (this.getThread() == thread)
+				{
+					object semaphore;
+					if (this.m_startup_delay > 0)
+					{
+						semaphore = this.m_semaphore;
+						lock (semaphore)
+						{
+							try
+							{
+								java.lang.Object.instancehelper_wait(this.m_semaphore, (long)(this.m_startup_delay * 1000));
+							}
+							catch (java.lang.InterruptedException)
+							{
+							}
+						}
+						if (this.getThread() != thread)
+						{
+							break;
+						}
+					}
+					this.listen();
+					semaphore = this.m_semaphore;
+					lock (semaphore)
+					{
+						if (((sbyte)this.state & RemoteFunctions.HIDDEN_PARAMETER) != 0)
+						{
+							RemoteFunctions.fireServerStateChangeOccurred(this, (sbyte)this.state & -65, (sbyte)this.state);
+							while (((sbyte)this.state & RemoteFunctions.HIDDEN_PARAMETER) != 0 && this.getThread() == thread)
+							{
+								try
+								{
+									java.lang.Object.instancehelper_wait(this.m_semaphore);
+								}
+								catch (java.lang.InterruptedException)
+								{
+								}
+							}
+							RemoteFunctions.fireServerStateChangeOccurred(this, (sbyte)this.state | RemoteFunctions.HIDDEN_PARAMETER, (sbyte)this.state);
+						}
+					}
+				}
+				this.setState(1);
 			}
 
-			protected internal virtual void handleRequest(RemoteFunctions.Request request, RemoteFunctions.Response response)
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			protected internal virtual RemoteFunctions.Function getFunction(string function_name)
 			{
-				throw new RemoteFunctions.Exception(128, "JCO_ERROR_NOT_SUPPORTED", new java.lang.StringBuffer().append("Function '").append(request.getName()).append("' not supported by this server").toString());
+				IFunctionTemplate functionTemplate = this.m_repository.getFunctionTemplate(function_name);
+				if (functionTemplate != null)
+				{
+					return new RemoteFunctions.Function(functionTemplate);
+				}
+				return null;
 			}
 
-			protected internal virtual void traceBeforeDispatchRequest(RemoteFunctions.Function function)
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			protected internal virtual bool checkAuthorization(string function_name, int authorization_mode, string authorization_partner, byte[] authorization_key)
 			{
-				RemoteFunctions.fireTrace(1, new java.lang.StringBuffer("[JAV-LAYER] JCO.Server.handleRequest(").append(function.getName()).append(") on [").append(getConnectionHandle()).append("] [enter]").append(RemoteFunctions.CRLF).append(function.getImportParameterList()).append(function.getTableParameterList()).toString());
-			}
-
-			protected internal virtual void traceAfterDispatchRequest(RemoteFunctions.Function function)
-			{
-				RemoteFunctions.fireTrace(1, new java.lang.StringBuffer("[JAV-LAYER] JCO.Server.handleRequest(").append(function.getName()).append(") on [").append(getConnectionHandle()).append("] [leave]").append(RemoteFunctions.CRLF).append(function.getExportParameterList()).append(function.getTableParameterList()).toString());
-			}
-
-			protected internal virtual void traceBeforeDispatchRequest(RemoteFunctions.Request request, RemoteFunctions.Response response)
-			{
-				RemoteFunctions.fireTrace(1, new java.lang.StringBuffer("[JAV-LAYER] JCO.Server.handleRequest(").append(request.getName()).append(") on [").append(getConnectionHandle()).append("] [enter]").append(RemoteFunctions.CRLF).append(request).toString());
-			}
-
-			protected internal virtual void traceAfterDispatchRequest(RemoteFunctions.Request request, RemoteFunctions.Response response)
-			{
-				RemoteFunctions.fireTrace(1, new java.lang.StringBuffer("[JAV-LAYER] JCO.Server.handleRequest(").append(request.getName()).append(") on [").append(getConnectionHandle()).append("] [leave]").append(RemoteFunctions.CRLF).append(response).toString());
-			}
-
-			public override void disconnect()
-			{
-				if (isValid())
-					m_middleware.disconnect(this);
-			}
-
-			public override RemoteFunctions.Attributes getAttributes()
-			{
-				if (attributes == null && isValid())
-					m_middleware.getAttributes(this);
-				return attributes;
-			}
-
-			public override void abort(string message)
-			{
-				if (isValid())
-					m_middleware.abort(this, message);
-			}
-
-			public override bool isAlive()
-			{
-				return isValid() && m_middleware.isAlive(this);
+				java.lang.System.@out.println(new java.lang.StringBuffer().append("checkSNCAuthorization: ").append(RemoteFunctions.CRLF).append("Function:    ").append(function_name).append(RemoteFunctions.CRLF).append("SNC Name:    ").append(authorization_partner).append(RemoteFunctions.CRLF).append("SNC ACL Key: ").append(com.sap.mw.jco.util.Codecs.Hex.encode(authorization_key)).append(RemoteFunctions.CRLF).toString());
+				return true;
 			}
 		}
 	}
