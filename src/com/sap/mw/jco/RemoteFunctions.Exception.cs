@@ -62,5 +62,118 @@ namespace com.sap.mw.jco
 				return key;
 			}
 		}
+
+		[global::IKVM.Attributes.SourceFileAttribute("JCO.java")]
+		[global::IKVM.Attributes.InnerClassAttribute(null, (global::IKVM.Attributes.Modifiers) 9)]
+		public class J2EEAbapException:java.lang.Exception
+		{
+
+			private RemoteFunctions.AbapException m_abapException;
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {164, 169, 238, 
+																		  56, 231, 73, 103})]
+			public J2EEAbapException(RemoteFunctions.AbapException ex) : base(ex.getMessage())
+			{
+				this.m_abapException = null;
+
+				this.m_abapException = ex;
+				GC.KeepAlive(this);
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {164, 180, 233, 
+																		  45, 231, 84, 108})]
+			public J2EEAbapException(System.String key) : base(key)
+			{
+				this.m_abapException = null;
+
+				this.m_abapException = new RemoteFunctions.AbapException(key);
+				GC.KeepAlive(this);
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {164, 192, 245, 
+																		  33, 231, 96, 109})]
+			public J2EEAbapException(System.String key, System.String message) : base(message != null?message:key)
+			{
+				this.m_abapException = null;
+
+				this.m_abapException = new RemoteFunctions.AbapException(key, message);
+				GC.KeepAlive(this);
+			}
+
+			public  RemoteFunctions.AbapException getAbapException()
+			{
+				RemoteFunctions.AbapException m_abapException;
+				return m_abapException = this.m_abapException;
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute((ushort) 1349)]
+			public  int getGroup()
+			{
+				return this.m_abapException.getGroup();
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute((ushort) 1358)]
+			public  System.String getKey()
+			{
+				return this.m_abapException.getKey();
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute((ushort) 1367)]
+			public override System.String toString()
+			{
+				return 
+					java.lang.Object.instancehelper_getClass(this).getName() + ": " + "(" + 
+					this.m_abapException.getGroup() + 
+					") " + 
+					this.m_abapException.getKey() + ": " + 
+					((java.lang.Throwable) this).getMessage();
+			}
+		}
+
+		[global::IKVM.Attributes.SourceFileAttribute("JCO.java")]
+		[global::IKVM.Attributes.InnerClassAttribute(null, (global::IKVM.Attributes.Modifiers) 9)]
+		public class AbapException:RemoteFunctions.Exception
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {164, 146, 118})]
+			public AbapException(System.String key, System.String message) : base(126, key, message != null?message:key)
+			{
+				GC.KeepAlive(this);
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {164, 136, 106})]
+			public AbapException(System.String key) : base(126, key, key)
+			{
+				GC.KeepAlive(this);
+			}
+		}
+
+		[global::IKVM.Attributes.SourceFileAttribute("JCO.java")]
+		[global::IKVM.Attributes.InnerClassAttribute(null, (global::IKVM.Attributes.Modifiers) 9)]
+		public class ConversionException:RemoteFunctions.Exception
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {164, 115, 110})]
+			public ConversionException(System.String message) : base(122, "JCO_ERROR_CONVERSION", message)
+			{
+				GC.KeepAlive(this);
+			}
+		}
 	}
 }

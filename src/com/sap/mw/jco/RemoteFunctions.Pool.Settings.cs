@@ -231,6 +231,156 @@ namespace com.sap.mw.jco
 					}
 				}
 			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {177, 72, 107, 
+																		  159, 16, 191, 28, 205, 177, 
+																		  117, 114, 7, 232, 70, 108, 
+																		  159, 17, 102, 145, 108, 135})]
+			public  void  setMaxPoolSize(int max_pool_size)
+			{
+				if (RemoteFunctions.trace_level > 0)
+				{
+					RemoteFunctions.fireTrace(1, "[JAV-LAYER] JCO.Pool.setMaxPoolSize(" + max_pool_size + ")");
+				}
+				if (max_pool_size < 0)
+				{
+					throw new java.lang.IllegalArgumentException("max_pool_size [" + max_pool_size + "] less than zero");
+				}
+				com.sap.mw.jco.util.LimitedList available = this.available;
+				System.Threading.Monitor.Enter(available);
+				try
+				{
+					if (max_pool_size < this.available.size())
+					{
+						for (int idx = 0, stop = this.available.size() - max_pool_size; idx < stop; idx++)
+						{
+							((RemoteFunctions.Client) this.available.remove(0)).disconnect(true);
+						}
+					}
+					this.available.setLimit(max_pool_size);
+				}
+				finally
+				{
+					System.Threading.Monitor.Exit(available);
+				}
+				if (max_pool_size == 0)
+				{
+					this.manager.timeout_checker.stopCheckerFor(this);
+				}
+				if (this.getMaxConnections() < max_pool_size)
+				{
+					this.setMaxConnections(max_pool_size);
+				}
+			}
+
+			public  System.String getName()
+			{
+				System.String name;
+				return name = this.name;
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
+					  177, 
+					  148, 
+					  115})]
+			public  int getCurrentPoolSize()
+			{
+				int size;
+				return size = this.current_used + this.available.size();
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute((ushort) 4644)]
+			public  int getNumWaitingThreads()
+			{
+				return this.waiting_threads != null?this.waiting_threads.Size():0;
+			}
+
+			public  int getNumUsed()
+			{
+				return this.current_used;
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
+					  155, 
+					  62, 
+					  163, 
+					  107, 
+					  159, 
+					  16, 
+					  103})]
+			public  void  setResetOnRelease(bool reset_on_release)
+			{
+				if (RemoteFunctions.trace_level > 0)
+				{
+					RemoteFunctions.fireTrace(1, "[JAV-LAYER] JCO.Pool.setResetOnRelease(" + (reset_on_release ? "true" : "false") + ")");
+				}
+				this.reset_on_release = reset_on_release;
+			}
+
+			public  bool getResetOnRelease()
+			{
+				bool resetOnRelease;
+				return resetOnRelease = this.reset_on_release;
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {155, 54, 67, 
+																		  107, 159, 16, 120})]
+			public virtual  void  setAbapDebug(bool debug)
+			{
+				if (RemoteFunctions.trace_level > 0)
+				{
+					RemoteFunctions.fireTrace(1, "[JAV-LAYER] JCO.Pool.setAbapDebug(" + (debug ? "true" : "false") + ")");
+				}
+				if (this.getAbapDebug() != debug)
+				{
+					this.master.setAbapDebug(debug);
+				}
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(
+			 global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {155, 45, 99, 
+																		  107, 159, 16, 120})]
+			public  void  setTrace(bool trace)
+			{
+				if (RemoteFunctions.trace_level > 0)
+				{
+					RemoteFunctions.fireTrace(1, "[JAV-LAYER] JCO.Pool.setTrace(" + (trace ? "true" : "false") + ")");
+				}
+				if (this.getTrace() != trace)
+				{
+					this.master.setTrace(trace);
+				}
+			}
+
+			public  RemoteFunctions.PoolManager getPoolManager()
+			{
+				RemoteFunctions.PoolManager manager;
+				return manager = this.manager;
+			}
+
+			public  int getMaxUsed()
+			{
+				int maxUsed;
+				return maxUsed = this.max_used;
+			}
+
+			[global::IKVM.Attributes.LineNumberTableAttribute((ushort) 4804)]
+			[global::System.ObsoleteAttribute()]
+			public  byte[] getStates()
+			{
+				return new byte[]{};
+			}
 		}
 	}
 }

@@ -4,8 +4,63 @@ namespace com.sap.mw.jco
 {
 	public partial class RemoteFunctions
 	{
+		[global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Public)]
+		[global::IKVM.Attributes.SourceFile("JCO.java")]
 		public partial class PoolManager : java.lang.Object
 		{
+			protected internal  java.util.Hashtable pools;
+			protected internal  long max_wait_time;
+			protected internal  long connection_timeout;
+			protected internal  long timeout_check_period;
+			protected internal  RemoteFunctions.PoolManager.TimeoutChecker timeout_checker;
+			private static   RemoteFunctions.PoolManager instance;
+			private static   java.util.Vector pool_changed_listeners;
+
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTable(new byte[] { 181, 11, 106, 138 })]
+			public   static   RemoteFunctions.PoolManager singleton()
+			{
+				if (instance == null)
+					instance = createPoolManager();
+				return instance;
+			}
+
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			[global::IKVM.Attributes.LineNumberTable(new byte[] { 181, 93, 205, 113, 223, 28, 138, 121, 121, 249, 69, 142, 107, 255, 107, 73, 255, 14, 69, 103 })]
+			public virtual    void addPool(string pool_name, RemoteFunctions.Client master, int max_pool_size)
+			{
+				java.util.Hashtable hashtable = pools;
+				bool lockTaken = false;
+				System.Threading.Monitor.Enter((object)hashtable, ref lockTaken);
+				RemoteFunctions.Pool pool1;
+				try
+				{
+					if (pools.containsKey((object)pool_name))
+						throw new RemoteFunctions.Exception(102, "JCO_ERROR_COMMUNICATION", new global::System.Text.StringBuilder().Append("A pool with the identifier '").Append(pool_name).Append("' already exists").ToString());
+					RemoteFunctions.Pool pool = new RemoteFunctions.Pool(this, pool_name, master, max_pool_size);
+					if (max_wait_time != -1L)
+						pool.setMaxWaitTime(max_wait_time);
+					if (connection_timeout != -1L)
+						pool.setConnectionTimeout(connection_timeout);
+					if (timeout_check_period != -1L)
+						pool.setTimeoutCheckPeriod(timeout_check_period);
+					pools.put((object)pool_name, (object)pool);
+					if (RemoteFunctions.trace_level > 0)
+					{
+						RemoteFunctions.fireTrace(1, new global::System.Text.StringBuilder().Append("[JAV-LAYER] JCO.PoolManager.addPool: \n\t name = ").Append(pool_name).Append(", \n\t connection = ").Append(master.getHashKey(true)).Append(", \n\t pool_size = ").Append(pool.getMaxPoolSize()).Append(", \n\t max_wait_time = ").Append(pool.getMaxWaitTime()).Append(", \n\t pooled_connection_timeout = ").Append(pool.getConnectionTimeout()).Append(", \n\t timeout_check_period = ").Append(pool.getTimeoutCheckPeriod()).ToString());
+					}
+					System.Threading.Monitor.Exit((object)hashtable);
+					lockTaken = false;
+					pool1 = pool;
+				}
+				finally
+				{
+					if (lockTaken)
+						System.Threading.Monitor.Exit((object)hashtable);
+				}
+				firePoolChanged(pool1);
+			}    
+
 			internal static RemoteFunctions.PoolManager createPoolManager()
 			{
 				RemoteFunctions.PoolManager manager = new RemoteFunctions.PoolManager();
