@@ -116,13 +116,13 @@ protected internal const string JCO_VERSION
         {
             if (str != null)
             {
-                int num1 = str.Length - 1;
-                int num2;
-                for (num2 = num1; num2 >= 0 && str[num2] <= ' '; --num2)
+                int last = str.Length - 1;
+                int end;
+                for (end = last; end >= 0 && str[end] <= ' '; --end)
                 {
                 }
-                if (num2 < num1)
-                    str = str.Substring(0, num2 + 1);
+                if (end < last)
+                    str = str.Substring(0, end + 1);
             }
             return str;
         }
@@ -316,25 +316,25 @@ protected internal const string JCO_VERSION
         {
             string[][] getPropertyInfo();
             
-            void initialize(RemoteFunctions.Client jcoc, java.util.Properties p);
+            void initialize(RemoteFunctions.Client client, java.util.Properties props);
             
-            void connect(RemoteFunctions.Client jcoc, string str);
+            void connect(RemoteFunctions.Client client, string conn_params);
             
-            void disconnect(RemoteFunctions.Client jcoc);
+            void disconnect(RemoteFunctions.Client client);
             
-            void abort(RemoteFunctions.Client jcoc, string str);
+            void abort(RemoteFunctions.Client client, string message);
             
-            void reset(RemoteFunctions.Client jcoc);
+            void reset(RemoteFunctions.Client client);
             
-            bool isAlive(RemoteFunctions.Client jcoc);
+            bool isAlive(RemoteFunctions.Client client);
             
-            void getAttributes(RemoteFunctions.Client jcoc);
+            void getAttributes(RemoteFunctions.Client client);
             
-            void execute(RemoteFunctions.Client jcoc, string str1, RemoteFunctions.ParameterList jcopl1, RemoteFunctions.ParameterList jcopl2, RemoteFunctions.ParameterList jcopl3, RemoteFunctions.ParameterList jcopl4, string str2, string str3, int i);
+            void execute(RemoteFunctions.Client client, string name, RemoteFunctions.ParameterList input, RemoteFunctions.ParameterList input_tables, RemoteFunctions.ParameterList output, RemoteFunctions.ParameterList output_tables, string tid, string queue_name, int queue_pos);
             
-            void confirmTID(RemoteFunctions.Client jcoc, string str);
+            void confirmTID(RemoteFunctions.Client client, string tid);
             
-            string createTID(RemoteFunctions.Client jcoc);
+            string createTID(RemoteFunctions.Client client);
         }
         
 [InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Abstract
@@ -343,17 +343,17 @@ protected internal const string JCO_VERSION
         {
             string[][] getPropertyInfo();
             
-            void getAttributes(RemoteFunctions.Server jcos);
+            void getAttributes(RemoteFunctions.Server server);
             
-            void disconnect(RemoteFunctions.Server jcos);
+            void disconnect(RemoteFunctions.Server server);
             
-            void abort(RemoteFunctions.Server jcos, string str);
+            void abort(RemoteFunctions.Server server, string message);
             
-            bool isAlive(RemoteFunctions.Server jcos);
+            bool isAlive(RemoteFunctions.Server server);
             
-            void initialize(RemoteFunctions.Server jcos, java.util.Properties p);
+            void initialize(RemoteFunctions.Server server, java.util.Properties props);
             
-            void listen(RemoteFunctions.Server jcos, string str);
+            void listen(RemoteFunctions.Server server, string conn_params);
         }
     }
 }

@@ -136,7 +136,7 @@ namespace com.sap.mw.jco
 				if (this.sso_ticket != null)
 				{
 					Value.append("SSOTICKET:             ");
-					Value.append(this.sso_ticket.Substring(0, RemoteFunctions.TYPE_INT1) + "...");
+					Value.append(this.sso_ticket.Substring(0, 10) + "...");
 					Value.append(RemoteFunctions.CRLF);
 				}
 				return Value.toString();
@@ -329,7 +329,7 @@ namespace com.sap.mw.jco
 					else if (this.partner_rel != null && this.partner_rel.Length > 0)
 					{
 						this.partner_rel_number = (this.partner_rel[0] - 48) * 100;
-						this.partner_rel_number += (this.partner_rel[1] - 48) * RemoteFunctions.TYPE_INT1;
+						this.partner_rel_number += (this.partner_rel[1] - 48) * 10;
 						if (java.lang.Character.isDigit(this.partner_rel[2]))
 						{
 							this.partner_rel_number += this.partner_rel[2] - 48;

@@ -150,21 +150,21 @@ namespace com.sap.mw.jco
 			/// </param>
 			protected internal virtual void  execute(System.String name, RemoteFunctions.ParameterList input, RemoteFunctions.ParameterList input_tables, RemoteFunctions.ParameterList output, RemoteFunctions.ParameterList output_tables, System.String tid, System.String queue_name, int queue_pos)
 			{
-				if (pool != null && (state & 16) == 0)
+				if (pool != null && (state & STATE_USED) == 0)
 					throw new RemoteFunctions.Exception(102, "JCO_ERROR_COMMUNICATION", "Trying to use a JCO.Client from pool " + pool.getName() + " which has not been allocated properly");
-				if ((state & 2) == 0)
+				if ((state & STATE_CONNECTED) == 0)
 					connect();
 				
 				lock (semaphore)
 				{
-					if ((state & 4) != 0)
+					if ((state & STATE_BUSY) != 0)
 						throw new RemoteFunctions.Exception(132, "JCO_ERROR_CONCURRENT_CALL", "Concurrent call. Connection currently used in another thread.");
 					state |= 4;
 				}
 
 				try
 				{
-					if ((RemoteFunctions.GetMode() & 7) != 0)
+					if ((RemoteFunctions.GetMode() & MONITOR_ON) != 0)
 					{
 						rfm_name = name;
 						start_time = java.lang.System.currentTimeMillis();
@@ -239,7 +239,7 @@ namespace com.sap.mw.jco
 						{
 							RemoteFunctions.fireTrace(1, "[JAV-LAYER] JCO.Client.execute (" + name + ") threw a NON-ABAP exception: " + e.toString());
 						}
-						state = (byte) ((state & 240) | 1 | 4);
+						state = (byte) ((state & 240) | STATE_DISCONNECTED | STATE_BUSY);
 						middleware.disconnect(this);
 						throw e; // rethrow JCO.Exception, do not translate it!!!
 					}
@@ -281,9 +281,9 @@ namespace com.sap.mw.jco
 				}
 				finally
 				{
-					state = (byte) (state & ~4);
+					state = (byte) (state & ~STATE_BUSY);
 					last_active_timestamp = java.lang.System.currentTimeMillis();
-					if ((RemoteFunctions.GetMode() & 7) != 0)
+					if ((RemoteFunctions.GetMode() & MONITOR_ON) != 0)
 					{
 						endCall();
 					}
@@ -374,7 +374,7 @@ namespace com.sap.mw.jco
 			{
 				try
 				{
-					if ((RemoteFunctions.GetMode() & 7) != 0)
+					if ((RemoteFunctions.GetMode() & MONITOR_ON) != 0)
 					{
 						jarm_monitor = com.sap.mw.jco.util.Jarm.getRequestMonitor(null, "com.sap.mw.jco.JCO.Client");
 						if (jarm_monitor != null)
@@ -409,8 +409,8 @@ namespace com.sap.mw.jco
 			{
 				System.Text.StringBuilder buffer = new System.Text.StringBuilder("[JAV-LAYER] JCO.Client.execute (").Append(name).Append(") on handle [").Append(getConnectionHandle()).Append("]");
 				int additionalTrace = 0;
-				int u16 = (input != null ? input.getUnicodeType() : 0) | (output != null ? output.getUnicodeType() : 0) | (input_tables != null ? input_tables.getUnicodeType() : 0) | (output_tables != null ? output_tables.getUnicodeType() : 0);
-				switch (u16)
+				int unicodeType = (input != null ? input.getUnicodeType() : 0) | (output != null ? output.getUnicodeType() : 0) | (input_tables != null ? input_tables.getUnicodeType() : 0) | (output_tables != null ? output_tables.getUnicodeType() : 0);
+				switch (unicodeType)
 				{
 					case 1: 
 						if (attributes.partner_codepage[0] == '4')

@@ -19,12 +19,12 @@ namespace com.sap.mw.jco
             {
                 try
                 {
-                    if ((RemoteFunctions.GetMode() & 7) != 0)
+                    if ((RemoteFunctions.GetMode() & MONITOR_ON) != 0)
                     {
                         if (jarm_monitor != null)
                         {
-                            RemoteFunctions.Attributes attributes_0 = getAttributes();
-                            jarm_monitor.setUser(attributes_0 == null ? null : attributes_0.getUser());
+                            RemoteFunctions.Attributes current = getAttributes();
+                            jarm_monitor.setUser(current == null ? null : current.getUser());
                             jarm_monitor.endComponent();
                             jarm_monitor.endRequest();
                         }
@@ -113,9 +113,9 @@ namespace com.sap.mw.jco
                 try
                 {
                     System.Threading.Monitor.Enter(__monitor, ref lockTaken);
-                    if (((state & 4) != 0))
+                    if (((state & STATE_BUSY) != 0))
                         throw new RemoteFunctions.Exception(132, "JCO_ERROR_CONCURRENT_CALL", "Concurrent call. Connection currently used in another thread.");
-                    state = (byte)((int)state | 4);
+                    state = (byte)((int)state | STATE_BUSY);
                     System.Threading.Monitor.Exit(__monitor);
                     lockTaken = false;
                 }
@@ -131,7 +131,7 @@ namespace com.sap.mw.jco
                 }
                 finally
                 {
-                    state = (byte)((int)state & -5);
+                    state = (byte)((int)state & ~STATE_BUSY);
                 }
             }
 
@@ -190,7 +190,7 @@ namespace com.sap.mw.jco
                 try
                 {
                     System.Threading.Monitor.Enter(__monitor, ref lockTaken);
-                    if (((state & 4) != 0))
+                    if (((state & STATE_BUSY) != 0))
                         throw new RemoteFunctions.Exception(132, "JCO_ERROR_CONCURRENT_CALL", "Connection cannot be disconnected. Connection currently used in another thread.");
                     System.Threading.Monitor.Exit(__monitor);
                     lockTaken = false;
@@ -209,7 +209,7 @@ namespace com.sap.mw.jco
                 }
                 finally
                 {
-                    state = (byte)((int)state & 240 | 1);
+                    state = (byte)((int)state & 240 | STATE_DISCONNECTED);
                 }
             }
 
@@ -349,11 +349,11 @@ namespace com.sap.mw.jco
                     if (attributes.getPartnerReleaseNumber() >= 620)
                     {
                         int i = attributes.getPartnerCodepage().StartsWith("4") ? 1 : 0;
-                        RemoteFunctions.ParameterList parameterlist_0 = new RemoteFunctions.ParameterList((global::com.sap.mw.jco.IMetaData)(i == 0 ? auth_trace_set : auth_trace_set_unicode));
-                        parameterlist_0.setValue(serviceType, 0);
-                        parameterlist_0.setValue(traceID, 1);
-                        RemoteFunctions.Function function_0_1 = new RemoteFunctions.Function("AUTH_TRACE_SET_SERVICE", parameterlist_0, null, null);
-                        execute(function_0_1);
+                        RemoteFunctions.ParameterList importList = new RemoteFunctions.ParameterList((global::com.sap.mw.jco.IMetaData)(i == 0 ? auth_trace_set : auth_trace_set_unicode));
+                        importList.setValue(serviceType, 0);
+                        importList.setValue(traceID, 1);
+                        RemoteFunctions.Function function = new RemoteFunctions.Function("AUTH_TRACE_SET_SERVICE", importList, null, null);
+                        execute(function);
                         authorizationTraceID = traceID;
                     }
                 }
@@ -381,7 +381,7 @@ namespace com.sap.mw.jco
                 }
                 if (!isValid())
                     throw new RemoteFunctions.Exception(102, "JCO_ERROR_COMMUNICATION", "JCO.Client not connected, which is required for setting authorization tracing");
-                int num_0 = 0;
+                bool enabled = false;
                 try
                 {
                     if (attributes == null)
@@ -389,11 +389,11 @@ namespace com.sap.mw.jco
                     if (attributes.getPartnerReleaseNumber() >= 620)
                     {
                         int i = attributes.getPartnerCodepage().StartsWith("4") ? 1 : 0;
-                        RemoteFunctions.ParameterList parameterlist_2_1 = new RemoteFunctions.ParameterList((global::com.sap.mw.jco.IMetaData)(i == 0 ? auth_trace_status : auth_trace_status_unicode));
-                        RemoteFunctions.Function function = new RemoteFunctions.Function("AUTH_TRACE_GET_STATUS", null, parameterlist_2_1, null);
+                        RemoteFunctions.ParameterList exportList = new RemoteFunctions.ParameterList((global::com.sap.mw.jco.IMetaData)(i == 0 ? auth_trace_status : auth_trace_status_unicode));
+                        RemoteFunctions.Function function = new RemoteFunctions.Function("AUTH_TRACE_GET_STATUS", null, exportList, null);
                         execute(function);
-                        RemoteFunctions.Structure structure_0 = parameterlist_2_1.getStructure(0);
-                        num_0 = "X".Equals(structure_0.getString(0)) ? 1 : 0;
+                        RemoteFunctions.Structure status = exportList.getStructure(0);
+                        enabled = "X".Equals(status.getString(0));
                     }
                 }
                 catch (RemoteFunctions.Exception exception)
@@ -404,7 +404,7 @@ namespace com.sap.mw.jco
                 {
                     RemoteFunctions.fireTrace(5, new global::System.Text.StringBuilder().Append("[JAV-LAYER] isAuthorizationTracingEnabled for client with handle ").Append(getConnectionHandle()).Append("  [leave]").ToString());
                 }
-                return num_0 != 0;
+                return enabled;
             }
 
             public virtual    string getAuthorizationTraceID()

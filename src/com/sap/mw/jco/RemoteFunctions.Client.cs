@@ -47,11 +47,11 @@ namespace com.sap.mw.jco
 				}
 				lock (this.semaphore)
 				{
-					if ((state & 4) != 0)
+					if ((state & STATE_BUSY) != 0)
 					{
 						throw new Exception(132, "JCO_ERROR_CONCURRENT_CALL", "Concurrent call. Connection currently used in another thread.");
 					}
-					state = (byte)(state | 4);
+					state = (byte)(state | STATE_BUSY);
 				}
 				try
 				{
@@ -61,9 +61,9 @@ namespace com.sap.mw.jco
 				}
 				finally
 				{
-					state = (byte)(state & -5);
+					state = (byte)(state & ~STATE_BUSY);
 				}
-				state = (byte)((state & -16) | 2);
+				state = (byte)((state & -16) | STATE_CONNECTED);
 				last_active_timestamp = java.lang.System.currentTimeMillis();
 			}
 
@@ -105,25 +105,16 @@ namespace com.sap.mw.jco
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public sealed override void setTrace(bool trace)
 			{
-				int num;
-				if (trace)
-				{
-					num = 1;
-				}
-				else
-				{
-					num = 0;
-				}
 				if (RemoteFunctions.trace_level > 5)
 				{
-					RemoteFunctions.fireTrace(7, string.Concat("[JAV-LAYER] JCO.Client.setTrace(", (num != 0 ? "true" : "false"), "), current state ", (this.getTrace() ? "true" : "false")));
+					RemoteFunctions.fireTrace(7, string.Concat("[JAV-LAYER] JCO.Client.setTrace(", (trace ? "true" : "false"), "), current state ", (this.getTrace() ? "true" : "false")));
 				}
-				if ((this.getTrace() ? 1 : 0) == num)
+				if (this.getTrace() == trace)
 				{
 					return;
 				}
-				this.setProperty("jco.client.trace", (num == 0 ? "0" : "1"));
-				if ((this.state & 2) != 0)
+				this.setProperty("jco.client.trace", (trace ? "1" : "0"));
+				if ((this.state & STATE_CONNECTED) != 0)
 				{
 					if (this.pool != null)
 					{
@@ -141,25 +132,16 @@ namespace com.sap.mw.jco
 			public virtual void setAbapDebug(
 				bool debug)
 			{
-				int num;
-				if (debug)
-				{
-					num = 1;
-				}
-				else
-				{
-					num = 0;
-				}
 				if (RemoteFunctions.trace_level > 5)
 				{
-					RemoteFunctions.fireTrace(7, string.Concat("[JAV-LAYER] JCO.Client.setAbapDebug(", (num != 0 ? "true" : "false"), "), current state ", (this.getAbapDebug() ? "true" : "false")));
+					RemoteFunctions.fireTrace(7, string.Concat("[JAV-LAYER] JCO.Client.setAbapDebug(", (debug ? "true" : "false"), "), current state ", (this.getAbapDebug() ? "true" : "false")));
 				}
-				if ((this.getAbapDebug() ? 1 : 0) == num)
+				if (this.getAbapDebug() == debug)
 				{
 					return;
 				}
-				this.setProperty("jco.client.abap_debug", (num == 0 ? "0" : "1"));
-				if ((this.state & 2) != 0 && (this.state & 4) == 0)
+				this.setProperty("jco.client.abap_debug", (debug ? "1" : "0"));
+				if ((this.state & STATE_CONNECTED) != 0 && (this.state & STATE_BUSY) == 0)
 				{
 					this.middleware.disconnect(this);
 					this.connect();
@@ -216,17 +198,8 @@ namespace com.sap.mw.jco
 				bool personalized)
 			{
 				string ashost;
-				int num;
-				if (personalized)
-				{
-					num = 1;
-				}
-				else
-				{
-					num = 0;
-				}
 				java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
-				if (num != 0)
+				if (personalized)
 				{
 					ashost = this.getUser();
 					stringBuffer.append(ashost != null ? ashost : "");
@@ -308,25 +281,23 @@ namespace com.sap.mw.jco
 			protected internal virtual void disconnect(
 				bool is_pooled)
 			{
-				int num;
-				num = (is_pooled ? 1 : 0);
 				this.authorizationTraceID = null;
-				if (num == 0 && this.pool != null && !this.getAbapDebug() && this.getSapGui() == 0)
+				if (!is_pooled && this.pool != null && !this.getAbapDebug() && this.getSapGui() == 0)
 				{
 					throw new Exception(106, "JCO_ERROR_RESOURCE", string.Concat("A client allocated from pool ", this.pool.getName(), " cannot be disconnected directly.", RemoteFunctions.CRLF, "Please, use JCO.releaseClient(JCO.Client) instead.", (this.stack_trace == null ? "" : string.Concat(RemoteFunctions.CRLF, "The client was allocated at: ", RemoteFunctions.CRLF, this.stack_trace))));
 				}
 				object obj = this.semaphore;
 				lock (obj)
 				{
-					if ((this.state & 4) != 0)
+					if ((this.state & STATE_BUSY) != 0)
 					{
 						throw new Exception(132, "JCO_ERROR_CONCURRENT_CALL", "Connection cannot be disconnected. Connection currently used in another thread.");
 					}
-					this.state = (byte)(this.state | 4);
+					this.state = (byte)(this.state | STATE_BUSY);
 				}
 				try
 				{
-					this.state = (byte)((this.state & 240 | 1 | 4));
+					this.state = (byte)((this.state & 240 | STATE_DISCONNECTED | STATE_BUSY));
 					if (this.isValid())
 					{
 						this.middleware.disconnect(this);
@@ -334,7 +305,7 @@ namespace com.sap.mw.jco
 				}
 				finally
 				{
-					this.state = (byte)(this.state & -5);
+					this.state = (byte)(this.state & ~STATE_BUSY);
 				}
 			}
 
@@ -345,11 +316,11 @@ namespace com.sap.mw.jco
 				object obj = this.semaphore;
 				lock (obj)
 				{
-					if ((this.state & 4) != 0)
+					if ((this.state & STATE_BUSY) != 0)
 					{
 						throw new Exception(132, "JCO_ERROR_CONCURRENT_CALL", "Concurrent call. Connection currently used in another thread.");
 					}
-					this.state = (byte)(this.state | 4);
+					this.state = (byte)(this.state | STATE_BUSY);
 				}
 				this.last_active_timestamp = java.lang.System.currentTimeMillis();
 				try
@@ -358,7 +329,7 @@ namespace com.sap.mw.jco
 				}
 				finally
 				{
-					this.state = (byte)(this.state & -5);
+					this.state = (byte)(this.state & ~STATE_BUSY);
 					this.last_active_timestamp = java.lang.System.currentTimeMillis();
 				}
 				return str;
@@ -385,11 +356,11 @@ namespace com.sap.mw.jco
 				object obj = this.semaphore;
 				lock (obj)
 				{
-					if ((this.state & 4) != 0)
+					if ((this.state & STATE_BUSY) != 0)
 					{
 						throw new Exception(132, "JCO_ERROR_CONCURRENT_CALL", "Concurrent call. Connection currently used in another thread.");
 					}
-					this.state = (byte)(this.state | 4);
+					this.state = (byte)(this.state | STATE_BUSY);
 				}
 				this.last_active_timestamp = java.lang.System.currentTimeMillis();
 				try
@@ -398,7 +369,7 @@ namespace com.sap.mw.jco
 				}
 				finally
 				{
-					this.state = (byte)(this.state & -5);
+					this.state = (byte)(this.state & ~STATE_BUSY);
 					this.last_active_timestamp = java.lang.System.currentTimeMillis();
 				}
 			}
@@ -426,11 +397,11 @@ namespace com.sap.mw.jco
 					{
 						lock (this.semaphore)
 						{
-							if ((this.state & 4) != 0)
+							if ((this.state & STATE_BUSY) != 0)
 							{
 								throw new Exception(132, "JCO_ERROR_CONCURRENT_CALL", "Concurrent call. Connection currently used in another thread.");
 							}
-							this.state = (byte)(this.state | 4);
+							this.state = (byte)(this.state | STATE_BUSY);
 						}
 						try
 						{
@@ -438,7 +409,7 @@ namespace com.sap.mw.jco
 						}
 						finally
 						{
-							this.state = (byte)(this.state & -5);
+							this.state = (byte)(this.state & ~STATE_BUSY);
 							this.last_active_timestamp = java.lang.System.currentTimeMillis();
 						}
 					}
@@ -471,7 +442,7 @@ namespace com.sap.mw.jco
 				object obj = this.semaphore;
 				lock (obj)
 				{
-					if ((this.state & 4) != 0)
+					if ((this.state & STATE_BUSY) != 0)
 					{
 						throw new Exception(132, "JCO_ERROR_CONCURRENT_CALL", "Concurrent call. Connection currently used in another thread.");
 					}
@@ -480,7 +451,7 @@ namespace com.sap.mw.jco
 					client.state = (byte)this.state;
 					client.authorizationTraceID = this.authorizationTraceID;
 					this.rfc_handle = 0L;
-					this.state = (byte)(this.state | 1);
+					this.state = (byte)(this.state | STATE_DISCONNECTED);
 				}
 				return client;
 			}

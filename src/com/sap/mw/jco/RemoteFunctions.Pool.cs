@@ -62,10 +62,10 @@ namespace com.sap.mw.jco
                     }
                     if (RemoteFunctions.properties.getProperty("jco.client.idle_timeout", null) != null)
                     {
-                        int num = Integer.parseInt(RemoteFunctions.properties.getProperty("jco.client.idle_timeout")) * 1000;
-                        if (this.getConnectionTimeout() > num)
+                        int idle_timeout = Integer.parseInt(RemoteFunctions.properties.getProperty("jco.client.idle_timeout")) * 1000;
+                        if (this.getConnectionTimeout() > idle_timeout)
                         {
-                            this.setConnectionTimeout(num);
+                            this.setConnectionTimeout(idle_timeout);
                         }
                     }
                     is_initialized = true;
@@ -79,18 +79,16 @@ namespace com.sap.mw.jco
             /// </summary>
             protected internal RemoteFunctions.Client getClient(bool reset)
             {
-                int r_s = reset ? 1 : 0;
-
                 bool empty = false;
                 Client client = null;
                 if (RemoteFunctions.trace_level > 1)
                 {
-                    StringBuffer stringBuffer = new StringBuffer("[JAV-LAYER] JCO.Pool.getClient(").
-                        append(r_s != 0).
+                    StringBuffer message = new StringBuffer("[JAV-LAYER] JCO.Pool.getClient(").
+                        append(reset).
                         append(")  from pool ").
                         append(getName()).
                         append("    [enter]");
-                    RemoteFunctions.fireTrace(2, stringBuffer.toString());
+                    RemoteFunctions.fireTrace(2, message.toString());
                 }
                 if (manager == null)
                 {
@@ -123,7 +121,7 @@ namespace com.sap.mw.jco
                 {
                     if (RemoteFunctions.trace_level > 4)
                     {
-                        StringBuffer stringBuffer2 = new StringBuffer("[JAV-LAYER] JCO.Pool.getClient() no connections available ").
+                        StringBuffer message = new StringBuffer("[JAV-LAYER] JCO.Pool.getClient() no connections available ").
                             append("[pool size ").
                             append(this.getCurrentPoolSize()).
                             append(", max conns ").
@@ -133,11 +131,11 @@ namespace com.sap.mw.jco
                             append(", currently used ").
                             append(this.getNumUsed()).
                             append("]");
-                        RemoteFunctions.fireTrace(5, stringBuffer2.toString());
+                        RemoteFunctions.fireTrace(5, message.toString());
                     }
                     lock (this.available)
                     {
-                        long num = this.max_wait_time;
+                        long wait_time = this.max_wait_time;
                         try
                         {
                             if (this.waiting_threads == null)
@@ -145,10 +143,10 @@ namespace com.sap.mw.jco
                                 this.waiting_threads = new ObjectList();
                             }
                             this.waiting_threads.Add(java.lang.Thread.currentThread());
-                            while (client == null && 0L < num)
+                            while (client == null && 0L < wait_time)
                             {
                                 long start = global::java.lang.System.currentTimeMillis();
-                                java.lang.Object.instancehelper_wait(available, num);
+                                java.lang.Object.instancehelper_wait(available, wait_time);
                                 if (this.manager == null)
                                 {
                                     return null;
@@ -183,7 +181,7 @@ namespace com.sap.mw.jco
                                         break;
                                     }
                                 }
-                                num -= global::java.lang.System.currentTimeMillis() - start;
+                                wait_time -= global::java.lang.System.currentTimeMillis() - start;
                             }
                             if (client == null && this.waiting_threads != null)
                             {
@@ -201,12 +199,12 @@ namespace com.sap.mw.jco
                             {
                                 waiting_threads = null;
                             }
-                            StringBuffer stringBuffer3 = new StringBuffer().
+                            StringBuffer message = new StringBuffer().
                                 append("[JAV-LAYER] JCO.Pool.getClient(): wait(").
-                                append(num).
+                                append(wait_time).
                                 append(") caused ").
                                 append(Throwable.instancehelper_toString(ex));
-                            RemoteFunctions.fireTrace(1, stringBuffer3.toString());
+                            RemoteFunctions.fireTrace(1, message.toString());
                             throw new RemoteFunctions.Exception(106, "JCO_ERROR_RESOURCE", Throwable.instancehelper_toString(ex));
                         }
                     }
@@ -214,7 +212,7 @@ namespace com.sap.mw.jco
                 if (client != null)
                 {
                     this.max_used = java.lang.Math.max(this.max_used, this.current_used);
-                    if (r_s == 1 && 0 != ((sbyte)client.state & 2))
+                    if (reset && 0 != ((sbyte)client.state & STATE_CONNECTED))
                     {
                         if ((sbyte)r3_version < 4)
                         {
@@ -238,12 +236,12 @@ namespace com.sap.mw.jco
                             {
                                 client.middleware.reset(client);
                             }
-                            catch (RemoteFunctions.Exception ex5)
+                            catch (RemoteFunctions.Exception ex)
                             {
-                                StringBuffer stringBuffer4 = new StringBuffer().
+                                StringBuffer message = new StringBuffer().
                                     append("[JAV-LAYER] JCO.Pool.getClient(): Reset caused ").
-                                    append(ex5.toString());
-                                RemoteFunctions.fireTrace(1, stringBuffer4.toString());
+                                    append(ex.toString());
+                                RemoteFunctions.fireTrace(1, message.toString());
                                 try
                                 {
                                     client.middleware.disconnect(client);
@@ -266,25 +264,25 @@ namespace com.sap.mw.jco
                         {
                             client.disconnect(true);
                         }
-                        if (0 != ((sbyte)client.state & 1))
+                        if (0 != ((sbyte)client.state & STATE_DISCONNECTED))
                         {
                             client.connect();
                         }
                     }
-                    catch (RemoteFunctions.Exception ex7)
+                    catch (RemoteFunctions.Exception ex)
                     {
                         lock (this.available)
                         {
                             this.current_used--;
                             Monitor.PulseAll(available);
                         }
-                        StringBuffer stringBuffer5 = new StringBuffer().
+                        StringBuffer message = new StringBuffer().
                             append("[JAV-LAYER] JCO.Pool.getClient(): ").
-                            append(ex7.toString());
-                        RemoteFunctions.fireTrace(1, stringBuffer5.toString());
+                            append(ex.toString());
+                        RemoteFunctions.fireTrace(1, message.toString());
                         throw;
                     }
-                    client.state = (byte)((int)client.state | 16);
+                    client.state = (byte)((int)client.state | STATE_USED);
                     if (RemoteFunctions.trace_level < -10)
                     {
                         Throwable trace = new Throwable();
@@ -306,20 +304,20 @@ namespace com.sap.mw.jco
                         append(max_pool_size).
                         append(" connections.").
                         toString());
-                    StringBuffer stringBuffer7 = new StringBuffer().
+                    StringBuffer message = new StringBuffer().
                         append("[JAV-LAYER] JCO.Pool.getClient(): No clients available. ").
                         append(exhausted.toString());
-                    RemoteFunctions.fireTrace(1, stringBuffer7.toString());
+                    RemoteFunctions.fireTrace(1, message.toString());
                     throw exhausted;
                 }
                 if (RemoteFunctions.getTraceLevel() > 1)
                 {
-                    StringBuffer stringBuffer8 = new StringBuffer("[JAV-LAYER] JCO.Pool.getClient(").
-                        append(r_s != 0).
+                    StringBuffer message = new StringBuffer("[JAV-LAYER] JCO.Pool.getClient(").
+                        append(reset).
                         append(") returns [").
                         append(client.getConnectionHandle()).
                         append("]     [leave]");
-                    RemoteFunctions.fireTrace(2, stringBuffer8.toString());
+                    RemoteFunctions.fireTrace(2, message.toString());
                 }
                 if (empty && available.isEmpty() && manager != null && 0L < timeout_check_period)
                 {
@@ -336,11 +334,11 @@ namespace com.sap.mw.jco
             {
                 if (RemoteFunctions.trace_level > 1 && client != null)
                 {
-                    StringBuffer stringBuffer = new StringBuffer("[JAV-LAYER] JCO.Pool.releaseClient([").
+                    StringBuffer message = new StringBuffer("[JAV-LAYER] JCO.Pool.releaseClient([").
                         append(client.getConnectionHandle()).
                         append("]) in pool ").
                         append(getName());
-                    RemoteFunctions.fireTrace(2, stringBuffer.toString());
+                    RemoteFunctions.fireTrace(2, message.toString());
                 }
                 if (client == null)
                 {
@@ -353,27 +351,27 @@ namespace com.sap.mw.jco
                 }
                 lock (this.available)
                 {
-                    if (0 == ((sbyte)client.state & 16))
+                    if (0 == ((sbyte)client.state & STATE_USED))
                     {
                         return;
                     }
-                    client.state = (byte)((int)client.state & -17);
+                    client.state = (byte)((int)client.state & ~STATE_USED);
                 }
-                RemoteFunctions.Client client2;
+                RemoteFunctions.Client hidden;
                 try
                 {
-                    client2 = client.hide();
+                    hidden = client.hide();
                 }
-                catch (RemoteFunctions.Exception ex2)
+                catch (RemoteFunctions.Exception ex)
                 {
                     if (RemoteFunctions.trace_level > 0)
                     {
-                        StringBuffer stringBuffer2 = new StringBuffer().
+                        StringBuffer message = new StringBuffer().
                             append("[JAV-LAYER] JCO.Pool.releaseClient() concurrent release detected,the client is used by application in an other thread ").
-                            append(ex2.toString());
-                        RemoteFunctions.fireTrace(1, stringBuffer2.toString());
+                            append(ex.toString());
+                        RemoteFunctions.fireTrace(1, message.toString());
                     }
-                    client.state = (byte)((int)client.state | 16);
+                    client.state = (byte)((int)client.state | STATE_USED);
                     throw;
                 }
                 System.Exception failure = null;
@@ -381,41 +379,41 @@ namespace com.sap.mw.jco
                 {
                     if (this.manager == null)
                     {
-                        client2.pool = null;
-                        client2.disconnect(false);
-                        client2 = null;
+                        hidden.pool = null;
+                        hidden.disconnect(false);
+                        hidden = null;
                     }
-                    else if (0L >= this.connection_timeout || !client2.isAlive())
+                    else if (0L >= this.connection_timeout || !hidden.isAlive())
                     {
-                        client2.state = (byte)(((int)client2.state & 240) | 1);
-                        client2.middleware.disconnect(client2);
+                        hidden.state = (byte)(((int)hidden.state & 240) | STATE_DISCONNECTED);
+                        hidden.middleware.disconnect(hidden);
                     }
                     else
                     {
-                        if (RemoteFunctions.Client.GetAuthorizationTraceID(client2) != null)
+                        if (RemoteFunctions.Client.GetAuthorizationTraceID(hidden) != null)
                         {
-                            client2.state = (byte)((int)client2.state | 16);
-                            client2.endAuthorizationTracing();
-                            client2.state = (byte)((int)client2.state & -17);
+                            hidden.state = (byte)((int)hidden.state | STATE_USED);
+                            hidden.endAuthorizationTracing();
+                            hidden.state = (byte)((int)hidden.state & ~STATE_USED);
                         }
                         if (this.reset_on_release && (sbyte)this.r3_version >= 4)
                         {
                             try
                             {
-                                client2.middleware.reset(client2);
+                                hidden.middleware.reset(hidden);
                             }
-                            catch (RemoteFunctions.Exception ex3)
+                            catch (RemoteFunctions.Exception ex)
                             {
                                 if (RemoteFunctions.trace_level > 0)
                                 {
-                                    StringBuffer stringBuffer3 = new StringBuffer("[JAV-LAYER] Pool.releaseClient [").
-                                        append(client2.rfc_handle).
+                                    StringBuffer message = new StringBuffer("[JAV-LAYER] Pool.releaseClient [").
+                                        append(hidden.rfc_handle).
                                         append("] failed with ").
-                                        append(ex3.toString());
-                                    RemoteFunctions.fireTrace(1, stringBuffer3.toString());
+                                        append(ex.toString());
+                                    RemoteFunctions.fireTrace(1, message.toString());
                                 }
-                                client2.middleware.disconnect(client2);
-                                client2 = null;
+                                hidden.middleware.disconnect(hidden);
+                                hidden = null;
                                 throw;
                             }
                         }
@@ -427,9 +425,9 @@ namespace com.sap.mw.jco
                 }
                 lock (available)
                 {
-                    if (client2 != null)
+                    if (hidden != null)
                     {
-                        client = (RemoteFunctions.Client)available.push(client2);
+                        client = (RemoteFunctions.Client)available.push(hidden);
                         if (client != null)
                         {
                             try
@@ -463,7 +461,7 @@ namespace com.sap.mw.jco
                 {
                     return;
                 }
-                if (0 == ((sbyte)client.state & 16))
+                if (0 == ((sbyte)client.state & STATE_USED))
                 {
                     RemoteFunctions.Exception ex = new RemoteFunctions.Exception(106, "JCO_ERROR_RESOURCE", new StringBuffer().
                         append("A client that is not allocated from pool cannot be detached.").
@@ -471,15 +469,15 @@ namespace com.sap.mw.jco
                         append("Please, use JCO.getClient(String pool) first.").
                         toString());
 
-                    StringBuffer stringBuffer = new StringBuffer().
+                    StringBuffer message = new StringBuffer().
                         append("[JAV-LAYER] JCO.PoolManager.detachFromPool(): ").
                         append(ex.toString());
-                    RemoteFunctions.fireTrace(1, stringBuffer.toString());
+                    RemoteFunctions.fireTrace(1, message.toString());
                     throw ex;
                 }
                 if (client.pool != this)
                 {
-                    RemoteFunctions.Exception ex2 = new RemoteFunctions.Exception(106, "JCO_ERROR_RESOURCE", new StringBuffer().
+                    RemoteFunctions.Exception ex = new RemoteFunctions.Exception(106, "JCO_ERROR_RESOURCE", new StringBuffer().
                         append("A client allocated from pool ").
                         append(client.pool.getName()).
                         append(" cannot be detached from ").
@@ -487,11 +485,11 @@ namespace com.sap.mw.jco
                         append(".").
                         toString());
 
-                    StringBuffer stringBuffer2 = new StringBuffer().
+                    StringBuffer message = new StringBuffer().
                         append("[JAV-LAYER] JCO.PoolManager.detachFromPool(): ").
-                        append(ex2.toString());
-                    RemoteFunctions.fireTrace(1, stringBuffer2.toString());
-                    throw ex2;
+                        append(ex.toString());
+                    RemoteFunctions.fireTrace(1, message.toString());
+                    throw ex;
                 }
                 lock (this.available)
                 {
@@ -499,7 +497,7 @@ namespace com.sap.mw.jco
                     Monitor.PulseAll(available);
                 }
                 client.pool = null;
-                client.state = (byte)((int)client.state & -17);
+                client.state = (byte)((int)client.state & ~STATE_USED);
             }
 
             /// <summary>
@@ -529,10 +527,10 @@ namespace com.sap.mw.jco
                             {
                                 if (RemoteFunctions.trace_level > 7)
                                 {
-                                    StringBuffer stringBuffer = new StringBuffer().
+                                    StringBuffer message = new StringBuffer().
                                         append("[JAV-LAYER] JCO.Pool.CheckforTimeout: disconnect caused ").
                                         append(ex.toString());
-                                    RemoteFunctions.fireTrace(8, stringBuffer.toString());
+                                    RemoteFunctions.fireTrace(8, message.toString());
                                 }
                             }
                         }
@@ -592,11 +590,11 @@ namespace com.sap.mw.jco
             {
                 if (RemoteFunctions.trace_level > 0)
                 {
-                    StringBuffer stringBuffer = new StringBuffer().
+                    StringBuffer message = new StringBuffer().
                         append("[JAV-LAYER] JCO.Pool.setMaxConnections(").
                         append(max_connections).
                         append(")");
-                    RemoteFunctions.fireTrace(1, stringBuffer.toString());
+                    RemoteFunctions.fireTrace(1, message.toString());
                 }
                 if (getMaxPoolSize() > max_connections)
                 {

@@ -177,13 +177,12 @@ namespace com.sap.mw.jco
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal override void setState(byte state)
 			{
-				int num = (sbyte)state;
-				if ((sbyte)this.state != num)
+				int new_state = (sbyte)state;
+				if ((sbyte)this.state != new_state)
 				{
-					int num2 = (sbyte)this.state;
-					int num3 = num;
-					base.setState((byte)num);
-					com.sap.mw.jco.RemoteFunctions.fireServerStateChangeOccurred(this, num2, num3);
+					int old_state = (sbyte)this.state;
+					base.setState((byte)new_state);
+					com.sap.mw.jco.RemoteFunctions.fireServerStateChangeOccurred(this, old_state, new_state);
 				}
 			}
 

@@ -87,7 +87,7 @@ namespace com.sap.mw.jco
 						if (exportRecord != null)
 						{
 							export_rec_name = exportRecord.rec_name;
-							exportRecord.rec_type = (byte) ((sbyte) exportRecord.rec_type | OMITTED_PARAMETER);
+							exportRecord.rec_type = (byte) ((sbyte) exportRecord.rec_type | Record.RESPONSE);
 							exportRecord.rec_name = function.getName();
 							save_num_fields = exportRecord.num_fields;
 						}
@@ -208,7 +208,7 @@ namespace com.sap.mw.jco
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal protected override void  beginCall()
 			{
-				if ((RemoteFunctions.GetMode() & 7) != 0)
+				if ((RemoteFunctions.GetMode() & MONITOR_ON) != 0)
 				{
 					jarm_monitor = com.sap.mw.jco.util.Jarm.getRequestMonitor(null, "com.sap.mw.jco.JCO.Server");
 					if (jarm_monitor != null)
@@ -233,7 +233,7 @@ namespace com.sap.mw.jco
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal protected override void  endCall()
 			{
-				if ((RemoteFunctions.GetMode() & 7) != 0)
+				if ((RemoteFunctions.GetMode() & MONITOR_ON) != 0)
 				{
 					if (jarm_monitor != null)
 					{

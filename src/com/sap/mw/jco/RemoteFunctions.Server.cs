@@ -151,9 +151,9 @@ namespace com.sap.mw.jco
 							{
 								thread.start();
 							}
-							else if (((sbyte)this.state & RemoteFunctions.HIDDEN_PARAMETER) != 0)
+							else if (((sbyte)this.state & RemoteFunctions.STATE_SUSPENDED) != 0)
 							{
-								this.state = (byte)((sbyte)this.state & -65);
+								this.state = (byte)((sbyte)this.state & ~STATE_SUSPENDED);
 								java.lang.Object.instancehelper_notifyAll(this.m_semaphore);
 							}
 						}
@@ -188,7 +188,7 @@ namespace com.sap.mw.jco
 						lock (semaphore)
 						{
 							this.m_thread = null;
-							this.state = (byte)((sbyte)this.state & -9);
+							this.state = (byte)((sbyte)this.state & ~STATE_LISTENING);
 							java.lang.Object.instancehelper_notifyAll(this.m_semaphore);
 						}
 					}
@@ -218,7 +218,7 @@ namespace com.sap.mw.jco
 					object semaphore = this.m_semaphore;
 					lock (semaphore)
 					{
-						this.state = (byte)((sbyte)this.state & -9 | RemoteFunctions.HIDDEN_PARAMETER);
+						this.state = (byte)((sbyte)this.state & ~STATE_LISTENING | RemoteFunctions.STATE_SUSPENDED);
 					}
 				}
 				finally
@@ -260,10 +260,10 @@ namespace com.sap.mw.jco
 					semaphore = this.m_semaphore;
 					lock (semaphore)
 					{
-						if (((sbyte)this.state & RemoteFunctions.HIDDEN_PARAMETER) != 0)
+						if (((sbyte)this.state & RemoteFunctions.STATE_SUSPENDED) != 0)
 						{
-							RemoteFunctions.fireServerStateChangeOccurred(this, (sbyte)this.state & -65, (sbyte)this.state);
-							while (((sbyte)this.state & RemoteFunctions.HIDDEN_PARAMETER) != 0 && this.getThread() == thread)
+							RemoteFunctions.fireServerStateChangeOccurred(this, (sbyte)this.state & ~STATE_SUSPENDED, (sbyte)this.state);
+							while (((sbyte)this.state & RemoteFunctions.STATE_SUSPENDED) != 0 && this.getThread() == thread)
 							{
 								try
 								{
@@ -273,7 +273,7 @@ namespace com.sap.mw.jco
 								{
 								}
 							}
-							RemoteFunctions.fireServerStateChangeOccurred(this, (sbyte)this.state | RemoteFunctions.HIDDEN_PARAMETER, (sbyte)this.state);
+							RemoteFunctions.fireServerStateChangeOccurred(this, (sbyte)this.state | RemoteFunctions.STATE_SUSPENDED, (sbyte)this.state);
 						}
 					}
 				}

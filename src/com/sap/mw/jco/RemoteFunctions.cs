@@ -239,16 +239,16 @@ namespace com.sap.mw.jco
 			{
 				return;
 			}
-			char[] array = new char[1];
-			string @string = "";
+			char[] character = new char[1];
+			string text = "";
 			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
 			for (int i = 0; i <= 65535; i++)
 			{
-				array[0] = (char)i;
-				@string = new string(array);
+				character[0] = (char)i;
+				text = new string(character);
 				try
 				{
-					byte[] bytes = java.lang.String.instancehelper_getBytes(@string, codepage);
+					byte[] bytes = java.lang.String.instancehelper_getBytes(text, codepage);
 					if (bytes == null || bytes.Length == 0)
 					{
 						continue;
@@ -264,39 +264,39 @@ namespace com.sap.mw.jco
 				}
 				stringBuffer.append((char)i);
 			}
-			@string = stringBuffer.toString();
-			java.lang.System.@out.println("Found " + @string.Length + " convertable characters for codepage " + codepage);
+			text = stringBuffer.toString();
+			java.lang.System.@out.println("Found " + text.Length + " convertable characters for codepage " + codepage);
 			try
 			{
-				char[] array2 = @string.ToCharArray();
-				byte[] bytes2 = java.lang.String.instancehelper_getBytes(@string, codepage);
-				char[] array3 = @string.ToCharArray();
-				byte[] bytes3 = java.lang.String.instancehelper_getBytes(@string, codepage);
-				char[] array4 = new char[array2.Length];
-				byte[] array5 = new byte[bytes2.Length];
-				MiddlewareRFC.testCodepage(bytes2, array4, array2, array5, codepage, mode);
+				char[] charsIn = text.ToCharArray();
+				byte[] bytesIn = java.lang.String.instancehelper_getBytes(text, codepage);
+				char[] expectedChars = text.ToCharArray();
+				byte[] expectedBytes = java.lang.String.instancehelper_getBytes(text, codepage);
+				char[] charsOut = new char[charsIn.Length];
+				byte[] bytesOut = new byte[bytesIn.Length];
+				MiddlewareRFC.testCodepage(bytesIn, charsOut, charsIn, bytesOut, codepage, mode);
 				java.lang.System.@out.println("Checking unicode to bytes conversion");
-				int num = 0;
-				for (int j = 0; j < bytes3.Length; j++)
+				int errors = 0;
+				for (int j = 0; j < expectedBytes.Length; j++)
 				{
-					if (bytes3[j] != array5[j])
+					if (expectedBytes[j] != bytesOut[j])
 					{
-						java.lang.System.@out.println("Byte " + Codecs.Hex.encode(bytes3[j]) + " != " + Codecs.Hex.encode(array5[j]) + " at " + j);
-						num++;
+						java.lang.System.@out.println("Byte " + Codecs.Hex.encode(expectedBytes[j]) + " != " + Codecs.Hex.encode(bytesOut[j]) + " at " + j);
+						errors++;
 					}
 				}
-				java.lang.System.@out.println(num + " char-to-byte errors out of " + bytes3.Length + " bytes in codepage " + codepage);
+				java.lang.System.@out.println(errors + " char-to-byte errors out of " + expectedBytes.Length + " bytes in codepage " + codepage);
 				java.lang.System.@out.println("Checking bytes to unicode conversion");
-				num = 0;
-				for (int k = 0; k < array3.Length; k++)
+				errors = 0;
+				for (int k = 0; k < expectedChars.Length; k++)
 				{
-					if (array3[k] != array4[k])
+					if (expectedChars[k] != charsOut[k])
 					{
-						java.lang.System.@out.println("!!! Char " + Codecs.Hex.encode(array3[k]) + " != " + Codecs.Hex.encode(array4[k]) + " at " + k);
-						num++;
+						java.lang.System.@out.println("!!! Char " + Codecs.Hex.encode(expectedChars[k]) + " != " + Codecs.Hex.encode(charsOut[k]) + " at " + k);
+						errors++;
 					}
 				}
-				java.lang.System.@out.println(num + " byte-to-char errors out of " + array3.Length + " chars  in codepage " + codepage);
+				java.lang.System.@out.println(errors + " byte-to-char errors out of " + expectedChars.Length + " chars  in codepage " + codepage);
 			}
 			catch (java.lang.Exception ex)
 			{
@@ -358,8 +358,7 @@ namespace com.sap.mw.jco
 		{
 			if (trace_level > 0)
 			{
-				int traceLevel = 1;
-				fireTrace(traceLevel, "[JAV-LAYER] JCO.setProperty(" + ((key != null) ? key : "null") + ", " + ((value != null) ? value : "null") + ")");
+				fireTrace(1, "[JAV-LAYER] JCO.setProperty(" + ((key != null) ? key : "null") + ", " + ((value != null) ? value : "null") + ")");
 			}
 			if (key == null || value == null)
 			{

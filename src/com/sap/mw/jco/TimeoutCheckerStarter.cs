@@ -33,18 +33,15 @@ namespace com.sap.mw.jco
 			}
 			catch (SecurityException ex)
 			{
-				int num = 1;
-				RemoteFunctions.fireTrace(num, new StringBuffer().append("[JAV-LAYER] JCO.PoolManager(): Unable to change the thread name for TimeoutChecker and set it as daemon ").append(Throwable.instancehelper_toString(ex)).toString());
+				RemoteFunctions.fireTrace(1, new StringBuffer().append("[JAV-LAYER] JCO.PoolManager(): Unable to change the thread name for TimeoutChecker and set it as daemon ").append(Throwable.instancehelper_toString(ex)).toString());
 			}
 			try
 			{
-				Thread thread2 = thread;
-				thread2.setContextClassLoader(((TimeoutCheckerStarter.cachedJcoClass == null) ? (TimeoutCheckerStarter.cachedJcoClass = TimeoutCheckerStarter.LoadClass("com.sap.mw.jco.RemoteFunctions")) : TimeoutCheckerStarter.cachedJcoClass).getClassLoader());
+				thread.setContextClassLoader(((TimeoutCheckerStarter.cachedJcoClass == null) ? (TimeoutCheckerStarter.cachedJcoClass = TimeoutCheckerStarter.LoadClass("com.sap.mw.jco.RemoteFunctions")) : TimeoutCheckerStarter.cachedJcoClass).getClassLoader());
 			}
-			catch (SecurityException ex3)
+			catch (SecurityException ex)
 			{
-				int num2 = 1;
-				RemoteFunctions.fireTrace(num2, new StringBuffer().append("[JAV-LAYER] JCO.PoolManager(): Unable to change the context classloader ").append(Throwable.instancehelper_toString(ex3)).toString());
+				RemoteFunctions.fireTrace(1, new StringBuffer().append("[JAV-LAYER] JCO.PoolManager(): Unable to change the context classloader ").append(Throwable.instancehelper_toString(ex)).toString());
 			}
 			return thread;
 		}

@@ -85,7 +85,7 @@ namespace com.sap.mw.jco.rfc
 			{
 				if (channel == null)
 					register(server);
-				byte listening = (byte)(server.getState() & ~(RemoteFunctions.HIDDEN_PARAMETER | 4 | 32) | 2 | 8);
+				byte listening = (byte)(server.getState() & ~(RemoteFunctions.STATE_SUSPENDED | RemoteFunctions.STATE_BUSY | RemoteFunctions.STATE_TRANSACTION) | RemoteFunctions.STATE_STARTED | RemoteFunctions.STATE_LISTENING);
 				layer.setState(server, listening);
 				try
 				{

@@ -61,11 +61,11 @@ namespace com.sap.mw.jco.util
 					RemoteFunctions.fireTrace(1, "[JAV-LAYER] jDSR library not found in CLASSPATH. Please check CLASSPATH.");
 					throw new RemoteFunctions.Exception(150, "JCO_ERROR_DSR_LOAD_ERROR", "jDSR library not found in CLASSPATH. Please check CLASSPATH.");
 				}
-				if (((uint)dsr_state & 4u) == 0)
+				if ((dsr_state & RFC_DSR_INITED) == 0)
 				{
 					try
 					{
-						dsr_state |= 4;
+						dsr_state |= RFC_DSR_INITED;
 						nativeInitRfcDsr(dsrCompName);
 					}
 					catch (java.lang.Exception exception)
@@ -73,12 +73,12 @@ namespace com.sap.mw.jco.util
 						RemoteFunctions.fireTrace(1, "[JAV-LAYER] DSR init of dsr context in native layer caused: " + java.lang.Throwable.instancehelper_toString(exception));
 					}
 				}
-				dsr_state |= 8;
+				dsr_state |= DSR_STATE_ON;
 				RemoteFunctions.setMiddlewareProperty("jco.middleware.mode", "1");
 			}
 			else if (java.lang.String.instancehelper_equals("0", (object)value))
 			{
-				dsr_state = (byte)(dsr_state & ~8);
+				dsr_state = (byte)(dsr_state & ~DSR_STATE_ON);
 			}
 		}
 
@@ -190,22 +190,22 @@ namespace com.sap.mw.jco.util
 		})]
 		public static bool initDsr()
 		{
-			if ((dsr_state & 1u) == 0)
+			if ((dsr_state & INITED) == 0)
 			{
 				try
 				{
 					java.lang.Class.forName("com.sap.jdsr.writer.DsrFactory");
-					dsr_state |= 2;
+					dsr_state |= DSR_IN_CLASSPATH;
 				}
 				catch (java.lang.Exception)
 				{
 				}
 				finally
 				{
-					dsr_state |= 1;
+					dsr_state |= INITED;
 				}
 			}
-			return (dsr_state & 2u) != 0;
+			return (dsr_state & DSR_IN_CLASSPATH) != 0;
 		}
 
 		[LineNumberTable(new byte[]
