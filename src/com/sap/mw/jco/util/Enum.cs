@@ -2,48 +2,6 @@ using System;
 using com.sap.mw.jco;
 
 namespace com.sap.mw.jco.util {
-    [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Super)]
-    [IKVM.Attributes.SourceFileAttribute("SAPConverters.java")]
-    [IKVM.Attributes.InnerClassAttribute((string)null, IKVM.Attributes.Modifiers.Static)]
-    [IKVM.Attributes.ImplementsAttribute(new string[] { "java.security.PrivilegedAction" })]
-    internal sealed class EndianPropertyAction2 : global::java.lang.Object, global::java.security.PrivilegedAction {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.LineNumberTableAttribute((ushort)163)]
-        internal EndianPropertyAction2() {
-        }
-        
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)115, (byte)107, (byte)118 })]
-        public object run() {
-            string value = java.lang.System.getProperty("sun.cpu.endian");
-            if (value == null) {
-                value = java.lang.System.getProperty("sun.io.unicode.encoding", "null");
-            } /* if */
-            return value;
-        }
-    }
-
-    [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Super)]
-    [IKVM.Attributes.InnerClassAttribute((string)null, IKVM.Attributes.Modifiers.Static)]
-    [IKVM.Attributes.ImplementsAttribute(new string[] { "java.security.PrivilegedAction" })]
-    [IKVM.Attributes.SourceFileAttribute("SAPConverters.java")]
-    internal sealed class EndianPropertyProbe : global::java.lang.Object, global::java.security.PrivilegedAction {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.LineNumberTableAttribute((ushort)66)]
-        internal EndianPropertyProbe() {
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)18, (byte)107, (byte)118 })]
-        public object run() {
-            string value = java.lang.System.getProperty("sun.cpu.endian");
-            if (value == null) {
-                value = java.lang.System.getProperty("sun.io.unicode.encoding", "null");
-            } /* if */
-            return value;
-        }
-    }
-
     [IKVM.Attributes.ImplementsAttribute(new string[] { "java.lang.Cloneable", "java.io.Serializable" })]
     public abstract class Enum : global::java.lang.Object, global::java.lang.Cloneable.__Interface, global::java.io.Serializable.__Interface {
         protected internal static int m_greatestId = -1;
