@@ -51,23 +51,23 @@ namespace com.sap.mw.jco.util
 					return section;
 				}
 				global::java.io.LineNumberReader lineNumberReader = new global::java.io.LineNumberReader(new global::java.io.InputStreamReader(zipInputStream));
-				string text2;
-				while ((text2 = lineNumberReader.readLine()) != null)
+				string line;
+				while ((line = lineNumberReader.readLine()) != null)
 				{
-					int num = global::java.lang.String.instancehelper_indexOf(text2, ":");
-					if (num > 0)
+					int colon = global::java.lang.String.instancehelper_indexOf(line, ":");
+					if (colon > 0)
 					{
-						string text3 = global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_substring(text2, 0, num));
+						string key = global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_substring(line, 0, colon));
 						string value;
-						if (num < global::java.lang.String.instancehelper_length(text2))
+						if (colon < global::java.lang.String.instancehelper_length(line))
 						{
-							value = global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_substring(text2, num + 1));
+							value = global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_substring(line, colon + 1));
 						}
 						else
 						{
 							value = "";
 						}
-						section.addEntry(text3, value);
+						section.addEntry(key, value);
 					}
 				}
 			}
@@ -86,10 +86,10 @@ namespace com.sap.mw.jco.util
 		{
 			global::com.sap.mw.jco.util.AboutDialog.Section section = new global::com.sap.mw.jco.util.AboutDialog.Section("Java Runtime");
 			string text = new global::java.lang.StringBuffer().append(global::java.lang.System.getProperty("os.name")).append(" ").append(global::java.lang.System.getProperty("os.version")).append(" for ").append(global::java.lang.System.getProperty("os.arch")).toString();
-			string text2 = new global::java.lang.StringBuffer().append(global::java.lang.System.getProperty("java.version")).append(" ").append(global::java.lang.System.getProperty("java.vendor")).toString();
+			string javaVm = new global::java.lang.StringBuffer().append(global::java.lang.System.getProperty("java.version")).append(" ").append(global::java.lang.System.getProperty("java.vendor")).toString();
 			string encoding = new global::java.io.InputStreamReader(new global::java.io.ByteArrayInputStream(new byte[0])).getEncoding();
 			section.addEntry("Operating System", text);
-			section.addEntry("Java VM", text2);
+			section.addEntry("Java VM", javaVm);
 			section.addEntry("Java Codepage", encoding);
 			return section;
 		}
@@ -111,11 +111,11 @@ namespace com.sap.mw.jco.util
 			{
 				string text = global::java.lang.String.instancehelper_replace(cls.getName(), '.', '/') + ".class";
 				global::java.net.URL uri = cls.getClassLoader().getResource(text);
-				string text2 = (uri == null) ? null : uri.getProtocol();
-				if (global::java.lang.String.instancehelper_equals("jar", text2) || global::java.lang.String.instancehelper_equals("file", text2))
+				string protocol = (uri == null) ? null : uri.getProtocol();
+				if (global::java.lang.String.instancehelper_equals("jar", protocol) || global::java.lang.String.instancehelper_equals("file", protocol))
 				{
 					result = uri.getFile();
-					result = global::java.lang.String.instancehelper_substring(result, 0, global::java.lang.String.instancehelper_length(result) - global::java.lang.String.instancehelper_length(text) - ((!global::java.lang.String.instancehelper_equals("jar", text2)) ? 1 : 2));
+					result = global::java.lang.String.instancehelper_substring(result, 0, global::java.lang.String.instancehelper_length(result) - global::java.lang.String.instancehelper_length(text) - ((!global::java.lang.String.instancehelper_equals("jar", protocol)) ? 1 : 2));
 					if (global::java.lang.String.instancehelper_startsWith(result, "jar:"))
 					{
 						result = global::java.lang.String.instancehelper_substring(result, 4);
@@ -140,17 +140,17 @@ namespace com.sap.mw.jco.util
 			global::java.lang.System.@out.println(this.center(this.m_copyright));
 			global::java.lang.System.@out.println(this.center("Version Information"));
 			global::java.lang.System.@out.println(global::com.sap.mw.jco.util.AboutDialog.HR);
-			int num = 0;
+			int width = 0;
 			global::java.util.Enumeration enumeration = this.m_sections.elements();
 			while (enumeration.hasMoreElements())
 			{
 				global::com.sap.mw.jco.util.AboutDialog.Section section = (global::com.sap.mw.jco.util.AboutDialog.Section)enumeration.nextElement();
 				for (int i = 0; i < section.getNumEntries(); i++)
 				{
-					num = global::System.Math.Max(num, global::java.lang.String.instancehelper_length(section.getEntryName(i)));
+					width = global::System.Math.Max(width, global::java.lang.String.instancehelper_length(section.getEntryName(i)));
 				}
 			}
-			num += 4;
+			width += 4;
 			enumeration = this.m_sections.elements();
 			while (enumeration.hasMoreElements())
 			{
@@ -159,9 +159,9 @@ namespace com.sap.mw.jco.util
 				for (int j = 0; j < section2.getNumEntries(); j++)
 				{
 					string entryName = section2.getEntryName(j);
-					int num2 = num - global::java.lang.String.instancehelper_length(entryName);
+					int padding = width - global::java.lang.String.instancehelper_length(entryName);
 					global::java.lang.System.@out.print(new global::java.lang.StringBuffer().append(" ").append(entryName).append(":").toString());
-					for (int k = 0; k < num2; k++)
+					for (int k = 0; k < padding; k++)
 					{
 						global::java.lang.System.@out.print(" ");
 					}
@@ -187,8 +187,8 @@ namespace com.sap.mw.jco.util
 			try
 			{
 				global::java.awt.Font font = new global::java.awt.Font("Helvetica", 1, 16);
-				global::java.awt.Font font2 = new global::java.awt.Font("Helvetica", 1, 14);
-				global::java.awt.Font font3 = new global::java.awt.Font("Helvetica", 0, 12);
+				global::java.awt.Font headingFont = new global::java.awt.Font("Helvetica", 1, 14);
+				global::java.awt.Font textFont = new global::java.awt.Font("Helvetica", 0, 12);
 				global::java.awt.Frame frame = new global::java.awt.Frame(this.m_product_name);
 				frame.addWindowListener(new global::com.sap.mw.jco.util.AboutWindowCloseListener(this));
 				frame.setBackground(global::com.sap.mw.jco.util.AboutDialog.m_white);
@@ -227,7 +227,7 @@ namespace com.sap.mw.jco.util
 				gridBagConstraints3.anchor = 17;
 				panel.add(new global::java.awt.Label("   ", 1));
 				global::java.awt.Label label = (global::java.awt.Label)panel.getComponent(2);
-				label.setFont(font2);
+				label.setFont(headingFont);
 				label.setBackground(global::com.sap.mw.jco.util.AboutDialog.m_orange);
 				layout.setConstraints(label, gridBagConstraints2);
 				panel.add(new global::java.awt.Label(this.m_product_name, 1));
@@ -242,7 +242,7 @@ namespace com.sap.mw.jco.util
 				layout.setConstraints(label, gridBagConstraints2);
 				panel.add(new global::java.awt.Label(this.m_copyright, 1));
 				label = (global::java.awt.Label)panel.getComponent(5);
-				label.setFont(font3);
+				label.setFont(textFont);
 				label.setForeground(global::com.sap.mw.jco.util.AboutDialog.m_grey);
 				layout.setConstraints(label, gridBagConstraints3);
 				global::java.util.Enumeration enumeration = this.m_sections.elements();
@@ -251,7 +251,7 @@ namespace com.sap.mw.jco.util
 					global::com.sap.mw.jco.util.AboutDialog.Section section = (global::com.sap.mw.jco.util.AboutDialog.Section)enumeration.nextElement();
 					panel.add(new global::java.awt.Label(new global::java.lang.StringBuffer().append(" ").append(section.getTitle()).toString(), 0));
 					label = (global::java.awt.Label)panel.getComponent(panel.countComponents() - 1);
-					label.setFont(font2);
+					label.setFont(headingFont);
 					label.setBackground(global::com.sap.mw.jco.util.AboutDialog.m_grey);
 					label.setForeground(global::com.sap.mw.jco.util.AboutDialog.m_white);
 					layout.setConstraints(label, gridBagConstraints2);
@@ -266,13 +266,13 @@ namespace com.sap.mw.jco.util
 						string entryValue = section.getEntryValue(i);
 						panel.add(new global::java.awt.Label(new global::java.lang.StringBuffer().append("   ").append(entryName).append(":").toString(), 0));
 						label = (global::java.awt.Label)panel.getComponent(panel.countComponents() - 1);
-						label.setFont(font3);
+						label.setFont(textFont);
 						label.setBackground(global::com.sap.mw.jco.util.AboutDialog.m_grey);
 						label.setForeground(global::com.sap.mw.jco.util.AboutDialog.m_white);
 						layout.setConstraints(label, gridBagConstraints2);
 						panel.add(new global::java.awt.Label(entryValue, 0));
 						label = (global::java.awt.Label)panel.getComponent(panel.countComponents() - 1);
-						label.setFont(font3);
+						label.setFont(textFont);
 						label.setBackground(global::com.sap.mw.jco.util.AboutDialog.m_white);
 						label.setForeground(global::com.sap.mw.jco.util.AboutDialog.m_grey);
 						layout.setConstraints(label, gridBagConstraints3);
@@ -290,7 +290,7 @@ namespace com.sap.mw.jco.util
 					}
 					panel.add(new global::java.awt.Label(new global::java.lang.StringBuffer().append(" ").append(this.m_manifest.getTitle()).toString(), 0));
 					label = (global::java.awt.Label)panel.getComponent(panel.countComponents() - 1);
-					label.setFont(font2);
+					label.setFont(headingFont);
 					label.setBackground(global::com.sap.mw.jco.util.AboutDialog.m_grey);
 					label.setForeground(global::com.sap.mw.jco.util.AboutDialog.m_white);
 					layout.setConstraints(label, gridBagConstraints2);
@@ -301,14 +301,14 @@ namespace com.sap.mw.jco.util
 					layout.setConstraints(label, gridBagConstraints3);
 					panel.add(new global::java.awt.Label("   ", 0));
 					label = (global::java.awt.Label)panel.getComponent(panel.countComponents() - 1);
-					label.setFont(font2);
+					label.setFont(headingFont);
 					label.setBackground(global::com.sap.mw.jco.util.AboutDialog.m_grey);
 					label.setForeground(global::com.sap.mw.jco.util.AboutDialog.m_white);
 					layout.setConstraints(label, gridBagConstraints2);
 					panel.add(new global::java.awt.TextArea(manifestText.toString()));
 					global::java.awt.TextArea textArea = (global::java.awt.TextArea)panel.getComponent(panel.countComponents() - 1);
 					layout.setConstraints(textArea, gridBagConstraints3);
-					textArea.setFont(font3);
+					textArea.setFont(textFont);
 					textArea.setBackground(global::com.sap.mw.jco.util.AboutDialog.m_lightgrey);
 					textArea.setForeground(global::com.sap.mw.jco.util.AboutDialog.m_grey);
 					textArea.setEditable(false);
@@ -335,17 +335,17 @@ namespace com.sap.mw.jco.util
 
 		private string center(string s)
 		{
-			int num = (global::java.lang.String.instancehelper_length(global::com.sap.mw.jco.util.AboutDialog.HR) - 2 - global::java.lang.String.instancehelper_length(s)) / 2;
-			int num2 = num + global::java.lang.String.instancehelper_length(s);
-			int num3 = global::java.lang.String.instancehelper_length(global::com.sap.mw.jco.util.AboutDialog.HR) - 2;
+			int textStart = (global::java.lang.String.instancehelper_length(global::com.sap.mw.jco.util.AboutDialog.HR) - 2 - global::java.lang.String.instancehelper_length(s)) / 2;
+			int textEnd = textStart + global::java.lang.String.instancehelper_length(s);
+			int end = global::java.lang.String.instancehelper_length(global::com.sap.mw.jco.util.AboutDialog.HR) - 2;
 			global::java.lang.StringBuffer stringBuilder = new global::java.lang.StringBuffer(global::java.lang.String.instancehelper_length(global::com.sap.mw.jco.util.AboutDialog.HR));
 			stringBuilder.append('|');
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < textStart; i++)
 			{
 				stringBuilder.append(' ');
 			}
 			stringBuilder.append(s);
-			for (int j = num2; j < num3; j++)
+			for (int j = textEnd; j < end; j++)
 			{
 				stringBuilder.append(' ');
 			}
@@ -381,17 +381,17 @@ namespace com.sap.mw.jco.util
 			pw.println(this.center(this.m_copyright));
 			pw.println(this.center("Version Information"));
 			pw.println(global::com.sap.mw.jco.util.AboutDialog.HR);
-			int num = 0;
+			int width = 0;
 			global::java.util.Enumeration enumeration = this.m_sections.elements();
 			while (enumeration.hasMoreElements())
 			{
 				global::com.sap.mw.jco.util.AboutDialog.Section section = (global::com.sap.mw.jco.util.AboutDialog.Section)enumeration.nextElement();
 				for (int i = 0; i < section.getNumEntries(); i++)
 				{
-					num = global::System.Math.Max(num, global::java.lang.String.instancehelper_length(section.getEntryName(i)));
+					width = global::System.Math.Max(width, global::java.lang.String.instancehelper_length(section.getEntryName(i)));
 				}
 			}
-			num += 4;
+			width += 4;
 			enumeration = this.m_sections.elements();
 			while (enumeration.hasMoreElements())
 			{
@@ -400,9 +400,9 @@ namespace com.sap.mw.jco.util
 				for (int j = 0; j < section2.getNumEntries(); j++)
 				{
 					string entryName = section2.getEntryName(j);
-					int num2 = num - global::java.lang.String.instancehelper_length(entryName);
+					int padding = width - global::java.lang.String.instancehelper_length(entryName);
 					pw.print(new global::java.lang.StringBuffer().append(" ").append(entryName).append(":").toString());
-					for (int k = 0; k < num2; k++)
+					for (int k = 0; k < padding; k++)
 					{
 						pw.print(" ");
 					}
@@ -530,20 +530,20 @@ namespace com.sap.mw.jco.util
 			{
 				g.setColor(this.getBackground());
 				g.fillRect(0, 0, this.getSize().width, this.getSize().height);
-				int num = 0;
-				int num2 = 0;
-				if (this.m_alignment == 1)
+				int x = 0;
+				int y = 0;
+				if (this.m_alignment == CENTER)
 				{
-					num = (this.getSize().width - this.m_image.getWidth(null)) / 2;
+					x = (this.getSize().width - this.m_image.getWidth(null)) / 2;
 				}
 				else
 				{
-					if (this.m_alignment == 2)
+					if (this.m_alignment == RIGHT)
 					{
-						num = this.getSize().width - this.m_image.getWidth(null);
+						x = this.getSize().width - this.m_image.getWidth(null);
 					}
 				}
-				g.drawImage(this.m_image, num, num2, this);
+				g.drawImage(this.m_image, x, y, this);
 			}
 		}
 

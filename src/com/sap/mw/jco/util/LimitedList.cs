@@ -253,9 +253,9 @@ namespace com.sap.mw.jco.util
 		{
 			try
 			{
-				LimitedList lsp = (LimitedList) base.clone();
-				lsp.m_list = (System.Object[])m_list.Clone();
-				return lsp;
+				LimitedList copy = (LimitedList) base.clone();
+				copy.m_list = (System.Object[])m_list.Clone();
+				return copy;
 			}
 			catch (java.lang.CloneNotSupportedException)
 			{
@@ -312,12 +312,12 @@ namespace com.sap.mw.jco.util
 		
 		public virtual object[] toArray()
 		{
-			object[] objckt = new object[size()];
-			for (int i = 0; i < objckt.Length; i++)
+			object[] objects = new object[size()];
+			for (int i = 0; i < objects.Length; i++)
 			{
-				objckt[i] = get(i);
+				objects[i] = get(i);
 			}
-			return objckt;
+			return objects;
 		}
 		
 		public static void  main(System.String[] a)

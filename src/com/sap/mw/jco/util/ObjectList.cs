@@ -17,21 +17,13 @@ namespace com.sap.mw.jco.util
             {
                 if (initialCapacity < 0)
                 {
-                    var s1 = new global::java.lang.StringBuffer().append("initialCapacity < 0 [").append(initialCapacity
-                        ).append("<0]");
-                    string s = s1.toString();
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s);
-                    }
+                    throw new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuffer().append("initialCapacity < 0 [").append(initialCapacity
+                        ).append("<0]").toString());
                 }
                 if (capacityIncrement < 0)
                 {
-                    var s10 = new global::java.lang.StringBuffer().append("capacityIncrement < 0 [").append(
-                        capacityIncrement).append("<0]");
-                    string s2 = s10.toString();
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s2);
-                    }
+                    throw new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuffer().append("capacityIncrement < 0 [").append(
+                        capacityIncrement).append("<0]").toString());
                 }
                 m_list = new object[initialCapacity];
                 m_capacityIncrement = capacityIncrement;
@@ -49,19 +41,12 @@ namespace com.sap.mw.jco.util
             {
                 if (@object == null)
                 {
-                    string s = "object == null";
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s);
-                    }
+                    throw new global::java.lang.IllegalArgumentException("object == null");
                 }
                 if (capacityIncrement < 0)
                 {
-                    var s1 = new global::java.lang.StringBuffer().append("capacityIncrement < 0 [").append(
-                        capacityIncrement).append("<0]");
-                    string s2 = s1.toString();
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s2);
-                    }
+                    throw new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuffer().append("capacityIncrement < 0 [").append(
+                        capacityIncrement).append("<0]").toString());
                 }
                 m_list = new object[] {
             @object
@@ -83,10 +68,7 @@ namespace com.sap.mw.jco.util
             {
                 if (objectArray == null)
                 {
-                    string s = "objectArray == null";
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s);
-                    }
+                    throw new global::java.lang.IllegalArgumentException("objectArray == null");
                 }
                 {
                     int i = 0;
@@ -94,23 +76,15 @@ namespace com.sap.mw.jco.util
                     {
                         if (objectArray[i] == null)
                         {
-                            var s7 = new global::java.lang.StringBuffer().append("objectArray[").append(i).append(
-                            "] == null");
-                            string s1 = s7.toString();
-                            {
-                                throw new global::java.lang.IllegalArgumentException(s1);
-                            }
+                            throw new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuffer().append("objectArray[").append(i).append(
+                            "] == null").toString());
                         }
                     }
                 }
                 if (capacityIncrement < 0)
                 {
-                    var s13 = new global::java.lang.StringBuffer().append("capacityIncrement < 0 [").append(
-                        capacityIncrement).append("<0]");
-                    string s2 = s13.toString();
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s2);
-                    }
+                    throw new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuffer().append("capacityIncrement < 0 [").append(
+                        capacityIncrement).append("<0]").toString());
                 }
                 m_list = (object[])objectArray.Clone();
                 m_size = objectArray.Length;
@@ -129,21 +103,13 @@ namespace com.sap.mw.jco.util
             int wrapAroundAsInt = wrapAround ? 1 : 0;
             if (startIndex < 0)
             {
-                var s1 = new global::java.lang.StringBuffer().append("startIndex < 0 [").append(startIndex
-                    ).append("<0]");
-                string s = s1.toString();
-                {
-                    throw new global::java.lang.IndexOutOfBoundsException(s);
-                }
+                throw new global::java.lang.IndexOutOfBoundsException(new global::java.lang.StringBuffer().append("startIndex < 0 [").append(startIndex
+                    ).append("<0]").toString());
             }
             if (startIndex > 0 && startIndex >= m_size)
             {
-                var s8 = new global::java.lang.StringBuffer().append("startIndex >= size() [").append(
-                    startIndex).append(">=").append(m_size).append("]");
-                string s2 = s8.toString();
-                {
-                    throw new global::java.lang.IndexOutOfBoundsException(s2);
-                }
+                throw new global::java.lang.IndexOutOfBoundsException(new global::java.lang.StringBuffer().append("startIndex >= size() [").append(
+                    startIndex).append(">=").append(m_size).append("]").toString());
             }
             if (@object != null)
             {
@@ -210,28 +176,17 @@ namespace com.sap.mw.jco.util
             {
                 if (index < 0)
                 {
-                    var s1 = new global::java.lang.StringBuffer().append("index < 0 [").append(index).append(
-                        "<0]");
-                    string s = s1.toString();
-                    {
-                        throw new global::java.lang.IndexOutOfBoundsException(s);
-                    }
+                    throw new global::java.lang.IndexOutOfBoundsException(new global::java.lang.StringBuffer().append("index < 0 [").append(index).append(
+                        "<0]").toString());
                 }
                 if (index > m_size)
                 {
-                    var s8 = new global::java.lang.StringBuffer().append("index > size() [").append(index
-                        ).append(">").append(m_size).append("]");
-                    string s2 = s8.toString();
-                    {
-                        throw new global::java.lang.IndexOutOfBoundsException(s2);
-                    }
+                    throw new global::java.lang.IndexOutOfBoundsException(new global::java.lang.StringBuffer().append("index > size() [").append(index
+                        ).append(">").append(m_size).append("]").toString());
                 }
                 if (@object == null)
                 {
-                    string s3 = "object == null";
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s3);
-                    }
+                    throw new global::java.lang.IllegalArgumentException("object == null");
                 }
                 object[] list = m_list;
                 if (m_size == m_list.Length)
@@ -280,10 +235,7 @@ namespace com.sap.mw.jco.util
             {
                 if (@object == null)
                 {
-                    string s = "object == null";
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s);
-                    }
+                    throw new global::java.lang.IllegalArgumentException("object == null");
                 }
                 if (m_size == m_list.Length)
                 {
@@ -320,21 +272,13 @@ namespace com.sap.mw.jco.util
             {
                 if (index < 0)
                 {
-                    var s1 = new global::java.lang.StringBuffer().append("index < 0 [").append(index).append(
-                        "<0]");
-                    string s = s1.toString();
-                    {
-                        throw new global::java.lang.IndexOutOfBoundsException(s);
-                    }
+                    throw new global::java.lang.IndexOutOfBoundsException(new global::java.lang.StringBuffer().append("index < 0 [").append(index).append(
+                        "<0]").toString());
                 }
                 if (index >= m_size)
                 {
-                    var s9 = new global::java.lang.StringBuffer().append("index >= size() [").append(
-                        index).append(">=").append(m_size).append("]");
-                    string s2 = s9.toString();
-                    {
-                        throw new global::java.lang.IndexOutOfBoundsException(s2);
-                    }
+                    throw new global::java.lang.IndexOutOfBoundsException(new global::java.lang.StringBuffer().append("index >= size() [").append(
+                        index).append(">=").append(m_size).append("]").toString());
                 }
                 object @object = m_list[index];
                 int sizeToMove = m_size - index - 1;
@@ -391,10 +335,7 @@ namespace com.sap.mw.jco.util
             {
                 if (newObject == null)
                 {
-                    string s = "newObject == null";
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s);
-                    }
+                    throw new global::java.lang.IllegalArgumentException("newObject == null");
                 }
                 int foundIndex = indexOf(afterObject, m_idxLastAccess, true, true);
                 if (foundIndex >= 0)
@@ -415,17 +356,11 @@ namespace com.sap.mw.jco.util
             {
                 if (objectArray == null)
                 {
-                    string s = "objectArray == null";
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s);
-                    }
+                    throw new global::java.lang.IllegalArgumentException("objectArray == null");
                 }
                 if (objectArray.Length == 0)
                 {
-                    string s1 = "objectArray.length == 0";
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s1);
-                    }
+                    throw new global::java.lang.IllegalArgumentException("objectArray.length == 0");
                 }
                 {
                     int i = 0;
@@ -433,12 +368,8 @@ namespace com.sap.mw.jco.util
                     {
                         if (objectArray[i] == null)
                         {
-                            var s8 = new global::java.lang.StringBuffer().append("objectArray[").append(i).append(
-                            "] == null");
-                            string s2 = s8.toString();
-                            {
-                                throw new global::java.lang.IllegalArgumentException(s2);
-                            }
+                            throw new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuffer().append("objectArray[").append(i).append(
+                            "] == null").toString());
                         }
                     }
                 }
@@ -487,10 +418,7 @@ namespace com.sap.mw.jco.util
             {
                 if (newObject == null)
                 {
-                    string s = "newObject == null";
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s);
-                    }
+                    throw new global::java.lang.IllegalArgumentException("newObject == null");
                 }
                 int foundIndex = indexOf(beforeObject, m_idxLastAccess, false, true);
                 if (foundIndex >= 0)
@@ -572,21 +500,13 @@ namespace com.sap.mw.jco.util
             {
                 if (index < 0)
                 {
-                    var s1 = new global::java.lang.StringBuffer().append("index < 0 [").append(index).append(
-                        "<0]");
-                    string s = s1.toString();
-                    {
-                        throw new global::java.lang.IndexOutOfBoundsException(s);
-                    }
+                    throw new global::java.lang.IndexOutOfBoundsException(new global::java.lang.StringBuffer().append("index < 0 [").append(index).append(
+                        "<0]").toString());
                 }
                 if (index >= m_size)
                 {
-                    var s4 = new global::java.lang.StringBuffer().append("index >= size() [").append(
-                        index).append(">=").append(m_size).append("]");
-                    string s2 = s4.toString();
-                    {
-                        throw new global::java.lang.IndexOutOfBoundsException(s2);
-                    }
+                    throw new global::java.lang.IndexOutOfBoundsException(new global::java.lang.StringBuffer().append("index >= size() [").append(
+                        index).append(">=").append(m_size).append("]").toString());
                 }
                 m_idxLastAccess = index;
                 return m_list[index];
@@ -732,28 +652,17 @@ namespace com.sap.mw.jco.util
             {
                 if (index < 0)
                 {
-                    var s1 = new global::java.lang.StringBuffer().append("index < 0 [").append(index).append(
-                        "<0]");
-                    string s = s1.toString();
-                    {
-                        throw new global::java.lang.IndexOutOfBoundsException(s);
-                    }
+                    throw new global::java.lang.IndexOutOfBoundsException(new global::java.lang.StringBuffer().append("index < 0 [").append(index).append(
+                        "<0]").toString());
                 }
                 if (index >= m_size)
                 {
-                    var s5 = new global::java.lang.StringBuffer().append("index >= size() [").append(
-                        index).append(">=").append(m_size).append("]");
-                    string s2 = s5.toString();
-                    {
-                        throw new global::java.lang.IndexOutOfBoundsException(s2);
-                    }
+                    throw new global::java.lang.IndexOutOfBoundsException(new global::java.lang.StringBuffer().append("index >= size() [").append(
+                        index).append(">=").append(m_size).append("]").toString());
                 }
                 if (@object == null)
                 {
-                    string s3 = "object == null";
-                    {
-                        throw new global::java.lang.IllegalArgumentException(s3);
-                    }
+                    throw new global::java.lang.IllegalArgumentException("object == null");
                 }
                 object element = m_list[index];
                 m_list[index] = @object;

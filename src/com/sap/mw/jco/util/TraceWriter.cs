@@ -318,8 +318,7 @@ namespace com.sap.mw.jco.util
 			}
 			catch (IOException ex)
 			{
-				string text2 = new StringBuffer().append("TraceWriter.trace(): ").append(ex.toString()).toString();
-				throw new RuntimeException(text2);
+				throw new RuntimeException(new StringBuffer().append("TraceWriter.trace(): ").append(ex.toString()).toString());
 			}
 		}
 

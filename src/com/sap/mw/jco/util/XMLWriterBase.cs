@@ -90,10 +90,10 @@ namespace com.sap.mw.jco.util
                 .append(m_encoding)
                 .append("\"?>")
                 .toString();
-            int num = what.Length;
-            ensureBufferCapacity(num + (!m_with_end_of_line ? 0 : 1));
-            what.CopyTo(0, m_xmldoc, m_offset, num);
-            m_offset += num;
+            int length = what.Length;
+            ensureBufferCapacity(length + (!m_with_end_of_line ? 0 : 1));
+            what.CopyTo(0, m_xmldoc, m_offset, length);
+            m_offset += length;
             if (m_with_end_of_line)
             {
                 m_xmldoc[m_offset++] = '\n';
@@ -245,27 +245,27 @@ namespace com.sap.mw.jco.util
             {
                 return this;
             }
-            int num = length;
+            int required = length;
             if (m_escape_mode == 0)
             {
-                ensureBufferCapacity(num);
+                ensureBufferCapacity(required);
                 Array.Copy(value, offset, m_xmldoc, m_offset, length);
                 m_offset += length;
             }
             else if (m_escape_mode == 1 || m_escape_mode == 3)
             {
                 int end = offset + length;
-                num = length;
+                required = length;
                 for (int i = offset; i < end; i++)
                 {
                     char c = value[i];
                     if (c == '<' || c == '>' || c == '&')
                     {
-                        num += 4;
+                        required += 4;
                     }
                 }
-                ensureBufferCapacity(num);
-                if (num > length)
+                ensureBufferCapacity(required);
+                if (required > length)
                 {
                     for (int i = offset; i < end; i++)
                     {
@@ -300,7 +300,7 @@ namespace com.sap.mw.jco.util
             {
                 bool hasMarkup = false;
                 int end = offset + length;
-                num = length;
+                required = length;
                 for (int i = offset; i < end && !hasMarkup; i++)
                 {
                     char c = value[i];
@@ -316,13 +316,13 @@ namespace com.sap.mw.jco.util
                     {
                         if (value[i] == ']' && value[i + 1] == ']' && value[i + 2] == '>')
                         {
-                            num += CDATAEND.Length + CDATASTART.Length;
+                            required += CDATAEND.Length + CDATASTART.Length;
                         }
                     }
-                    ensureBufferCapacity(num + CDATASTART.Length + CDATAEND.Length);
+                    ensureBufferCapacity(required + CDATASTART.Length + CDATAEND.Length);
                     Array.Copy(CDATASTART, 0, m_xmldoc, m_offset, CDATASTART.Length);
                     m_offset += CDATASTART.Length;
-                    if (num > length)
+                    if (required > length)
                     {
                         int i = offset;
                         while (i < end)
@@ -361,7 +361,7 @@ namespace com.sap.mw.jco.util
                 }
                 else
                 {
-                    ensureBufferCapacity(num);
+                    ensureBufferCapacity(required);
                     Array.Copy(value, offset, m_xmldoc, m_offset, length);
                     m_offset += length;
                 }
@@ -378,41 +378,41 @@ namespace com.sap.mw.jco.util
                              }), Throws(new[] { "java.io.IOException" })]
         protected internal XMLWriterBase stag(String name, String[] attributes, bool eol)
         {
-            int num;
-            if (name == null || (num = name.Length) == 0)
+            int length;
+            if (name == null || (length = name.Length) == 0)
             {
                 return this;
             }
-            int num2 = num + 2;
+            int required = length + 2;
             if (eol)
             {
-                num2++;
+                required++;
             }
             if (attributes == null || attributes.Length == 0)
             {
-                ensureBufferCapacity(num2);
+                ensureBufferCapacity(required);
                 m_xmldoc[m_offset++] = '<';
-                name.CopyTo(0, m_xmldoc, m_offset, num);
-                m_offset += num;
+                name.CopyTo(0, m_xmldoc, m_offset, length);
+                m_offset += length;
                 m_xmldoc[m_offset++] = '>';
             }
             else
             {
                 for (int i = 0; i < attributes.Length; i++)
                 {
-                    num2 += attributes[i].Length + 1;
+                    required += attributes[i].Length + 1;
                 }
-                ensureBufferCapacity(num2);
+                ensureBufferCapacity(required);
                 m_xmldoc[m_offset++] = '<';
-                name.CopyTo(0, m_xmldoc, m_offset, num);
-                m_offset += num;
+                name.CopyTo(0, m_xmldoc, m_offset, length);
+                m_offset += length;
                 for (int i = 0; i < attributes.Length; i++)
                 {
                     String text = attributes[i];
-                    num = text.Length;
+                    length = text.Length;
                     m_xmldoc[m_offset++] = ' ';
-                    text.CopyTo(0, m_xmldoc, m_offset, num);
-                    m_offset += num;
+                    text.CopyTo(0, m_xmldoc, m_offset, length);
+                    m_offset += length;
                 }
                 m_xmldoc[m_offset++] = '>';
             }
@@ -432,22 +432,22 @@ namespace com.sap.mw.jco.util
                              }), Throws(new[] { "java.io.IOException" })]
         public XMLWriterBase empty(String name, String[] attributes)
         {
-            int num;
-            if (name == null || (num = name.Length) == 0)
+            int length;
+            if (name == null || (length = name.Length) == 0)
             {
                 return this;
             }
-            int num2 = num + 3;
+            int required = length + 3;
             if (m_with_end_of_line)
             {
-                num2 = num2 + 1;
+                required = required + 1;
             }
             if (attributes == null || attributes.Length == 0)
             {
-                ensureBufferCapacity(num2);
+                ensureBufferCapacity(required);
                 m_xmldoc[m_offset++] = '<';
-                name.CopyTo(0, m_xmldoc, m_offset, num);
-                m_offset += num;
+                name.CopyTo(0, m_xmldoc, m_offset, length);
+                m_offset += length;
                 m_xmldoc[m_offset++] = '/';
                 m_xmldoc[m_offset++] = '>';
             }
@@ -455,19 +455,19 @@ namespace com.sap.mw.jco.util
             {
                 for (int i = 0; i < attributes.Length; i++)
                 {
-                    num2 += attributes[i].Length + 1;
+                    required += attributes[i].Length + 1;
                 }
-                ensureBufferCapacity(num2);
+                ensureBufferCapacity(required);
                 m_xmldoc[m_offset++] = '<';
-                name.CopyTo(0, m_xmldoc, m_offset, num);
-                m_offset += num;
+                name.CopyTo(0, m_xmldoc, m_offset, length);
+                m_offset += length;
                 for (int i = 0; i < attributes.Length; i++)
                 {
                     String text = attributes[i];
-                    num = text.Length;
+                    length = text.Length;
                     m_xmldoc[m_offset++] = ' ';
-                    text.CopyTo(0, m_xmldoc, m_offset, num);
-                    m_offset += num;
+                    text.CopyTo(0, m_xmldoc, m_offset, length);
+                    m_offset += length;
                 }
                 m_xmldoc[m_offset++] = '/';
                 m_xmldoc[m_offset++] = '>';
@@ -489,13 +489,13 @@ namespace com.sap.mw.jco.util
             {
                 return this;
             }
-            int num = value.Length;
-            if (num > m_buffer.Length)
+            int length = value.Length;
+            if (length > m_buffer.Length)
             {
-                m_buffer = new char[num];
+                m_buffer = new char[length];
             }
-            value.CopyTo(0, m_buffer, 0, num);
-            return content(m_buffer, 0, num);
+            value.CopyTo(0, m_buffer, 0, length);
+            return content(m_buffer, 0, length);
         }
 
         [LineNumberTable(new byte[]
@@ -505,21 +505,21 @@ namespace com.sap.mw.jco.util
                              }), Throws(new[] { "java.io.IOException" })]
         public XMLWriterBase etag(String name)
         {
-            int num;
-            if (name == null || (num = name.Length) == 0)
+            int length;
+            if (name == null || (length = name.Length) == 0)
             {
                 return this;
             }
-            int num2 = num + 3;
+            int required = length + 3;
             if (m_with_end_of_line)
             {
-                num2 = num2 + 1;
+                required = required + 1;
             }
-            ensureBufferCapacity(num2);
+            ensureBufferCapacity(required);
             m_xmldoc[m_offset++] = '<';
             m_xmldoc[m_offset++] = '/';
-            name.CopyTo(0, m_xmldoc, m_offset, num);
-            m_offset += num;
+            name.CopyTo(0, m_xmldoc, m_offset, length);
+            m_offset += length;
             m_xmldoc[m_offset++] = '>';
             if (m_with_end_of_line)
             {
@@ -683,28 +683,28 @@ namespace com.sap.mw.jco.util
             {
                 return tag;
             }
-            int num = 0;
-            int num2 = tag.Length;
-            if (num2 * 5 > m_buffer.Length)
+            int position = 0;
+            int length = tag.Length;
+            if (length * 5 > m_buffer.Length)
             {
-                m_buffer = new char[num2 * 5];
+                m_buffer = new char[length * 5];
             }
             if (m_escape_mode == 2)
             {
-                for (int i = 0; i < num2; i++)
+                for (int i = 0; i < length; i++)
                 {
                     char c = tag[i];
                     if ((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z'))
                     {
-                        m_buffer[num++] = c;
+                        m_buffer[position++] = c;
                     }
                     else if (i > 0 && ((c >= '0' && c <= '9') || c == '_'))
                     {
-                        m_buffer[num++] = c;
+                        m_buffer[position++] = c;
                     }
                     else if (c == '/')
                     {
-                        m_buffer[num++] = (i != 0) ? '-' : '_';
+                        m_buffer[position++] = (i != 0) ? '-' : '_';
                     }
                     else
                     {
@@ -718,33 +718,33 @@ namespace com.sap.mw.jco.util
             }
             else
             {
-                for (int i = 0; i < num2; i++)
+                for (int i = 0; i < length; i++)
                 {
                     char c = tag[i];
                     if ((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || c == '_')
                     {
-                        m_buffer[num++] = c;
+                        m_buffer[position++] = c;
                     }
                     else if (i > 0 && ((c >= '0' && c <= '9') || c == '.'))
                     {
-                        m_buffer[num++] = c;
+                        m_buffer[position++] = c;
                     }
                     else if (c == '/')
                     {
-                        m_buffer[num++] = '_';
-                        m_buffer[num++] = '-';
+                        m_buffer[position++] = '_';
+                        m_buffer[position++] = '-';
                     }
                     else
                     {
-                        m_buffer[num++] = '_';
-                        m_buffer[num++] = '-';
-                        m_buffer[num++] = '-';
-                        m_buffer[num++] = hex[(c >> 4) & 15];
-                        m_buffer[num++] = hex[(c >> 0) & 15];
+                        m_buffer[position++] = '_';
+                        m_buffer[position++] = '-';
+                        m_buffer[position++] = '-';
+                        m_buffer[position++] = hex[(c >> 4) & 15];
+                        m_buffer[position++] = hex[(c >> 0) & 15];
                     }
                 }
             }
-            return new String(m_buffer, 0, num);
+            return new String(m_buffer, 0, position);
         }
 
         [LineNumberTable(new byte[]
@@ -785,13 +785,13 @@ namespace com.sap.mw.jco.util
                              }), Throws(new[] { "java.io.IOException" })]
         public XMLWriterBase comment(String comment)
         {
-            int num = comment.Length;
+            int length = comment.Length;
             ensureBufferCapacity(
-                num + COMMENTSTART.Length + COMMENTEND.Length + ((!m_with_end_of_line) ? 0 : 1));
+                length + COMMENTSTART.Length + COMMENTEND.Length + ((!m_with_end_of_line) ? 0 : 1));
             Array.Copy(COMMENTSTART, 0, m_xmldoc, m_offset, COMMENTSTART.Length);
             m_offset += COMMENTSTART.Length;
-            comment.CopyTo(0, m_xmldoc, m_offset, num);
-            m_offset += num;
+            comment.CopyTo(0, m_xmldoc, m_offset, length);
+            m_offset += length;
             Array.Copy(COMMENTEND, 0, m_xmldoc, m_offset, COMMENTEND.Length);
             m_offset += COMMENTEND.Length;
             if (m_with_end_of_line)
