@@ -4,12 +4,12 @@ namespace com.sap.mw.jco.util
 	
 	public interface SAPByteToCharConverter
 	{
-		int convert(byte[] barr, int i1, int i2, char[] charr, int i3, int i4);
-		char[] convert(byte[] barr, int i1, int i2);
-		char[] convert(byte[] barr);
+		int convert(byte[] @in, int inBeginIndex, int inEndIndex, char[] @out, int outBeginIndex, int outEndIndex);
+		char[] convert(byte[] @in, int inBeginIndex, int inEndIndex);
+		char[] convert(byte[] @in);
 		System.String getCharacterEncoding();
-		void  setMode(int i);
-		int outLength(byte[] barr, int i1, int i2);
-		int outLength(byte[] barr);
+		void  setMode(int mode);
+		int outLength(byte[] @in, int inBeginIndex, int inEndIndex);
+		int outLength(byte[] @in);
 	}
 }

@@ -4,12 +4,12 @@ namespace com.sap.mw.jco.util
 	
 	public interface SAPCharToByteConverter
 	{
-		int convert(char[] charr, int i1, int i2, byte[] barr, int i3, int i4);
-		byte[] convert(char[] charr, int i1, int i2);
-		byte[] convert(char[] charr);
+		int convert(char[] @in, int inBeginIndex, int inEndIndex, byte[] @out, int outBeginIndex, int outEndIndex);
+		byte[] convert(char[] @in, int inBeginIndex, int inEndIndex);
+		byte[] convert(char[] @in);
 		System.String getCharacterEncoding();
-		void  setMode(int i);
-		int outLength(char[] charr, int i1, int i2);
-		int outLength(char[] charr);
+		void  setMode(int mode);
+		int outLength(char[] @in, int inBeginIndex, int inEndIndex);
+		int outLength(char[] @in);
 	}
 }

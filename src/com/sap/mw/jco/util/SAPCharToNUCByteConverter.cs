@@ -58,11 +58,11 @@ namespace com.sap.mw.jco.util
                 }
                 if (c == 127)
                 {
-                    codepageType = 1;
+                    codepageType = CODEPAGE_ASCII;
                 }
                 else
                 {
-                    codepageType = 2;
+                    codepageType = CODEPAGE_EBCDIC;
                 }
             }
         }
@@ -284,7 +284,7 @@ namespace com.sap.mw.jco.util
                                     @out[index2++] = (byte)charLength2ToByteLength3[i0];
                                     break;
                                 default:
-                                    if (codepageType == 2)
+                                    if (codepageType == CODEPAGE_EBCDIC)
                                     {
                                         @out[index2++] = 123;
                                     }
@@ -353,7 +353,7 @@ namespace com.sap.mw.jco.util
                             {
                                 break;
                             }
-                            if (codepageType == 1)
+                            if (codepageType == CODEPAGE_ASCII)
                             {
                                 @out[index2++] = 27;
                                 @out[index2++] = 44;
@@ -362,7 +362,7 @@ namespace com.sap.mw.jco.util
                                 index1 += 3;
                                 continue;
                             }
-                            else if (codepageType == 2)
+                            else if (codepageType == CODEPAGE_EBCDIC)
                             {
                                 @out[index2++] = 27;
                                 @out[index2++] = 107;
@@ -398,7 +398,7 @@ namespace com.sap.mw.jco.util
                         @out[index2++] = (byte)charLength1ToByteLength3[i0];
                         break;
                     default:
-                        if (codepageType == 2)
+                        if (codepageType == CODEPAGE_EBCDIC)
                         {
                             @out[index2++] = 123;
                         }

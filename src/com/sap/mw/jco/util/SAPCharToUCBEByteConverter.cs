@@ -86,14 +86,14 @@ namespace com.sap.mw.jco.util
 			{
 				return 0;
 			}
-			int num = inBeginIndex;
-			int num2 = outBeginIndex;
-			while (num <= inEndIndex && num2 <= outEndIndex - 1)
+			int inIndex = inBeginIndex;
+			int outIndex = outBeginIndex;
+			while (inIndex <= inEndIndex && outIndex <= outEndIndex - 1)
 			{
-				@out[num2++] = (byte)(@in[num] >> 8);
-				@out[num2++] = (byte)(@in[num++] & '\u00ff');
+				@out[outIndex++] = (byte)(@in[inIndex] >> 8);
+				@out[outIndex++] = (byte)(@in[inIndex++] & '\u00ff');
 			}
-			return num2 - outBeginIndex;
+			return outIndex - outBeginIndex;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,7 +103,7 @@ namespace com.sap.mw.jco.util
 		})]
 		protected internal SAPCharToUCBEByteConverter(string charEncoding) : base(charEncoding)
 		{
-			base.codepageType = 3;
+			base.codepageType = CODEPAGE_UNICODE;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -134,10 +134,10 @@ namespace com.sap.mw.jco.util
 			{
 				return new byte[0];
 			}
-			int num = this.outLength(@in, inBeginIndex, inEndIndex);
-			byte[] array = new byte[num];
-			this.convert(@in, inBeginIndex, inEndIndex, array, 0, num - 1);
-			return array;
+			int length = this.outLength(@in, inBeginIndex, inEndIndex);
+			byte[] result = new byte[length];
+			this.convert(@in, inBeginIndex, inEndIndex, result, 0, length - 1);
+			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -151,10 +151,10 @@ namespace com.sap.mw.jco.util
 			{
 				return new byte[0];
 			}
-			int num = this.outLength(@in, 0, @in.Length - 1);
-			byte[] array = new byte[num];
-			this.convert(@in, 0, @in.Length - 1, array, 0, num - 1);
-			return array;
+			int length = this.outLength(@in, 0, @in.Length - 1);
+			byte[] result = new byte[length];
+			this.convert(@in, 0, @in.Length - 1, result, 0, length - 1);
+			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -81,7 +81,7 @@ namespace com.sap.mw.jco.util
 
 		protected internal SAPCharToUCLEByteConverter(string charEncoding) : base(charEncoding)
 		{
-			this.codepageType = 3;
+			this.codepageType = CODEPAGE_UNICODE;
 		}
 
 		public virtual byte[] convert(char[] @in, int inBeginIndex, int inEndIndex)

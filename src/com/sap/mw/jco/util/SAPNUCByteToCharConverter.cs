@@ -12,19 +12,19 @@ namespace com.sap.mw.jco.util
         {
             if (byteLength1ToCharLength1 != null)
             {
-                int num = 32;
-                while (num < 127)
+                int b = 32;
+                while (b < 127)
                 {
-                    if ((int)byteLength1ToCharLength1[num] != num)
+                    if ((int)byteLength1ToCharLength1[b] != b)
                         break;
-                    num += 1;
+                    b += 1;
                 }
-                if (num == 127)
+                if (b == 127)
                 {
-                    codepageType = 1;
+                    codepageType = CODEPAGE_ASCII;
                     return;
                 }
-                codepageType = 2;
+                codepageType = CODEPAGE_EBCDIC;
             }
         }
 
@@ -96,12 +96,12 @@ namespace com.sap.mw.jco.util
                         {
                             int first = 0;
                             int second = 0;
-                            if (codepageType == 1 && @in[index + 1] == 44)
+                            if (codepageType == CODEPAGE_ASCII && @in[index + 1] == 44)
                             {
                                 first = (int)((ushort)(@in[index + 2] & 255));
                                 second = (int)((ushort)(@in[index + 3] & 255));
                             }
-                            else if (codepageType == 2 && @in[index + 1] == 107)
+                            else if (codepageType == CODEPAGE_EBCDIC && @in[index + 1] == 107)
                             {
                                 first = byteLength1ToCharLength1[@in[index + 2] & 255];
                                 second = byteLength1ToCharLength1[@in[index + 3] & 255];
@@ -241,12 +241,12 @@ namespace com.sap.mw.jco.util
                         {
                             int first = 0;
                             int second = 0;
-                            if (codepageType == 1 && @in[inIndex + 1] == 44)
+                            if (codepageType == CODEPAGE_ASCII && @in[inIndex + 1] == 44)
                             {
                                 first = (int)((ushort)(@in[inIndex + 2] & 255));
                                 second = (int)((ushort)(@in[inIndex + 3] & 255));
                             }
-                            else if (codepageType == 2 && @in[inIndex + 1] == 107)
+                            else if (codepageType == CODEPAGE_EBCDIC && @in[inIndex + 1] == 107)
                             {
                                 first = byteLength1ToCharLength1[@in[inIndex + 2] & 255];
                                 second = byteLength1ToCharLength1[@in[inIndex + 3] & 255];
@@ -443,9 +443,9 @@ namespace com.sap.mw.jco.util
                 inEndIndex = @in.Length - 1;
             if (inBeginIndex > inEndIndex)
                 return new char[0];
-            int num = outLength(@in, inBeginIndex, inEndIndex);
-            char[] result = new char[num];
-            convert(@in, inBeginIndex, inEndIndex, result, 0, num - 1);
+            int length = outLength(@in, inBeginIndex, inEndIndex);
+            char[] result = new char[length];
+            convert(@in, inBeginIndex, inEndIndex, result, 0, length - 1);
             return result;
         }
 
@@ -454,9 +454,9 @@ namespace com.sap.mw.jco.util
         {
             if (@in == null)
                 return new char[0];
-            int num = outLength(@in, 0, @in.Length - 1);
-            char[] result = new char[num];
-            convert(@in, 0, @in.Length - 1, result, 0, num - 1);
+            int length = outLength(@in, 0, @in.Length - 1);
+            char[] result = new char[length];
+            convert(@in, 0, @in.Length - 1, result, 0, length - 1);
             return result;
         }
 

@@ -8,16 +8,16 @@ namespace com.sap.mw.jco.util
 		
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
         29, 104, 105, 106, 110, 137})]
-		public virtual int outLength(byte[] in_Renamed, int inBeginIndex, int inEndIndex)
+		public virtual int outLength(byte[] @in, int inBeginIndex, int inEndIndex)
 		{
-			if (in_Renamed == null)
+			if (@in == null)
 				return 0;
 			if (inBeginIndex < 0)
 				return 0;
-			if (inBeginIndex >= in_Renamed.Length)
+			if (inBeginIndex >= @in.Length)
 				return 0;
-			if (inEndIndex >= in_Renamed.Length)
-				inEndIndex = in_Renamed.Length - 1;
+			if (inEndIndex >= @in.Length)
+				inEndIndex = @in.Length - 1;
 			if (inBeginIndex > inEndIndex)
 				return 0;
 			return (inEndIndex - inBeginIndex + 1) / 2;
@@ -26,33 +26,33 @@ namespace com.sap.mw.jco.util
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
         159, 169, 104, 105, 106, 110, 137, 105, 106, 108, 
         113, 139, 98, 131, 133, 110, 254, 61, 238, 70})]
-		public virtual int convert(byte[] in_Renamed, int inBeginIndex, int inEndIndex, char[] out_Renamed, int outBeginIndex, int outEndIndex)
+		public virtual int convert(byte[] @in, int inBeginIndex, int inEndIndex, char[] @out, int outBeginIndex, int outEndIndex)
 		{
-			if (in_Renamed == null)
+			if (@in == null)
 				return 0;
 			if (inBeginIndex < 0)
 				return 0;
-			if (inBeginIndex >= in_Renamed.Length)
+			if (inBeginIndex >= @in.Length)
 				return 0;
-			if (inEndIndex >= in_Renamed.Length)
-				inEndIndex = in_Renamed.Length - 1;
+			if (inEndIndex >= @in.Length)
+				inEndIndex = @in.Length - 1;
 			if (inBeginIndex > inEndIndex)
 				return 0;
-			if (out_Renamed == null)
+			if (@out == null)
 				return 0;
 			if (outBeginIndex < 0)
 				return 0;
-			if (outBeginIndex >= out_Renamed.Length)
+			if (outBeginIndex >= @out.Length)
 				return 0;
-			if (outEndIndex >= out_Renamed.Length)
-				outEndIndex = out_Renamed.Length - 1;
+			if (outEndIndex >= @out.Length)
+				outEndIndex = @out.Length - 1;
 			if (outBeginIndex > outEndIndex)
 				return 0;
 			int i = inBeginIndex, o = outBeginIndex;
 			for (; i + 1 <= inEndIndex && o <= outEndIndex; )
 			{
-				out_Renamed[o] = (char) ((sbyte) in_Renamed[i++] << 8);
-				out_Renamed[o++] |= (char) ((sbyte) in_Renamed[i++] & 255);
+				@out[o] = (char) ((sbyte) @in[i++] << 8);
+				@out[o++] |= (char) ((sbyte) @in[i++] & 255);
 			}
 			
 			return o - outBeginIndex;
@@ -63,51 +63,51 @@ namespace com.sap.mw.jco.util
         159, 162, 105, 103})]
 		protected internal SAPUCBEByteToCharConverter(string charEncoding):base(charEncoding)
 		{
-			codepageType = 3;
+			codepageType = CODEPAGE_UNICODE;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
         3, 109, 110, 111, 110, 142, 106, 103, 143})]
-		public virtual char[] convert(byte[] in_Renamed, int inBeginIndex, int inEndIndex)
+		public virtual char[] convert(byte[] @in, int inBeginIndex, int inEndIndex)
 		{
-			if (in_Renamed == null)
+			if (@in == null)
 				return new char[0];
 			if (inBeginIndex < 0)
 				return new char[0];
-			if (inBeginIndex >= in_Renamed.Length)
+			if (inBeginIndex >= @in.Length)
 				return new char[0];
-			if (inEndIndex >= in_Renamed.Length)
-				inEndIndex = in_Renamed.Length - 1;
+			if (inEndIndex >= @in.Length)
+				inEndIndex = @in.Length - 1;
 			if (inBeginIndex > inEndIndex)
 				return new char[0];
-			int unicodeSize = outLength(in_Renamed, inBeginIndex, inEndIndex);
+			int unicodeSize = outLength(@in, inBeginIndex, inEndIndex);
 			char[] unicode = new char[unicodeSize];
-			convert(in_Renamed, inBeginIndex, inEndIndex, unicode, 0, (unicodeSize - 1));
+			convert(@in, inBeginIndex, inEndIndex, unicode, 0, (unicodeSize - 1));
 			return unicode;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
         18, 141, 109, 103, 146})]
-		public virtual char[] convert(byte[] in_Renamed)
+		public virtual char[] convert(byte[] @in)
 		{
-			if (in_Renamed == null)
+			if (@in == null)
 				return new char[0];
-			int unicodeSize = outLength(in_Renamed, 0, (in_Renamed.Length - 1));
+			int unicodeSize = outLength(@in, 0, (@in.Length - 1));
 			char[] unicode = new char[unicodeSize];
-			convert(in_Renamed, 0, (in_Renamed.Length - 1), unicode, 0, (unicodeSize - 1));
+			convert(@in, 0, (@in.Length - 1), unicode, 0, (unicodeSize - 1));
 			return unicode;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
         40, 136})]
-		public virtual int outLength(byte[] in_Renamed)
+		public virtual int outLength(byte[] @in)
 		{
-			if (in_Renamed == null)
+			if (@in == null)
 				return 0;
-			return outLength(in_Renamed, 0, (in_Renamed.Length - 1));
+			return outLength(@in, 0, (@in.Length - 1));
 		}
 	}
 }

@@ -4,7 +4,7 @@ namespace com.sap.mw.jco.util
     {
         protected internal SAPUCLEByteToCharConverter(string charEncoding) : base(charEncoding)
           {
-            codepageType = 3;
+            codepageType = CODEPAGE_UNICODE;
           }
 
         public virtual int outLength(byte[] @in, int inBeginIndex, int inEndIndex)
